@@ -6,11 +6,9 @@ using System.Linq;
 using System.Net.Security;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Exchange.Classes;
 using Exchange.Transactions;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.Win32;
-using Microsoft.Reporting.WinForms;
 using System.Data.OleDb;
 namespace Exchange
 {

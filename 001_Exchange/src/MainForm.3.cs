@@ -8,21 +8,17 @@ using Application = System.Windows.Forms.Application;
 using System.Diagnostics;
 using System.Net;
 using Microsoft.Win32;
-using unvell.ReoGrid.Demo;
 using System.Net.Mime;
-using Exchange.unvell.ReoGrid.Demo;
 using Font = System.Drawing.Font;
 using SystemColors = System.Drawing.SystemColors;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using System.Media;
-using unvell.ReoGrid.Editor;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using unvell.ReoGrid;
-using unvell.ReoGrid.DataFormat;
 #endregion
 
 namespace Exchange
@@ -156,27 +152,6 @@ namespace Exchange
             }
         }
 
-        /// <summary>
-        /// This is async void, so errors cannot reach the caller. They are swallowed here. When not
-        /// connected, it reconnects instead of pinging.
-        /// </summary>
-        public async void PingServerTime()
-        {
-            try
-            {
-                if (IsConnected == false)
-                {
-                    ConnectToServer();
-                }
-                else
-                {
-                    await client.Invoke<DateTime>("PingServerTime");
-                }
-            }
-            catch
-            {
-            }
-        }
 
         /// <summary>
         /// This is a prefix test on trimmed strings. For example, "ABC123 " against " ABC" is true
@@ -198,11 +173,11 @@ namespace Exchange
             try
             {
                 await Task.Delay(100);
-                if (_connection != null)
+                if (connection != null)
                 {
-                    _connection.Stop();
+                    connection.Stop();
                     await Task.Delay(5000);
-                    _connection.DisposeSafe();
+                    connection.DisposeSafe();
                 }
                 // Every process with this name is killed, so this must stay the last step of
                 // shutdown.
@@ -277,70 +252,6 @@ namespace Exchange
         }
         public void Send_Data(string msg)
         {
-        }
-        /// <summary>
-        /// This is a long-running sender. About every 100 ms it drains the buffered feed rows and
-        /// pushes them to the server as one table.
-        /// </summary>
-        async public void SendDataToExcel()
-        {
-            // dtTemp is replaced by a fresh copy on each pass, so rows from an earlier batch are
-            // never sent twice.
-            DataTable dtTemp = new DataTable();
-            while (true)
-            {
-                try
-                {
-                    // While disconnected, the loop waits here before checking IsAppRunning. It
-                    // only leaves once a connection exists and IsAppRunning is false.
-                    if (IsConnected == false)
-                    {
-                        await Task.Delay(100);
-                        continue;
-                    }
-                    if (IsAppRunning == false)
-                    {
-                        break;
-                    }
-
-                    // This waits until sending is switched on. IsAppRunning is checked inside and
-                    // again after the wait, so shutdown can break out of both loops.
-                    while (IsSendDataToExcel == false)
-                    {
-                        if (IsAppRunning == false)
-                        {
-                            break;
-                        }
-                        await Task.Delay(100);
-                    }
-                    if (IsAppRunning == false)
-                    {
-                        break;
-                    }
-
-                    if (dtMDFeedMessages.Rows.Count > 0)
-                    {
-                        // The copy and the clear happen under the same lock. Without it, feed rows
-                        // added between the two steps would be wiped without ever being sent.
-                        Monitor.Enter(LockAllThreads);
-                        dtTemp = dtMDFeedMessages.Copy();
-                        dtMDFeedMessages.Clear();
-                        Monitor.Exit(LockAllThreads);
-                        // The server call is made after the lock is released, so a slow send does
-                        // not block the threads that fill dtMDFeedMessages.
-                        if (dtTemp.Rows.Count>0)
-                        {
-                            await client.Invoke("SendDataToExcel",dtTemp);
-                        }
-                    }
-                    await Task.Delay(100);
-                }
-                catch (Exception aa)
-                {                    
-                    IsThreadAlive = false;
-                    GenerateLog(aa.ToString(), "SendDataToExcel");
-                }
-            }
         }
 
         private void tlbNewWatchlist_Click(object sender, EventArgs e)

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Data.Common;
 using System.Net.Sockets;
 using Dotnetrix.Controls;
-using SRF;
-using ClosedXML.Excel;
 
 namespace Exchange
 {

@@ -1,19 +1,9 @@
-using AdminMasters;
-using DataModule;
-using Exchange.Forms;
 using Exchange.Properties;
-using Exchange.StockAlerts;
-using FinancePlus.Admin;
-using FinancePlus.Forms;
 using FlatTabControl;
-using GenericMasters;
-using GlobleSetting;
-using MdiClientController;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Hubs;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using Microsoft.Owin.Hosting;
-using Microsoft.Reporting.WinForms;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -26,7 +16,6 @@ using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
-using TDLTabControlEX;
 using ConnectionState = Microsoft.AspNet.SignalR.Client.ConnectionState;
 
 namespace Exchange
@@ -66,35 +55,6 @@ namespace Exchange
             {
                 // On failure the error is only logged and dtOnlineData is left as it was.
                 GenerateLog(ex.ToString(), "FillData");
-            }
-        }
-
-        public async void ConnectToServer()
-        {
-            {
-                try
-                {
-                    // Each call builds a new HubConnection and attaches the handlers again,
-                    // because Connection_Closed calls this method to reconnect.
-                    connection = new HubConnection(MDIController.Global_Socket_URL);
-                    connection.Closed += Connection_Closed;
-
-                    connection.StateChanged += Connection_StateChanged;
-                    connection.Error += Error;
-
-                    // The proxy is created before Start, as the SignalR client requires, and the
-                    // name must match the server hub.
-                    _hub = connection.CreateHubProxy("precisehub");
-                    System.Threading.Tasks.Task task = new System.Threading.Tasks.Task(async () =>
-                    {
-                        await connection.Start();
-                    });
-                    task.Start();
-                    task.Wait();
-                }
-                catch (Exception ex)
-                {
-                }
             }
         }
 

@@ -1538,7 +1538,7 @@ namespace Exchange
         private System.Windows.Forms.ToolStripLabel toolStripLabel2;
         private System.Windows.Forms.ToolStripLabel toolStripLabel3;
         private System.Windows.Forms.ToolStripLabel toolStripLabel1;
-        private System.Windows.Forms.ToolStripButton btnRemoveWatchListHeader;
+        public System.Windows.Forms.ToolStripButton btnRemoveWatchListHeader;
         private System.Windows.Forms.ToolStripButton btnMaximise;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
         private ToolStripButton btnAlert;
@@ -1569,7 +1569,7 @@ namespace Exchange
         public VerticalLabel verticalLabel1;
         private Panel panel1;
         private Panel pnlMsgWindow;
-        private Panel pnlMsgWindows;
+        public Panel pnlMsgWindows;
         private FlatTabControl.FlatTabControl tabForms;
         private DataGridViewTextBoxColumn dtTime;
         private DataGridViewTextBoxColumn Message;

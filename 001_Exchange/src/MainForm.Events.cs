@@ -11,9 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using unvell.ReoGrid;
-using unvell.ReoGrid.Data;
-using unvell.ReoGrid.DataFormat;
-using unvell.ReoGrid.CellTypes;
 
 namespace Exchange
 {

@@ -1,5 +1,4 @@
 using Microsoft.AspNet.SignalR.Client;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

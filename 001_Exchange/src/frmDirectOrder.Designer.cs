@@ -1,6 +1,4 @@
 #nullable disable
-using Exchange.FormClasses;
-using Exchange.Classes;
 
 namespace Exchange
 {

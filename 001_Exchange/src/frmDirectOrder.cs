@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Exchange.FormClasses;
-using Exchange.Classes;
 
 namespace Exchange
 {

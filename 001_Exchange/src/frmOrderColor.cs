@@ -16,7 +16,7 @@ namespace Exchange
 		/// them.
 		/// </summary>
 		private ColorDialog objColorDialog = new ColorDialog();
-		private Office2007MenuHelper objColor = new Office2007MenuHelper();
+		private MenuSkinner.MenuSkin objColor = new MenuSkinner.MenuSkin();
         /// <summary>
         /// The caller must set this before OK is pressed, because btnOk_Click calls into it without
         /// a null check.

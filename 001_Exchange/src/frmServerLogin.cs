@@ -38,13 +38,12 @@ namespace Exchange
         private void btnSave_Click(object sender, EventArgs e)
         {
            
-            Microsoft.Win32.RegistryKey MachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\DataWire\\settings",
+            Microsoft.Win32.RegistryKey MachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\settings",
                 true);
             if (MachineKey == null)
             {
-                MachineKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("software\\DataWire\\settings");
+                MachineKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("software\\MelsaTix\\settings");
             }
-            else
             {
                 if (txtUserName.Text.Trim() == "")
                 {
@@ -178,10 +177,10 @@ namespace Exchange
             errorProvider1.SetError(txtPasswd, "");
             errorProvider1.SetError(txtIpAdd, "");
             errorProvider1.SetError(txtPortNo, "");
-            Microsoft.Win32.RegistryKey MachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\DataWire\\settings");
+            Microsoft.Win32.RegistryKey MachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\settings");
             if (MachineKey == null)
             {
-                MachineKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("software\\DataWire\\settings");
+                MachineKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("software\\MelsaTix\\settings");
             }
             else
             {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using ClosedXML.Excel;
 using System.Threading;
+using Microsoft.AspNet.SignalR.Client;
 
 namespace Exchange
 {

@@ -49,7 +49,7 @@ public static class MyFunctions
         {
             // Reports the state of the shared hub connection; the catch returns the error text
             // instead, for example when no server has created the connection yet.
-            var state = RtdServer.connection.State;
+            var state = exchangeRtdServer.RtdServer.connection.State;
             return state.ToString();
         }
         catch (Exception e)

@@ -384,8 +384,9 @@ namespace MenuSkinner
         private void Parent_Layout(object sender, LayoutEventArgs e)
         {
             // Only non-public instance fields declared on the form's own type are found. Their
-            // type name must be exactly MainMenu or ContextMenu. Skin runs again on every layout
-            // of the form.
+            // type name must be exactly MainMenu or ContextMenu. Skin runs on the first layout
+            // only, so handlers do not pile up and a later UnSkin is not undone.
+            ParentForm.Layout -= Parent_Layout;
             var fields = ParentForm.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (FieldInfo field in fields)
             {
@@ -470,8 +471,8 @@ namespace MenuSkinner
             switch (sText)
             {
                 case "-":
-                    // A 3 px separator height makes the Shadow line's rectangle 0 px high, so the
-                    // line in stdDrawItem is horizontal.
+                    // Separators are 3 px high. (Mono raises no MeasureItem for them and uses its
+                    // own height; the Shadow line in stdDrawItem is drawn level either way.)
                     e.ItemHeight = 3;
                     break;
                 default:
@@ -485,9 +486,8 @@ namespace MenuSkinner
                     //width is text with
                     e.ItemWidth = (int)Math.Round(e.Graphics.MeasureString(sText, F, Mzone, stringFormat).Width) + 2;
 
-                    //big icon
-                    if (!WindowMenu(ItemMenu))
-                        e.ItemWidth += 44;
+                    //big icon; top-level text is drawn 8 px in, so it gets 8 px on each side
+                    e.ItemWidth += WindowMenu(ItemMenu) ? 16 : 48;
                     break;
             }
 
@@ -549,7 +549,7 @@ namespace MenuSkinner
 
                 if (m_HiliteStyle == HilightStyle.Shadow)
                 {
-                    e.Graphics.DrawLine(sep, bt.X, bt.Y, bt.Right, bt.Bottom);
+                    e.Graphics.DrawLine(sep, bt.X, bt.Y, bt.Right, bt.Y);
                 }
                 else
                 {
@@ -850,6 +850,10 @@ namespace MenuSkinner
             else
                 bFace = new SD::Bitmap(typeof(MenuSkin), "Check.bmp");
 
+            // Mono's MakeTransparent keys out a colour only on a 32 bpp ARGB bitmap, so the loaded
+            // bitmap is copied into one first.
+            using (var bLoaded = bFace)
+                bFace = new SD::Bitmap(bLoaded);
             bFace.MakeTransparent();
 
             e.Graphics.DrawImage(bFace, iRec);
@@ -858,9 +862,9 @@ namespace MenuSkinner
         }
         private SD.Color TopLevelMenuColor()
         {
-            // The system menu-bar colour is used only on OS version 5.1 or later with visual
-            // styles active. Otherwise the classic menu colour is used.
-            if ((Environment.OSVersion.Version.Major > 5 | Environment.OSVersion.Version.Major == 5 & Environment.OSVersion.Version.Minor >= 1) && IsAppThemed())
+            // The system menu-bar colour is used only on Windows 5.1 or later with visual
+            // styles active. Otherwise (also under Mono on Unix) the classic menu colour is used.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && (Environment.OSVersion.Version.Major > 5 | Environment.OSVersion.Version.Major == 5 & Environment.OSVersion.Version.Minor >= 1) && IsAppThemed())
             {
                 var color = SD::Color.FromArgb(GetSysColor(MenuSkin.COLOR_MENUBAR));
                 // GetSysColor returns a COLORREF with red in the low byte and a zero top byte,

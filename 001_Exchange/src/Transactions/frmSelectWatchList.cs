@@ -156,7 +156,7 @@ namespace Exchange.Transactions
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSelectWatchList));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnSelect = new Exchange.Transactions.MyButton();
+            this.btnSelect = new Exchange.MyButton();
             this.clbWatchList = new System.Windows.Forms.CheckedListBox();
             this.btnDelete = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
