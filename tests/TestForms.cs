@@ -1,6 +1,13 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Exchange.Tests
 {
@@ -19,5 +26,84 @@ namespace Exchange.Tests
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(form, new object[] { form, EventArgs.Empty });
         }
+
+        /// <summary>
+        /// Runs the action and answers the first message box it shows with the given button;
+        /// gives back the box's text, or null when none was shown.
+        /// </summary>
+        public static string Answer(Action action, string button = null)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
+                if (b != null) b.PerformClick(); else box.Close();
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); }
+            return text;
+        }
+
+        /// <summary>
+        /// Lets the message loop run for a while, so windows load and timers fire.
+        /// </summary>
+        public static void Pump(int milliseconds, Func<bool> until = null)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds && (until == null || !until()))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        public static string Root
+        {
+            get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestForms).Assembly.CodeBase).LocalPath), "..", "..", "..", "..", "..")); }
+        }
+    }
+}
+
+namespace Exchange.Tests
+{
+    /// <summary>
+    /// The exchange-server stand-in (bin/ExchangeServer.exe), started for the tests that need it
+    /// with a fresh database.
+    /// </summary>
+    public class StandIn : IDisposable
+    {
+        private Process process;
+
+        public StandIn()
+        {
+            process = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe")
+            {
+                WorkingDirectory = Path.Combine(TestForms.Root, "bin"),
+                UseShellExecute = false,
+                RedirectStandardInput = true
+            });
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", 1433)) return; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
+            }
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); process.WaitForExit(); } catch (InvalidOperationException) { }
+        }
+    }
+
+    [CollectionDefinition("stand-in")]
+    public class StandInCollection : ICollectionFixture<StandIn>
+    {
     }
 }

@@ -796,7 +796,10 @@ namespace Exchange
 
                 if (tabForms.SelectedTab != null && tabForms.SelectedTab.Tag != null)
                 {
-                    (tabForms.SelectedTab.Tag as Form).Select();
+                    // Mono raises MdiChildActivate again when the active child is selected, and
+                    // that handler selects this tab before it records it: only switch windows.
+                    if (tabForms.SelectedTab.Tag != ActiveMdiChild)
+                        (tabForms.SelectedTab.Tag as Form).Select();
                     tabForms.SelectedTab.BackColor = SystemColors.Desktop;
                     tabForms.SelectedTab.ForeColor = Color.White;
                 }

@@ -135,6 +135,10 @@ namespace Microsoft.AspNet.SignalR
                     break;
                 default:
                     long.TryParse(form["messageId"] ?? query["messageId"], out long cursor);
+                    if (cursor > Interlocked.Read(ref lastId))
+                    {
+                        cursor = 0; // a cursor from an earlier run of the server: send all kept
+                    }
                     await Transport(ctx, c, op, transport == "serverSentEvents", cursor);
                     break;
             }
