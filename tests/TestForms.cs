@@ -48,7 +48,7 @@ namespace Exchange.Tests
                 if (b != null) b.PerformClick(); else box.Close();
             };
             timer.Start();
-            try { action(); } finally { timer.Stop(); }
+            try { action(); Pump(5000, () => text != null); } finally { timer.Stop(); }
             return text;
         }
 
@@ -84,6 +84,13 @@ namespace Exchange.Tests
 
         public StandIn()
         {
+            Start();
+        }
+
+        public void Start()
+        {
+            // Pooled connections to an earlier run of the stand-in are dead.
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
             process = Process.Start(new ProcessStartInfo("mono", "ExchangeServer.exe")
             {
                 WorkingDirectory = Path.Combine(TestForms.Root, "bin"),
@@ -94,6 +101,14 @@ namespace Exchange.Tests
             {
                 try { using (new TcpClient("127.0.0.1", 1433)) return; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
             }
+        }
+
+        /// <summary>
+        /// A line for the stand-in's console: a tick, or logout/close for a user.
+        /// </summary>
+        public void Send(string line)
+        {
+            process.StandardInput.WriteLine(line);
         }
 
         public void Dispose()
