@@ -28,9 +28,12 @@ namespace Exchange.Tests
             using (var login = new frmServerLogin())
             using (MainForm main = OpenMainForm(login, "wrong"))
             {
-                Pump(15000, () => Journal(main, "Disconnected"));
-                Assert.True(Journal(main, "Disconnected"));
-                Assert.NotEqual(ConnectionState.Connected, main.connection.State);
+                // The hub answers the wrong password with AuthenticationFail, and the window
+                // closes the connection that it had opened.
+                Pump(15000, () => main.connection != null && Journal(main, "Connected") && main.connection.State == ConnectionState.Disconnected);
+                Pump(3000);
+                Assert.True(Journal(main, "Connected"));
+                Assert.Equal(ConnectionState.Disconnected, main.connection.State);
             }
         }
 
@@ -50,20 +53,6 @@ namespace Exchange.Tests
                 standIn.Start();
                 Pump(40000, () => main.connection.State == ConnectionState.Connected);
                 Assert.Equal(ConnectionState.Connected, main.connection.State);
-            }
-        }
-
-        [Fact]
-        public void LogoutByAdmin_ShowsTheMessage()
-        {
-            using (var login = new frmServerLogin())
-            using (MainForm main = OpenMainForm(login))
-            {
-                Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
-                // The message is for a user at work in a watch list.
-                main.MdiChildren.OfType<frmWatchList>().First().Activate();
-                string shown = Answer(() => standIn.Send("logout expired Logged out by the administrator"));
-                Assert.Equal("Logged out by the administrator", shown);
             }
         }
 

@@ -45,7 +45,8 @@ namespace Exchange.Tests
                 timer.Stop();
                 text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
                 Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
-                if (b != null) b.PerformClick(); else box.Close();
+                // The box may run on a hub thread: close it on its own thread.
+                box.BeginInvoke(new Action(() => { if (b != null) b.PerformClick(); else box.Close(); }));
             };
             timer.Start();
             try { action(); Pump(5000, () => text != null); } finally { timer.Stop(); }

@@ -60,6 +60,8 @@ namespace Exchange
 
                         _hub.On("AuthenticationFail", () =>
                         {
+                            // As for the other refusals: no reconnect with the refused password.
+                            ConnectionCloseByUser = true;
                             Task.Run(() =>
                             {
                                 CloseAllConnection();

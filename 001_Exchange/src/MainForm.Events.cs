@@ -439,12 +439,12 @@ namespace Exchange
 						return;
 					}
 					// Invoke from the UI thread runs at once. The spaces in the connection string
-					// become "##" so it travels as one command-line argument next to the item id.
+					// become "##" so it travels as one command-line argument between the item id and the server ip.
 					this.Invoke(new MethodInvoker(() =>
 					{
 						using (DataClass _objDataClass = new DataClass())
 						{
-							Process.Start(System.IO.Directory.GetCurrentDirectory() + "\\TimeSell.exe", Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##"));
+							Process.Start(System.IO.Directory.GetCurrentDirectory() + "\\TimeSell.exe", Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
 						}
 					}));
 				}

@@ -754,8 +754,7 @@ namespace Exchange
 
         /// <summary>
         /// Saves the column widths, display order, header text and symbol order for this watchlist.
-        /// It also leaves every symbol's hub group. The database writes form one batch that
-        /// resolves the watchlist id first.
+        /// The database writes form one batch that resolves the watchlist id first.
         /// </summary>
         public void SaveWorkSpace()
         {
@@ -790,12 +789,9 @@ namespace Exchange
                         for (int j = 0; j < activeGrid1.Items.Count; j++)
                         {
                             var symbol_name = activeGrid1.Items[j].Name;
-                            // Row names are "Row<id>" or "New<n>", so Substring(3) gives the id or
-                            // the blank-row number.
-                            CName1 += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
-                            // Leaves each symbol's live group. After a save this window stops
-                            // getting updates until the groups are joined again.
-                            objMainForm.RemoveGroup(symbol_name.Substring(3, symbol_name.Length - 3));
+                            // Row names are "Row<id>" or "New<n>"; a blank row is saved as "0", as
+                            // OpenSaveWorkSpace does.
+                            CName1 += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
                         }
                         // The trailing commas are cut off only when there is at least one column.
                         // With no rows, CName1 is "" and Substring(0, -1) throws.
@@ -872,7 +868,7 @@ namespace Exchange
         }
 
         /// <summary>
-        /// Same save as SaveWorkSpace, but it does not leave the hub groups. Rows with an empty
+        /// Same save as SaveWorkSpace, without setting isopen. Rows with an empty
         /// name or text are saved as "0", so blank rows keep their place in the order.
         /// </summary>
         public void OpenSaveWorkSpace()
@@ -1206,6 +1202,8 @@ namespace Exchange
                         activeGrid1.ListViewItemSorter = new ActiveGridItemComparer(NewSortingColumn);
 
                         NewSortingColumn.SwitchSortOrder();
+                        // Sorted once: rows added later keep the place they are inserted at.
+                        activeGrid1.ListViewItemSorter = null;
                     }
                 }
             }

@@ -48,7 +48,9 @@ CREATE TABLE onlinedata (
     NetChange NVARCHAR(20) COLLATE NOCASE,
     Volume NVARCHAR(20) COLLATE NOCASE,
     TradeTime NVARCHAR(20) COLLATE NOCASE,
-    Expire NVARCHAR(20) COLLATE NOCASE
+    Expire NVARCHAR(20) COLLATE NOCASE,
+    PD_High NVARCHAR(20) COLLATE NOCASE,
+    PD_LOW NVARCHAR(20) COLLATE NOCASE
 );
 
 -- The code inserts VALUES(watch list, user, symbol, order): exactly these four columns.
@@ -174,14 +176,15 @@ INSERT INTO Symbol_Master VALUES
 (6, 'HEATOIL', '30/06/2026', 2);
 
 INSERT INTO onlinedata VALUES
-(1, 'METALS', 'GOLD', '2331.40', '5', '2331.30', '2331.50', '7', '2340.10', '2318.60', '2320.00', '2325.20', '6.20', '15420', '14:32:05', '26/06/2026'),
-(2, 'METALS', 'SILVER', '29.615', '12', '29.610', '29.620', '9', '29.880', '29.350', '29.400', '29.450', '0.165', '8230', '14:31:58', '29/07/2026'),
-(3, 'METALS', 'COPPER', '4.4720', '20', '4.4710', '4.4730', '18', '4.5010', '4.4500', '4.4600', '4.4650', '0.0070', '6110', '14:32:01', '28/08/2026'),
-(4, 'ENERGY', 'CRUDE', '78.45', '30', '78.44', '78.46', '25', '79.10', '77.90', '78.00', '78.05', '0.40', '30120', '14:32:04', '19/06/2026'),
-(5, 'ENERGY', 'NATGAS', '2.731', '15', '2.730', '2.732', '11', '2.790', '2.690', '2.700', '2.705', '0.026', '12050', '14:31:55', '26/06/2026'),
-(6, 'ENERGY', 'HEATOIL', '2.4512', '8', '2.4505', '2.4520', '6', '2.4700', '2.4300', '2.4400', '2.4410', '0.0102', '4020', '14:31:50', '30/06/2026');
+(1, 'METALS', 'GOLD', '2331.40', '5', '2331.30', '2331.50', '7', '2340.10', '2318.60', '2320.00', '2325.20', '6.20', '15420', '14:32:05', '26/06/2026', '2338.00', '2312.40'),
+(2, 'METALS', 'SILVER', '29.615', '12', '29.610', '29.620', '9', '29.880', '29.350', '29.400', '29.450', '0.165', '8230', '14:31:58', '29/07/2026', '29.750', '29.300'),
+(3, 'METALS', 'COPPER', '4.4720', '20', '4.4710', '4.4730', '18', '4.5010', '4.4500', '4.4600', '4.4650', '0.0070', '6110', '14:32:01', '28/08/2026', '4.4900', '4.4380'),
+(4, 'ENERGY', 'CRUDE', '78.45', '30', '78.44', '78.46', '25', '79.10', '77.90', '78.00', '78.05', '0.40', '30120', '14:32:04', '19/06/2026', '78.90', '77.60'),
+(5, 'ENERGY', 'NATGAS', '2.731', '15', '2.730', '2.732', '11', '2.790', '2.690', '2.700', '2.705', '0.026', '12050', '14:31:55', '26/06/2026', '2.760', '2.680'),
+(6, 'ENERGY', 'HEATOIL', '2.4512', '8', '2.4505', '2.4520', '6', '2.4700', '2.4300', '2.4400', '2.4410', '0.0102', '4020', '14:31:50', '30/06/2026', '2.4650', '2.4280');
 
 INSERT INTO Header_Master VALUES
+(0, 'Exchange', 'Exchange'),
 (1, 'Symbol', 'Symbol'),
 (2, 'Last', 'Last'),
 (3, 'BidSize', 'Bid Size'),
@@ -195,7 +198,9 @@ INSERT INTO Header_Master VALUES
 (11, 'NetChange', 'Net Change'),
 (12, 'Volume', 'Volume'),
 (13, 'TradeTime', 'Trade Time'),
-(14, 'Expire', 'Expire');
+(14, 'Expire', 'Expire'),
+(15, 'PD_High', 'PD_High'),
+(16, 'PD_LOW', 'PD_LOW');
 
 -- Users: subscription ended (desktop, active, two watch lists); suspended; mobile only. The
 -- login checks expiry before the desktop flag, so the mobile-only user's subscription runs to
@@ -215,8 +220,8 @@ INSERT INTO WatchList_Master (Watchlist, WatchList_name, USER_ID, IsDefault, IsO
 (2, 'Energy', '101', 0, 1, 0);
 
 INSERT INTO WorkSpace VALUES
-(1, '1,2,3', 'Symbol,Last,Bid,Ask,High,Low,Expire', '80,80,90,90,90,90,90,100', '0,1,2,3,4,5,6,7',
- 'Yes', 'Yes', '0', '0', '620', '200', '101', '2024-12-01 09:00:00.000'),
+(1, '1,2,3', 'Symbol,Last,Bid,Ask,High,Low,Close,PD_High,PD_LOW,Expire', '80,80,90,90,90,90,90,90,90,90,100', '0,1,2,3,4,5,6,7,8,9,10',
+ 'Yes', 'Yes', '0', '0', '900', '200', '101', '2024-12-01 09:00:00.000'),
 (2, '4,5,6', 'Symbol,Last,Bid Size,Bid,Ask,Ask Size,Volume,Trade Time', '80,80,90,70,90,90,70,90,90', '0,1,2,3,4,5,6,7,8',
  'Yes', 'Yes', '0', '210', '720', '200', '101', '2024-12-01 09:00:00.000');
 

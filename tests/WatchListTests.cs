@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ActiveGrid;
+using Microsoft.AspNet.SignalR.Client;
+using Xunit;
+using static Exchange.Tests.TestForms;
+
+namespace Exchange.Tests
+{
+    /// <summary>
+    /// The watch-list windows of the seeded user against the stand-in: METALS holds symbols 1-3,
+    /// ENERGY 4-6.
+    /// </summary>
+    [Collection("stand-in")]
+    public class WatchListTests
+    {
+        private readonly StandIn standIn;
+
+        public WatchListTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        /// <summary>
+        /// The main window once connected to the hub, which loads each list again.
+        /// </summary>
+        private static MainForm OpenConnected(frmServerLogin login)
+        {
+            MainForm main = DatabaseTests.OpenMainForm(login);
+            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
+            Pump(2000);
+            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
+            return main;
+        }
+
+        private static frmWatchList List(MainForm main, string name)
+        {
+            return main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == name);
+        }
+
+        [Fact]
+        public void WatchList_ShowsEachListsSymbolsAndRates()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                ActiveGrid.ActiveGrid metals = List(main, "METALS").activeGrid1, energy = List(main, "ENERGY").activeGrid1;
+                Assert.Equal(new[] { "GOLD", "SILVER", "COPPER" }, new[] { 1, 2, 3 }.Select(i => metals.FindCell("Row" + i + "_Symbol").Text));
+                Assert.Equal("2331.40", metals.FindCell("Row1_Last").Text);
+                Assert.Equal(new[] { "CRUDE", "NATGAS", "HEATOIL" }, new[] { 4, 5, 6 }.Select(i => energy.FindCell("Row" + i + "_Symbol").Text));
+                Assert.Equal("78.44", energy.FindCell("Row4_Bid").Text);
+            }
+        }
+
+        [Fact]
+        public void WatchList_TickUpdatesTheCellAndFlashesUpOrDown()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmWatchList metals = List(main, "METALS");
+                ActiveRow.ActiveCell cell = metals.activeGrid1.FindCell("Row3_Last");
+                var flashing = Field<List<ActiveRow.ActiveCell>>(metals.activeGrid1, "flashing");
+
+                standIn.Send("3,Last,9.50");
+                Pump(5000, () => cell.Text == "9.50");
+                Assert.Equal("9.50", cell.Text);
+                Assert.Contains(cell, flashing);
+                Pump(10000, () => !flashing.Contains(cell));
+                Assert.Equal(metals.NormalUpColor.ToArgb(), cell.TextForeColor.ToArgb());
+
+                standIn.Send("3,Last,9.40");
+                Pump(5000, () => cell.Text == "9.40");
+                Pump(10000, () => !flashing.Contains(cell) && cell.TextForeColor.ToArgb() == metals.NormalDownColor.ToArgb());
+                Assert.Equal(metals.NormalDownColor.ToArgb(), cell.TextForeColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void WatchList_HeaderClickSortsBothWaysAndKeepsTheColumns()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmWatchList energy = List(main, "ENERGY");
+                // As Visual Settings leaves it when sorting is allowed.
+                energy.GetType().GetField("AllowSort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(energy, true);
+                int columns = energy.activeGrid1.Columns.Count;
+                int last = energy.activeGrid1.Columns["Last"].Index;
+                MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string[]> order = () => energy.activeGrid1.Items.Where(r => r.Name.StartsWith("Row")).Select(r => r.Name).ToArray();
+
+                columnClick.Invoke(energy.activeGrid1, new object[] { new ColumnClickEventArgs(last) });
+                Assert.Equal(new[] { "Row6", "Row5", "Row4" }, order());
+                columnClick.Invoke(energy.activeGrid1, new object[] { new ColumnClickEventArgs(last) });
+                Assert.Equal(new[] { "Row4", "Row5", "Row6" }, order());
+                Assert.Equal(columns, energy.activeGrid1.Columns.Count);
+            }
+        }
+    }
+}
