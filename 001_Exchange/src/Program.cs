@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Owin.Hosting;
 
@@ -49,7 +50,31 @@ namespace Exchange
             // life of the program.
             using (WebApp.Start<Startup>(LocalUrl))
             {
-                Application.Run(new frmServerLogin());
+                Application.Run(new LoginContext());
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs the program from its login form. Log Out closes that form and shows a new one, so the
+    /// program ends with its login form only when none of its windows is left on screen.
+    /// </summary>
+    class LoginContext : ApplicationContext
+    {
+        public LoginContext() : base(new frmServerLogin())
+        {
+        }
+
+        protected override void OnMainFormClosed(object sender, EventArgs e)
+        {
+            Form next = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != sender && f.Visible);
+            if (next == null)
+            {
+                base.OnMainFormClosed(sender, e);
+            }
+            else
+            {
+                MainForm = next;
             }
         }
     }
