@@ -100,5 +100,52 @@ namespace Exchange.Tests
                 Assert.Equal(columns, energy.activeGrid1.Columns.Count);
             }
         }
-    }
+    
+        [Fact]
+        public void WatchList_AddDeleteResizeAndSaveOpenTheSameWay()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = OpenConnected(login))
+                {
+                    frmWatchList metals = List(main, "METALS");
+                    ActiveGrid.ActiveGrid grid = metals.activeGrid1;
+
+                    grid.Items["Row2"].Selected = true;
+                    Assert.Equal("Are you sure want to delete", Answer(() => metals.GetType().GetMethod("activeGrid1_PreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(metals, new object[] { grid, new PreviewKeyDownEventArgs(Keys.Delete) }), "Yes"));
+                    Assert.Null(grid.Items["Row2"]);
+
+                    // Insert adds a blank row; a symbol typed into it comes through the label edit.
+                    grid.Items["Row3"].Selected = true;
+                    metals.GetType().GetMethod("activeGrid1_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(metals, new object[] { grid, new KeyEventArgs(Keys.Insert) });
+                    ActiveRow blank = grid.Items[metals.RowName];
+                    metals.GetType().GetMethod("activeGrid1_AfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(metals, new object[] { grid, new LabelEditEventArgs(blank.Index, "crude") });
+                    Assert.NotNull(grid.Items["Row4"]);
+
+                    grid.Columns["Last"].Width = 150;
+                    grid.Columns["Bid"].DisplayIndex = 2;
+                    grid.Items["Row1"].Selected = true;
+                    metals.GetType().GetMethod("activeGrid1_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(metals, new object[] { grid, new KeyEventArgs(Keys.Control | Keys.S) });
+                    // The program closes its connection when the window goes.
+                    main.connection.Stop();
+                }
+                using (MainForm main = OpenConnected(login))
+                {
+                    ActiveGrid.ActiveGrid grid = List(main, "METALS").activeGrid1;
+                    Assert.Equal(new[] { "Row1", "Row3", "Row4" }, grid.Items.Cast<ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
+                    Assert.Equal("CRUDE", grid.FindCell("Row4_Symbol").Text);
+                    Assert.Equal(150, grid.Columns["Last"].Width);
+                    Assert.Equal(new[] { "Exchange", "Symbol", "Bid", "Last" }, grid.Columns.Cast<ColumnHeader>().OrderBy(c => c.DisplayIndex).Take(4).Select(c => c.Text));
+                    main.connection.Stop();
+                }
+            }
+            // The other tests start from the seeded lists.
+            standIn.Dispose();
+            standIn.Start();
+        }
+}
 }

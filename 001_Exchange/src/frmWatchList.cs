@@ -440,8 +440,9 @@ namespace Exchange
                         for (int i = 0; i < activeGrid1.Columns.Count; i++)
                         {
                             // Grid column names are normalised to match the data columns. For
-                            // example "Open.Int" becomes "OpenInt" and then "OpenInterest".
-                            var columnName = activeGrid1.Columns[i].Name.Replace(".", "").Replace(" ", "").Replace("OpenInt", "OpenInterest").TrimEnd();
+                            // example "Open.Int" becomes "OpenInt" and then "OpenInterest"; a name
+                            // that already reads "OpenInterest" stays as it is.
+                            var columnName = activeGrid1.Columns[i].Name.Replace(".", "").Replace(" ", "").Replace("OpenInterest", "OpenInt").Replace("OpenInt", "OpenInterest").TrimEnd();
 
                             // A cell whose text equals the exchange value is skipped. This drops
                             // the first column, but it also drops any other column that happens to
@@ -778,13 +779,15 @@ namespace Exchange
                             string Key = activeGrid1.Columns[j].Name;
                             this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.activeGrid1.Columns[j].Width;
                             this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.activeGrid1.Columns[j].DisplayIndex;
-                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j].Text);
-                            width += activeGrid1.Columns[j].Width + ",";
-                            position += activeGrid1.Columns[j].DisplayIndex + ",";
+                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j]);
                         }
-                        foreach (var s in sortedlist.Values)
+                        // Names, widths and positions are saved in the same, visible order, as
+                        // the load pairs them by index.
+                        foreach (ColumnHeader s in sortedlist.Values)
                         {
-                            Header_Name += SqlText(Convert.ToString(s)) + ",";
+                            Header_Name += SqlText(s.Text) + ",";
+                            width += s.Width + ",";
+                            position += s.DisplayIndex + ",";
                         }
                         for (int j = 0; j < activeGrid1.Items.Count; j++)
                         {
@@ -891,13 +894,15 @@ namespace Exchange
                             string Key = activeGrid1.Columns[j].Name;
                             this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.activeGrid1.Columns[j].Width;
                             this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.activeGrid1.Columns[j].DisplayIndex;
-                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j].Text);
-                            width += activeGrid1.Columns[j].Width + ",";
-                            position += activeGrid1.Columns[j].DisplayIndex + ",";
+                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j]);
                         }
-                        foreach (var s in sortedlist.Values)
+                        // Names, widths and positions are saved in the same, visible order, as
+                        // the load pairs them by index.
+                        foreach (ColumnHeader s in sortedlist.Values)
                         {
-                            Header_Name += SqlText(Convert.ToString(s)) + ",";
+                            Header_Name += SqlText(s.Text) + ",";
+                            width += s.Width + ",";
+                            position += s.DisplayIndex + ",";
                         }
                         for (int j = 0; j < activeGrid1.Items.Count; j++)
                         {
@@ -1062,10 +1067,9 @@ namespace Exchange
                     using (ActiveRow item = new ActiveRow())
                     {
                         item.Text = ItemName.Trim();
-                        // The result of this Select is thrown away. The row id comes from
-                        // objMainForm.dtItem instead.
-                        objMainForm.dtOnlineData.Select(" symbol='" + ItemName + "' ");
-                        item.Name = "Row" + objMainForm.dtItem.Rows[0]["symbolid"].ToString();
+                        // The row id is the symbol id of the symbol's row in dtOnlineData.
+                        DataRow[] drSymbol = objMainForm.dtOnlineData.Select(" symbol='" + ItemName + "' ");
+                        item.Name = "Row" + drSymbol[0]["symbolid"].ToString();
                         item.Font = objlistFont;
                         item.ForeColor = ForeColor;
                         for (int i = 1; i < activeGrid1.Columns.Count; i++)

@@ -262,13 +262,18 @@ namespace ActiveGrid
                 grid.Register(row, true);
             }
 
+            /// <summary>Rows are keyed by name: the row of that name goes.</summary>
             public void Remove(ActiveRow row)
             {
-                grid.Register(row, false);
-                items.Remove(row);
+                ActiveRow existing = items.Contains(row) ? row : this[row.Name];
+                if (existing != null)
+                {
+                    grid.Register(existing, false);
+                    items.Remove(existing);
+                }
             }
 
-            public bool Contains(ActiveRow row) => items.Contains(row);
+            public bool Contains(ActiveRow row) => this[row.Name] != null;
 
             public void Clear()
             {
