@@ -147,5 +147,32 @@ namespace Exchange.Tests
             standIn.Dispose();
             standIn.Start();
         }
+
+        [Fact]
+        public void WatchList_HeaderMenuHidesAndShowsAColumn()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmWatchList energy = List(main, "ENERGY");
+                ActiveGrid.ActiveGrid grid = energy.activeGrid1;
+                MethodInfo opening = energy.GetType().GetMethod("regularListViewMenu_Opening", BindingFlags.Instance | BindingFlags.NonPublic);
+                var headerMenu = Field<ContextMenuStrip>(energy, "HeaderMenu");
+                Action toggleBidSize = () =>
+                {
+                    // A right-click over the header opens the column chooser.
+                    System.Windows.Forms.Cursor.Position = grid.PointToScreen(new System.Drawing.Point(20, 4));
+                    opening.Invoke(energy, new object[] { grid.ContextMenuStrip, new System.ComponentModel.CancelEventArgs() });
+                    ToolStripItem item = headerMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Bid Size");
+                    energy.mnuColumnHeaderRight_Click(item, EventArgs.Empty);
+                    headerMenu.Close();
+                };
+
+                toggleBidSize();
+                Assert.Equal(0, grid.Columns["BidSize"].Width);
+                toggleBidSize();
+                Assert.Equal(60, grid.Columns["BidSize"].Width);
+            }
+        }
 }
 }

@@ -1735,7 +1735,16 @@ namespace Exchange
         {
             try
             {
-                EnumChildWindows(activeGrid1.Handle, EnumWindowCallBack, IntPtr.Zero);
+                try
+                {
+                    EnumChildWindows(activeGrid1.Handle, EnumWindowCallBack, IntPtr.Zero);
+                }
+                catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+                {
+                    // Without user32 (Mono), the header bar is the strip above the top row.
+                    int headerBottom = activeGrid1.TopItem != null ? activeGrid1.TopItem.Bounds.Top : activeGrid1.Font.Height + 8;
+                    _headerRect = activeGrid1.RectangleToScreen(new Rectangle(0, 0, activeGrid1.ClientSize.Width, headerBottom));
+                }
                 if (_headerRect.Contains(Control.MousePosition))
                 {
                     e.Cancel = true;
