@@ -174,5 +174,24 @@ namespace Exchange.Tests
                 Assert.Equal(60, grid.Columns["BidSize"].Width);
             }
         }
+
+        [Fact]
+        public void WatchList_DraggingARowMovesIt()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmWatchList energy = List(main, "ENERGY");
+                ActiveGrid.ActiveGrid grid = energy.activeGrid1;
+                grid.Items["Row4"].Selected = true;
+                System.Drawing.Rectangle target = grid.Items["Row6"].Bounds;
+                System.Drawing.Point drop = grid.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
+                energy.GetType().GetMethod("activeGrid1_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(energy, new object[]
+                {
+                    grid, new DragEventArgs(new DataObject(DataFormats.Text, "Row4"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move)
+                });
+                Assert.Equal(new[] { "Row5", "Row6", "Row4" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name));
+            }
+        }
 }
 }
