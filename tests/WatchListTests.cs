@@ -31,7 +31,8 @@ namespace Exchange.Tests
         {
             MainForm main = DatabaseTests.OpenMainForm(login);
             Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
-            Pump(2000);
+            // Connecting fills each list again; that takes a moment per symbol.
+            Pump(4000);
             Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
             return main;
         }
@@ -110,6 +111,7 @@ namespace Exchange.Tests
                 {
                     frmWatchList metals = List(main, "METALS");
                     ActiveGrid.ActiveGrid grid = metals.activeGrid1;
+                    Pump(10000, () => grid.Items["Row2"] != null && grid.Items["Row3"] != null);
 
                     grid.Items["Row2"].Selected = true;
                     Assert.Equal("Are you sure want to delete", Answer(() => metals.GetType().GetMethod("activeGrid1_PreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -136,6 +138,7 @@ namespace Exchange.Tests
                 using (MainForm main = OpenConnected(login))
                 {
                     ActiveGrid.ActiveGrid grid = List(main, "METALS").activeGrid1;
+                    Pump(10000, () => grid.FindCell("Row4_Symbol") != null);
                     Assert.Equal(new[] { "Row1", "Row3", "Row4" }, grid.Items.Cast<ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
                     Assert.Equal("CRUDE", grid.FindCell("Row4_Symbol").Text);
                     Assert.Equal(150, grid.Columns["Last"].Width);
