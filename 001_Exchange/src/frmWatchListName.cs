@@ -18,7 +18,7 @@ namespace Exchange
             InitializeComponent();
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        protected virtual void btnOk_Click(object sender, EventArgs e)
         {
             try
             {
@@ -125,7 +125,7 @@ namespace Exchange
         }
 
         private System.Windows.Forms.Label lblName;
-        private System.Windows.Forms.TextBox txtName;
+        protected System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
     }
