@@ -23,8 +23,16 @@ namespace Exchange.Tests
 
         public static void Click(object form, string handler)
         {
+            Raise(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs a form's event handler as the control that raised the event would.
+        /// </summary>
+        public static void Raise(object form, string handler, object sender, EventArgs e)
+        {
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(form, new object[] { form, EventArgs.Empty });
+                .Invoke(form, new object[] { sender, e });
         }
 
         /// <summary>

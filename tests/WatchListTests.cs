@@ -114,24 +114,20 @@ namespace Exchange.Tests
                     Pump(10000, () => grid.Items["Row2"] != null && grid.Items["Row3"] != null);
 
                     grid.Items["Row2"].Selected = true;
-                    Assert.Equal("Are you sure want to delete", Answer(() => metals.GetType().GetMethod("activeGrid1_PreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(metals, new object[] { grid, new PreviewKeyDownEventArgs(Keys.Delete) }), "Yes"));
+                    Assert.Equal("Are you sure want to delete", Answer(() => Raise(metals, "activeGrid1_PreviewKeyDown", grid, new PreviewKeyDownEventArgs(Keys.Delete)), "Yes"));
                     Assert.Null(grid.Items["Row2"]);
 
                     // Insert adds a blank row; a symbol typed into it comes through the label edit.
                     grid.Items["Row3"].Selected = true;
-                    metals.GetType().GetMethod("activeGrid1_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(metals, new object[] { grid, new KeyEventArgs(Keys.Insert) });
+                    Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.Insert));
                     ActiveRow blank = grid.Items[metals.RowName];
-                    metals.GetType().GetMethod("activeGrid1_AfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(metals, new object[] { grid, new LabelEditEventArgs(blank.Index, "crude") });
+                    Raise(metals, "activeGrid1_AfterLabelEdit", grid, new LabelEditEventArgs(blank.Index, "crude"));
                     Assert.NotNull(grid.Items["Row4"]);
 
                     grid.Columns["Last"].Width = 150;
                     grid.Columns["Bid"].DisplayIndex = 2;
                     grid.Items["Row1"].Selected = true;
-                    metals.GetType().GetMethod("activeGrid1_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(metals, new object[] { grid, new KeyEventArgs(Keys.Control | Keys.S) });
+                    Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.Control | Keys.S));
                     // The program closes its connection when the window goes.
                     main.connection.Stop();
                 }
@@ -159,13 +155,12 @@ namespace Exchange.Tests
             {
                 frmWatchList energy = List(main, "ENERGY");
                 ActiveGrid.ActiveGrid grid = energy.activeGrid1;
-                MethodInfo opening = energy.GetType().GetMethod("regularListViewMenu_Opening", BindingFlags.Instance | BindingFlags.NonPublic);
                 var headerMenu = Field<ContextMenuStrip>(energy, "HeaderMenu");
                 Action toggleBidSize = () =>
                 {
                     // A right-click over the header opens the column chooser.
                     System.Windows.Forms.Cursor.Position = grid.PointToScreen(new System.Drawing.Point(20, 4));
-                    opening.Invoke(energy, new object[] { grid.ContextMenuStrip, new System.ComponentModel.CancelEventArgs() });
+                    Raise(energy, "regularListViewMenu_Opening", grid.ContextMenuStrip, new System.ComponentModel.CancelEventArgs());
                     ToolStripItem item = headerMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Bid Size");
                     energy.mnuColumnHeaderRight_Click(item, EventArgs.Empty);
                     headerMenu.Close();
@@ -189,10 +184,7 @@ namespace Exchange.Tests
                 grid.Items["Row4"].Selected = true;
                 System.Drawing.Rectangle target = grid.Items["Row6"].Bounds;
                 System.Drawing.Point drop = grid.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
-                energy.GetType().GetMethod("activeGrid1_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(energy, new object[]
-                {
-                    grid, new DragEventArgs(new DataObject(DataFormats.Text, "Row4"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move)
-                });
+                Raise(energy, "activeGrid1_DragDrop", grid, new DragEventArgs(new DataObject(DataFormats.Text, "Row4"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal(new[] { "Row5", "Row6", "Row4" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name));
             }
         }
