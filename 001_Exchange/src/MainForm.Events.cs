@@ -545,6 +545,7 @@ namespace Exchange
 		}
 		private void btnExportToExcel_Click(object sender, EventArgs e)
 		{
+			new frmExcel { objMainForm = this, MdiParent = this }.Show();
 		}
 		/// <summary>
 		/// ConnectionCloseByUser is raised so the Stop is not taken as a drop that needs handling.

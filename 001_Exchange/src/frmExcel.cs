@@ -59,13 +59,14 @@ namespace Exchange
             {
                 if (objMainForm != null)
                 {
-                    // Payload is "!!"-separated: part 1 is the symbol id, part 2 the column name,
-                    // part 3 the value. Empty parts are dropped, so a payload with fewer than four
-                    // non-empty parts throws when indexed.
+                    // Payload is symbol id, header row number and value, split by the main form's
+                    // delimiter; it is read into the local relay's layout (part 1 the symbol id,
+                    // part 2 the column name, part 3 the value), the row number mapped to its header.
                     objMainForm._hub.On("GroupStockAlert", x =>
                     {
                         string[] splitResult;
-                        splitResult = x.Split(new[] { "!!" }, StringSplitOptions.RemoveEmptyEntries);
+                        splitResult = x.Split(new[] { objMainForm.Delimeter }, StringSplitOptions.RemoveEmptyEntries);
+                        splitResult = new[] { "t", splitResult[0], objMainForm.dtAllHeaders.Select("RowNo='" + splitResult[1] + "'")[0]["Header"].ToString(), splitResult[2] };
                         DataRow[] rowToCreate;
                         // Single quotes are doubled so the symbol id stays a literal inside the
                         // DataTable filter expression.
@@ -250,14 +251,13 @@ namespace Exchange
             }
             else if (val == DialogResult.No)
             {
-                // Clearing the mappings stops live updates. UpdateData_2 checks for null because
-                // of this.
-                Program.UpdateExcelModel_List = null;
+                // Clearing the mappings stops live updates; the next window starts with none.
+                Program.UpdateExcelModel_List.Clear();
             }
             else
             {
                 SaveExcelWorkSpace();
-                Program.UpdateExcelModel_List = null;
+                Program.UpdateExcelModel_List.Clear();
             }
         }
 

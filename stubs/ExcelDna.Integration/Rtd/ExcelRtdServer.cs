@@ -1,6 +1,7 @@
 // Stands in for the Excel-DNA runtime's RTD server base class and topic. A topic keeps the value
-// last given to UpdateValue (where Excel would be told to refresh the cell).
+// last given to UpdateValue, which tells the host (XlCall.RtdUpdated) to refresh the cell.
 using System.Collections.Generic;
+using ExcelDna.Integration;
 
 namespace ExcelDna.Integration.Rtd
 {
@@ -82,6 +83,7 @@ namespace ExcelDna.Integration.Rtd
                 this.value = value;
                 updated = true;
             }
+            XlCall.UpdateNotify();
         }
 
         internal void SetFirstValue(object value)
