@@ -62,7 +62,8 @@ namespace Exchange
                     // Payload is symbol id, header row number and value, split by the main form's
                     // delimiter; it is read into the local relay's layout (part 1 the symbol id,
                     // part 2 the column name, part 3 the value), the row number mapped to its header.
-                    objMainForm._hub.On("GroupStockAlert", x =>
+                    // The handler goes with the window, so a closed one stops no later handler.
+                    IDisposable subscription = objMainForm._hub.On("GroupStockAlert", x =>
                     {
                         string[] splitResult;
                         splitResult = x.Split(new[] { objMainForm.Delimeter }, StringSplitOptions.RemoveEmptyEntries);
@@ -86,6 +87,7 @@ namespace Exchange
                         }
 
                     });
+                    FormClosed += (s, a) => subscription.Dispose();
                 }
             }
             catch (Exception ex)

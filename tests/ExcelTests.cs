@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.Owin.Hosting;
+using Xunit;
+using static Exchange.Tests.TestForms;
+
+namespace Exchange.Tests
+{
+    /// <summary>
+    /// The Excel link with the stand-in: GOLD (symbol 1) sits in the METALS list at 2331.40.
+    /// </summary>
+    [Collection("stand-in")]
+    public class ExcelTests
+    {
+        private readonly StandIn standIn;
+
+        public ExcelTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        private static MainForm OpenConnected(frmServerLogin login)
+        {
+            MainForm main = DatabaseTests.OpenMainForm(login);
+            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
+            Pump(4000);
+            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
+            return main;
+        }
+
+        /// <summary>
+        /// A click on GOLD's Last cell, as the user makes it; gives back the formula it copies.
+        /// </summary>
+        private static string ClickGoldLast(MainForm main)
+        {
+            frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
+            metals.activeGrid1.Items["Row1"].Selected = true;
+            System.Drawing.Rectangle cell = metals.activeGrid1.FindCell("Row1_Last").Bounds;
+            Raise(metals, "activeGrid1_MouseClick", metals.activeGrid1, new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top + cell.Height / 2, 0));
+            return Clipboard.GetText();
+        }
+
+        [Fact]
+        public void Calc_PlacesAWatchListValueThatFollowsTicksUntilDeleted()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                try
+                {
+                    Click(main, "btnExportToExcel_Click");
+                    frmExcel excel = main.MdiChildren.OfType<frmExcel>().Single();
+                    Assert.Same(main, excel.objMainForm);
+                    var sheet = Field<DataGridView>(excel, "GridExcel");
+                    Action place = () =>
+                    {
+                        ClickGoldLast(main);
+                        sheet.CurrentCell = sheet[1, 2];
+                        Raise(excel, "GridExcel_MouseClick", sheet, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    };
+                    place();
+                    Assert.Equal("2331.40", sheet[1, 2].Value);
+
+                    standIn.Send("1,Last,2400.10");
+                    Pump(5000, () => "2400.10".Equals(sheet[1, 2].Value));
+                    Assert.Equal("2400.10", sheet[1, 2].Value);
+
+                    Raise(excel, "frmExcel_KeyDown", excel, new KeyEventArgs(Keys.Delete));
+                    standIn.Send("1,Last,2410.20");
+                    Pump(3000);
+                    Assert.Equal("2400.10", sheet[1, 2].Value);
+
+                    // Closed without saving, the next window links again.
+                    Answer(() => excel.Close(), "No");
+                    Click(main, "btnExportToExcel_Click");
+                    excel = main.MdiChildren.OfType<frmExcel>().Single();
+                    sheet = Field<DataGridView>(excel, "GridExcel");
+                    place();
+                    standIn.Send("1,Last,2420.30");
+                    Pump(5000, () => "2420.30".Equals(sheet[1, 2].Value));
+                    Assert.Equal("2420.30", sheet[1, 2].Value);
+                    Answer(() => excel.Close(), "No");
+                }
+                finally
+                {
+                    main.connection.Stop();
+                    standIn.Send("1,Last,2331.40");
+                }
+            }
+        }
+
+        [Fact]
+        public void RtdExample_ShowsTheCopiedFormulaAndEachTick()
+        {
+            using (WebApp.Start<Startup>(Program.LocalUrl))
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                Pump(10000, () => main.Selfconnection != null && main.Selfconnection.State == ConnectionState.Connected);
+                string formula = ClickGoldLast(main);
+                Assert.StartsWith("=DWT(\"1!!Last!!2331.40!!", formula);
+                var lines = new BlockingCollection<string>();
+                var excel = Process.Start(new ProcessStartInfo("mono", "RtdExample.exe \"" + formula.Replace("\"", "\\\"") + "\" =GetExcelVersion()")
+                {
+                    WorkingDirectory = Path.Combine(Root, "bin"),
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true
+                });
+                excel.OutputDataReceived += (s, e) => lines.Add(e.Data);
+                excel.BeginOutputReadLine();
+                try
+                {
+                    Pump(20000, () => lines.Contains("A1\t2331.40") && lines.Contains("A2\tConnected"));
+                    Assert.Contains("A1\t2331.40", lines);
+                    Assert.Contains("A2\tConnected", lines);
+
+                    standIn.Send("1,Last,2401.50");
+                    Pump(5000, () => lines.Contains("A1\t2401.50"));
+                    Assert.Contains("A1\t2401.50", lines);
+                }
+                finally
+                {
+                    excel.Kill();
+                    main.connection.Stop();
+                    standIn.Send("1,Last,2331.40");
+                }
+            }
+        }
+    }
+}
