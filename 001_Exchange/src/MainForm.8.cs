@@ -102,6 +102,13 @@ namespace Exchange
                         _hub.On("AlertNotify", x =>
                         {
                             string AlertNo = x["alert_no"];
+                            // The alert list shows the alert's new status.
+                            this.BeginInvoke(new MethodInvoker(() =>
+                            {
+                                foreach (Form frm in MdiChildren)
+                                    if (frm.Name == "frmAlert")
+                                        ((frmAlert)frm).FillAlertList();
+                            }));
                             Task.Run(() =>
                             {
                                 if (InvokeRequired)

@@ -1,29 +1,79 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace Exchange
 {
     /// <summary>
-    /// The alert list: MainForm's dtAlert (the alerts loaded from the registry and added since)
-    /// in a read-only grid.
+    /// The alert list: the user's alerts in alert_history (those frmAddAlert stores), only the
+    /// symbol's when _ItemId is set; a double-click opens the alert in frmAddAlert to change it.
     /// </summary>
-    public class frmAlert : Form
+    public class frmAlert : MyForm
     {
         public MainForm objMainform;
         public string _ItemName;
         public int _ItemId;
+        DataTable dtAlertList = new DataTable();
 
         public frmAlert()
         {
             InitializeComponent();
         }
 
-        private void frmAlert_Load(object sender, EventArgs e)
+        /// <summary>
+        /// Reads the list again: when the window is activated (also when a caller retargets and
+        /// focuses it), when an alert opened from it closes, and on the hub's AlertNotify.
+        /// </summary>
+        public void FillAlertList()
         {
-            // MainForm_Load shows this window before it gives dtAlert its columns, and a grid bound
-            // to a table without columns does not pick them up later under Mono: bind once the
-            // caller has returned.
-            BeginInvoke(new Action(() => dgvAlert.DataSource = objMainform.dtAlert));
+            try
+            {
+                using (SqlConnection db = new SqlConnection(objDataClass.ConnectionString()))
+                using (SqlDataAdapter da = new SqlDataAdapter("SELECT alert_no, symbol_name, field, condition, Price, Lot, CloserType, alert_date, status, remarks, exchange, symbol_id "
+                    + "FROM alert_history WHERE user_id=@UserId AND (@ItemId=0 OR symbol_id=@ItemId) ORDER BY alert_no", db))
+                {
+                    da.SelectCommand.Parameters.AddWithValue("@UserId", Program.UserId);
+                    da.SelectCommand.Parameters.AddWithValue("@ItemId", _ItemId);
+                    dtAlertList = new DataTable();
+                    da.Fill(dtAlertList);
+                }
+                // A grid bound to a table without columns does not pick them up later under Mono.
+                dgvAlert.DataSource = dtAlertList;
+            }
+            catch (Exception ex)
+            {
+                objMainform.GenerateLog(ex.ToString(), "Alert");
+            }
+        }
+
+        private void frmAlert_Activated(object sender, EventArgs e)
+        {
+            FillAlertList();
+        }
+
+        private void dgvAlert_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                if (e.RowIndex < 0)
+                    return;
+                DataRow dr = ((DataRowView)dgvAlert.Rows[e.RowIndex].DataBoundItem).Row;
+                frmAddAlert objfrmAddAlert = new frmAddAlert
+                {
+                    objMainform = objMainform,
+                    Exchange = dr["exchange"].ToString(),
+                    MdiParent = objMainform,
+                    ItemId = Convert.ToInt32(dr["symbol_id"]),
+                    AlertId = dr["alert_no"].ToString()
+                };
+                objfrmAddAlert.FormClosed += (s, a) => FillAlertList();
+                objfrmAddAlert.Show();
+            }
+            catch (Exception ex)
+            {
+                objMainform.GenerateLog(ex.ToString(), "Alert");
+            }
         }
 
         private void InitializeComponent()
@@ -41,6 +91,7 @@ namespace Exchange
             this.dgvAlert.ReadOnly = true;
             this.dgvAlert.RowHeadersVisible = false;
             this.dgvAlert.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvAlert.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvAlert_CellDoubleClick);
             // 
             // frmAlert
             // 
@@ -48,7 +99,7 @@ namespace Exchange
             this.Controls.Add(this.dgvAlert);
             this.Name = "frmAlert";
             this.Text = "Alert";
-            this.Load += new System.EventHandler(this.frmAlert_Load);
+            this.Activated += new System.EventHandler(this.frmAlert_Activated);
             ((System.ComponentModel.ISupportInitialize)(this.dgvAlert)).EndInit();
             this.ResumeLayout(false);
         }

@@ -2,7 +2,8 @@
 // live feed, on the SignalR server replacement in stubs/. It serves http://+:<hub-port>/ (a plain
 // GET answers 200 for CheckInternetConnection's probe), the hub under /signalr. Lines of standard
 // input or of the --ticks file: "symbolId,header,value" (a tick; the header as in Header_Master, or
-// its caption), "logout <user> <message>", "close <user>".
+// its caption; a pending alert that it meets is notified and done), "logout <user> <message>",
+// "close <user>".
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -94,6 +95,23 @@ namespace ExchangeServer
                 Program.Database.Execute("UPDATE onlinedata SET \"" + header.Rows[0]["Header"].ToString().Replace("\"", "\"\"") + "\" = @p1 WHERE SymbolId = @p2", tick[2], tick[0]);
                 string d = Program.Database.Query("SELECT delimiter FROM delimiter_master").Rows[0][0].ToString();
                 clients.Group(tick[0]).GroupStockAlert(tick[0] + d + header.Rows[0]["RowNo"] + d + tick[2]);
+                // Pending alerts on this field of the symbol (LTP is the Last column) that the value
+                // meets: AlertNotify to the alert's user, and the alert is done.
+                DataTable met = Program.Database.Query("SELECT alert_no, user_id FROM alert_history WHERE status = 'Pending' AND symbol_id = @p1 "
+                    + "AND (CASE WHEN field = 'LTP' THEN 'Last' ELSE field END) = @p2 COLLATE NOCASE "
+                    + "AND ((condition = '>=' AND CAST(@p3 AS REAL) >= Price) OR (condition = '<=' AND CAST(@p3 AS REAL) <= Price))",
+                    tick[0], header.Rows[0]["Header"], tick[2]);
+                foreach (DataRow alert in met.Rows)
+                {
+                    Program.Database.Execute("UPDATE alert_history SET status = 'Done' WHERE alert_no = @p1", alert["alert_no"]);
+                    lock (users)
+                    {
+                        foreach (string id in users.Where(u => u.Value[1] == alert["user_id"].ToString()).Select(u => u.Key))
+                        {
+                            clients.Client(id).AlertNotify(new { alert_no = alert["alert_no"] });
+                        }
+                    }
+                }
             }
             catch (Exception ex)
             {

@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ConnectionState = Microsoft.AspNet.SignalR.Client.ConnectionState;
+using Xunit;
+using static Exchange.Tests.TestForms;
+
+namespace Exchange.Tests
+{
+    /// <summary>
+    /// Alerts of the seeded user against the stand-in: View › Alert (F12) on a watch-list row,
+    /// the alert list, and the hub's AlertNotify when a tick meets an alert.
+    /// </summary>
+    [Collection("stand-in")]
+    public class AlertTests
+    {
+        private readonly StandIn standIn;
+
+        public AlertTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        private static MainForm OpenConnected(frmServerLogin login)
+        {
+            MainForm main = DatabaseTests.OpenMainForm(login);
+            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
+            frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
+            Pump(10000, () => metals.activeGrid1.Items["Row1"] != null);
+            return main;
+        }
+
+        /// <summary>
+        /// F12 on GOLD in METALS: the alert form, as the menu opens it.
+        /// </summary>
+        private static frmAddAlert OpenAddAlert(MainForm main)
+        {
+            frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
+            metals.Activate();
+            Pump(1000, () => main.ActiveMdiChild == metals);
+            metals.activeGrid1.SelectedItems.Clear();
+            metals.activeGrid1.Items["Row1"].Selected = true;
+            Raise(main, "menuAlert_Click", main, EventArgs.Empty);
+            frmAddAlert add = main.MdiChildren.OfType<frmAddAlert>().Single();
+            Pump(1000);
+            return add;
+        }
+
+        private static string Save(frmAddAlert add, string condition, string value)
+        {
+            Field<ComboBox>(add, "cbCondition").SelectedItem = condition;
+            Field<TextBox>(add, "txtValue").Text = value;
+            return Answer(() => Click(add, "btnOK_Click"));
+        }
+
+        /// <summary>
+        /// The alert list's rows, as its grid shows them.
+        /// </summary>
+        private static DataRow[] Listed(MainForm main)
+        {
+            frmAlert list = main.MdiChildren.OfType<frmAlert>().Single();
+            list.FillAlertList();
+            return ((DataTable)Field<DataGridView>(list, "dgvAlert").DataSource).Rows.Cast<DataRow>().ToArray();
+        }
+
+        [Fact]
+        public void Alert_SavedFromF12AppearsInTheList()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmAddAlert add = OpenAddAlert(main);
+                Assert.Equal("Add Alert -GOLD - 26/06/2026", add.Text);
+                Assert.Equal("Please Enter value!!", Save(add, "LTP >=", ""));
+                Assert.Equal("Alert has been saved..", Save(add, "LTP >=", "2500"));
+
+                DataRow row = Listed(main).Last();
+                Assert.Equal(new object[] { "GOLD - 26/06/2026", "LTP", ">=", 2500.0, "Pending" },
+                    new[] { row["symbol_name"], row["field"], row["condition"], row["Price"], row["status"] });
+            }
+        }
+
+        [Fact]
+        public void Alert_TickThatMeetsItNotifiesAndMarksItDone()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                Save(OpenAddAlert(main), "LTP >=", "2400");
+                DataRow row = Listed(main).Last();
+
+                // A tick below the value leaves it pending.
+                Assert.Null(Answer(() => standIn.Send("1,Last,2390")));
+                Assert.Equal(row["alert_no"] + " is succeed", Answer(() => standIn.Send("1,Last,2401")));
+                Pump(2000);
+                Assert.Equal("Done", Listed(main).Single(r => r["alert_no"].Equals(row["alert_no"]))["status"]);
+            }
+        }
+
+        [Fact]
+        public void Alert_ChosenInTheListOpensForChangeAndSaves()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                Save(OpenAddAlert(main), "LTP <=", "2200");
+                int count = Listed(main).Length;
+                frmAlert list = main.MdiChildren.OfType<frmAlert>().Single();
+                Raise(list, "dgvAlert_CellDoubleClick", list, new DataGridViewCellEventArgs(0, count - 1));
+                Pump(1000);
+                frmAddAlert change = main.MdiChildren.OfType<frmAddAlert>().Single();
+                Assert.Equal("2200", Field<TextBox>(change, "txtValue").Text);
+                Assert.Equal("LTP <=", Field<ComboBox>(change, "cbCondition").SelectedItem);
+
+                Assert.Equal("Alert has been saved..", Save(change, "LTP <=", "2100"));
+                DataRow[] rows = Listed(main);
+                Assert.Equal(count, rows.Length);
+                Assert.Equal(2100.0, rows.Last()["Price"]);
+            }
+        }
+    }
+}
