@@ -32,15 +32,15 @@ namespace Exchange.Tests
         }
 
         /// <summary>
-        /// F12 on GOLD in METALS: the alert form, as the menu opens it.
+        /// View › Alert on a row of METALS (Row1 GOLD): the alert form, as the menu opens it.
         /// </summary>
-        private static frmAddAlert OpenAddAlert(MainForm main)
+        private static frmAddAlert OpenAddAlert(MainForm main, string row = "Row1")
         {
             frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
             metals.Activate();
             Pump(1000, () => main.ActiveMdiChild == metals);
             metals.activeGrid1.SelectedItems.Clear();
-            metals.activeGrid1.Items["Row1"].Selected = true;
+            metals.activeGrid1.Items[row].Selected = true;
             Raise(main, "menuAlert_Click", main, EventArgs.Empty);
             frmAddAlert add = main.MdiChildren.OfType<frmAddAlert>().Single();
             Pump(1000);
@@ -65,11 +65,13 @@ namespace Exchange.Tests
         }
 
         [Fact]
-        public void Alert_SavedFromF12AppearsInTheList()
+        public void Alert_SavedFromViewAlertAppearsInTheList()
         {
             using (var login = new frmServerLogin())
             using (MainForm main = OpenConnected(login))
             {
+                // An open alert form is left for the row chosen next.
+                OpenAddAlert(main, "Row2");
                 frmAddAlert add = OpenAddAlert(main);
                 Assert.Equal("Add Alert -GOLD - 26/06/2026", add.Text);
                 Assert.Equal("Please Enter value!!", Save(add, "LTP >=", ""));

@@ -159,21 +159,15 @@ namespace Exchange
 					{
 						foreach (Form var in this.MdiChildren)
 						{
-							// Only one frmAddAlert is kept. An open one is retargeted at the new
-							// item and focused instead of opening a second.
+							// Only one frmAddAlert is kept. An open one reads its item only in Load,
+							// so it is closed and one is opened for the new item.
 							if (var.Name == "frmAddAlert")
 							{
-								((frmAddAlert)var).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
-								((frmAddAlert)var).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
-								((frmAddAlert)var).MdiParent = this;
-								((frmAddAlert)var).MdiParent = this;
-								((frmAddAlert)var).Focus();
-								return;
+								var.Close();
+								break;
 							}
 						}
 
-						// The new form gets the item text through Exchange, while the reuse path
-						// above sets ItemName.
 						frmAddAlert objfrmAddAlert = new frmAddAlert
 						{
 							objMainform = this,

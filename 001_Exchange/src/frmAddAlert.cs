@@ -158,6 +158,10 @@ namespace Exchange
                 string Query = "Exec Insert_AddAlert '" + AlertDate + "','" + SqlText(ItemName) + "','" + ItemId.ToString() + "','" + txtValue.Text.Trim().Replace("'", "") + "','Pending','"
                     + Program.UserId + "','Sound','" + txtComments.Text.Trim().Replace("'", "") + "','" + SqlText(txtLot.Text.Trim()) + "','" + item[0] + "','" + Closer + "','" + item[1] + "','" + SqlText(this.Exchange) + "','" + SqlText(AlertId) + "','" + _ActionBit.ToString() + "'";
                 objDataClass.ExecuteInsertQuery("", null, Query);
+                // Open alert lists show the stored alert.
+                foreach (Form frm in objMainform.MdiChildren)
+                    if (frm.Name == "frmAlert")
+                        ((frmAlert)frm).FillAlertList();
 
                 DataTable dtData = new DataTable();
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "Exec USP_SEL_Header", out dtData);

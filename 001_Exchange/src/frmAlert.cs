@@ -23,14 +23,14 @@ namespace Exchange
 
         /// <summary>
         /// Reads the list again: when the window is activated (also when a caller retargets and
-        /// focuses it), when an alert opened from it closes, and on the hub's AlertNotify.
+        /// focuses it), when frmAddAlert stores an alert, and on the hub's AlertNotify.
         /// </summary>
         public void FillAlertList()
         {
             try
             {
                 using (SqlConnection db = new SqlConnection(objDataClass.ConnectionString()))
-                using (SqlDataAdapter da = new SqlDataAdapter("SELECT alert_no, symbol_name, field, condition, Price, Lot, CloserType, alert_date, status, remarks, exchange, symbol_id "
+                using (SqlDataAdapter da = new SqlDataAdapter("SELECT alert_no, symbol_name, field, condition, Price, status, Lot, CloserType, alert_date, remarks, exchange, symbol_id "
                     + "FROM alert_history WHERE user_id=@UserId AND (@ItemId=0 OR symbol_id=@ItemId) ORDER BY alert_no", db))
                 {
                     da.SelectCommand.Parameters.AddWithValue("@UserId", Program.UserId);
@@ -67,7 +67,6 @@ namespace Exchange
                     ItemId = Convert.ToInt32(dr["symbol_id"]),
                     AlertId = dr["alert_no"].ToString()
                 };
-                objfrmAddAlert.FormClosed += (s, a) => FillAlertList();
                 objfrmAddAlert.Show();
             }
             catch (Exception ex)
