@@ -55,12 +55,12 @@ namespace Exchange.Tests
         }
 
         /// <summary>
-        /// The alert list's rows, as its grid shows them.
+        /// The alert list's rows, as its grid shows them (it reads them again when an alert is
+        /// stored or notified, or the list is focused).
         /// </summary>
         private static DataRow[] Listed(MainForm main)
         {
             frmAlert list = main.MdiChildren.OfType<frmAlert>().Single();
-            list.FillAlertList();
             return ((DataTable)Field<DataGridView>(list, "dgvAlert").DataSource).Rows.Cast<DataRow>().ToArray();
         }
 
@@ -80,6 +80,20 @@ namespace Exchange.Tests
                 DataRow row = Listed(main).Last();
                 Assert.Equal(new object[] { "GOLD - 26/06/2026", "LTP", ">=", 2500.0, "Pending" },
                     new[] { row["symbol_name"], row["field"], row["condition"], row["Price"], row["status"] });
+
+                // Add Alert › Others on a row lists that symbol's alerts only.
+                frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
+                Func<string, DataRow[]> others = r =>
+                {
+                    metals.Activate();
+                    Pump(500);
+                    metals.activeGrid1.SelectedItems.Clear();
+                    metals.activeGrid1.Items[r].Selected = true;
+                    Raise(metals, "menuOthers_Click", metals, EventArgs.Empty);
+                    return Listed(main);
+                };
+                Assert.Contains(others("Row1"), r => r["alert_no"].Equals(row["alert_no"]));
+                Assert.DoesNotContain(others("Row2"), r => r["alert_no"].Equals(row["alert_no"]));
             }
         }
 

@@ -22,8 +22,8 @@ namespace Exchange
         }
 
         /// <summary>
-        /// Reads the list again: when the window is activated (also when a caller retargets and
-        /// focuses it), when frmAddAlert stores an alert, and on the hub's AlertNotify.
+        /// Reads the list again: when the window is activated or focused (as the callers that set
+        /// _ItemId on an open list do), when frmAddAlert stores an alert, and on the hub's AlertNotify.
         /// </summary>
         public void FillAlertList()
         {
@@ -99,6 +99,7 @@ namespace Exchange
             this.Name = "frmAlert";
             this.Text = "Alert";
             this.Activated += new System.EventHandler(this.frmAlert_Activated);
+            this.GotFocus += new System.EventHandler(this.frmAlert_Activated);
             ((System.ComponentModel.ISupportInitialize)(this.dgvAlert)).EndInit();
             this.ResumeLayout(false);
         }
