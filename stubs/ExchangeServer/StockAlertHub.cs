@@ -95,12 +95,17 @@ namespace ExchangeServer
                 Program.Database.Execute("UPDATE onlinedata SET \"" + header.Rows[0]["Header"].ToString().Replace("\"", "\"\"") + "\" = @p1 WHERE SymbolId = @p2", tick[2], tick[0]);
                 string d = Program.Database.Query("SELECT delimiter FROM delimiter_master").Rows[0][0].ToString();
                 clients.Group(tick[0]).GroupStockAlert(tick[0] + d + header.Rows[0]["RowNo"] + d + tick[2]);
-                // Pending alerts on this field of the symbol (LTP is the Last column) that the value
-                // meets: AlertNotify to the alert's user, and the alert is done.
+                // Pending alerts on this field of the symbol (LTP is the Last column) that a numeric
+                // value meets: AlertNotify to the alert's user, and the alert is done.
+                double value;
+                if (!double.TryParse(tick[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                {
+                    return;
+                }
                 DataTable met = Program.Database.Query("SELECT alert_no, user_id FROM alert_history WHERE status = 'Pending' AND symbol_id = @p1 "
                     + "AND (CASE WHEN field = 'LTP' THEN 'Last' ELSE field END) = @p2 COLLATE NOCASE "
-                    + "AND ((condition = '>=' AND CAST(@p3 AS REAL) >= Price) OR (condition = '<=' AND CAST(@p3 AS REAL) <= Price))",
-                    tick[0], header.Rows[0]["Header"], tick[2]);
+                    + "AND ((condition = '>=' AND @p3 >= Price) OR (condition = '<=' AND @p3 <= Price))",
+                    tick[0], header.Rows[0]["Header"], value);
                 foreach (DataRow alert in met.Rows)
                 {
                     Program.Database.Execute("UPDATE alert_history SET status = 'Done' WHERE alert_no = @p1", alert["alert_no"]);
