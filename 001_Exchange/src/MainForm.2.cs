@@ -520,28 +520,6 @@ namespace Exchange
                     this.Height = Convert.ToInt32(dtWorkspace.Rows[0]["MainMdi_Height"].ToString());
                     this.Left = Convert.ToInt32(dtWorkspace.Rows[0]["MainMdi_Left"].ToString());
                     this.Top = Convert.ToInt32(dtWorkspace.Rows[0]["MainMdi_Top"].ToString());
-                    // The four arrangement flags and Main_None only set check marks here. None of
-                    // them are unchecked when the value is not "Yes".
-                    if (dtWorkspace.Rows[0]["Main_MaximiseAll"].ToString() == "Yes")
-                    {
-                        menuMaximiseAll.CheckState = CheckState.Checked;
-                    }
-                    if (dtWorkspace.Rows[0]["Main_Cascade"].ToString() == "Yes")
-                    {
-                        MenuCascade.CheckState = CheckState.Checked;
-                    }
-                    if (dtWorkspace.Rows[0]["Main_TileHorizontal"].ToString() == "Yes")
-                    {
-                        MenuTileHorizontal.CheckState = CheckState.Checked;
-                    }
-                    if (dtWorkspace.Rows[0]["Main_TileVertical"].ToString() == "Yes")
-                    {
-                        MenuTileVertical.CheckState = CheckState.Checked;
-                    }
-                    if (dtWorkspace.Rows[0]["Main_None"].ToString() == "Yes")
-                    {
-                        MenuNone.CheckState = CheckState.Checked;
-                    }
                     if (dtWorkspace.Rows[0]["Main_ToolBar"].ToString() == "Yes")
                     {
                         toolBarIcons.Visible = true;
@@ -606,57 +584,6 @@ namespace Exchange
                 // The flag is set before the watchlist windows open below, so those windows see it
                 // as already true while they load.
                 AllWatchListLoaded = true;
-                if (dtWorkspace.Rows.Count > 0)
-                {
-                    // The saved active watchlist is matched by MYFormName and by tab text. The
-                    // match is exact and case-sensitive, and when several forms match, the last
-                    // one wins.
-                    if (dtWorkspace.Rows[0]["Main_ActiveWindowType"].ToString() == "WatchList")
-                    {
-                        string selForm = dtWorkspace.Rows[0]["Main_ActiveWindow"].ToString();
-                        foreach (Form child_form in MdiChildren)
-                        {
-                            if (child_form.Name == "frmWatchList" && ((frmWatchList)child_form).MYFormName == selForm)
-                            {
-                                child_form.Focus();
-                            }
-                        }
-                        foreach (TabPage tab in tabForms.TabPages)
-                        {
-                            if (tab.Text == selForm)
-                            {
-                                tabForms.SelectedTab = tab;
-                            }
-                        }
-                    }
-                    // Watchlist windows get their control box back. Every other child window is
-                    // undocked.
-                    foreach (Form child_form in MdiChildren)
-                    {
-                        if (child_form.Name == "frmWatchList")
-                        {
-                            child_form.ControlBox = true;
-                        }
-                        else
-                        {
-                            child_form.Dock = DockStyle.None;
-                        }
-                    }
-                    // A button text of "D" means headers are hidden. The height is saved and put
-                    // back because changing ControlBox can resize the window.
-                    if (btnRemoveWatchListHeader.Text == "D")
-                    {
-                        foreach (Form child_form in MdiChildren)
-                        {
-                            if (child_form.Name == "frmWatchList")
-                            {
-                                int Ht = child_form.Height;
-                                child_form.ControlBox = false;
-                                child_form.Height = Ht;
-                            }
-                        }
-                    }
-                }
                 // All headers are loaded once here, before any watchlist window is created below.
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "Exec USP_SEL_Header", out dtAllHeaders);
                 DataTable defaultWatchList = new DataTable();
@@ -705,6 +632,82 @@ namespace Exchange
                         frmWs.objMainForm = this;
                         frmWs.MdiParent = this;
                         frmWs.Show();
+                    }
+                }
+                // The saved arrangement and active window are restored once the watch list windows
+                // are open: each opening window resets the arrangement to None.
+                if (dtWorkspace.Rows.Count > 0)
+                {
+                    // A saved arrangement is applied through its menu handler, which also sets
+                    // its check mark alone.
+                    if (dtWorkspace.Rows[0]["Main_MaximiseAll"].ToString() == "Yes")
+                    {
+                        menuMaximiseAll_Click(this, EventArgs.Empty);
+                    }
+                    if (dtWorkspace.Rows[0]["Main_Cascade"].ToString() == "Yes")
+                    {
+                        MenuCascade_Click(this, EventArgs.Empty);
+                    }
+                    if (dtWorkspace.Rows[0]["Main_TileHorizontal"].ToString() == "Yes")
+                    {
+                        MenuTileHorizontal_Click(this, EventArgs.Empty);
+                    }
+                    if (dtWorkspace.Rows[0]["Main_TileVertical"].ToString() == "Yes")
+                    {
+                        MenuTileVertical_Click(this, EventArgs.Empty);
+                    }
+                    if (dtWorkspace.Rows[0]["Main_None"].ToString() == "Yes")
+                    {
+                        MenuNone.CheckState = CheckState.Checked;
+                    }
+                    // The saved active watchlist is matched by MYFormName and by tab text. The
+                    // match is exact and case-sensitive, and when several forms match, the last
+                    // one wins.
+                    if (dtWorkspace.Rows[0]["Main_ActiveWindowType"].ToString() == "WatchList")
+                    {
+                        string selForm = dtWorkspace.Rows[0]["Main_ActiveWindow"].ToString();
+                        foreach (Form child_form in MdiChildren)
+                        {
+                            if (child_form.Name == "frmWatchList" && ((frmWatchList)child_form).MYFormName == selForm)
+                            {
+                                // Activated once the main window shows, which first activates its last child.
+                                BeginInvoke(new Action(child_form.Activate));
+                            }
+                        }
+                        foreach (TabPage tab in tabForms.TabPages)
+                        {
+                            if (tab.Text == selForm)
+                            {
+                                tabForms.SelectedTab = tab;
+                            }
+                        }
+                    }
+                    // Watchlist windows get their control box back. Every other child window is
+                    // undocked.
+                    foreach (Form child_form in MdiChildren)
+                    {
+                        if (child_form.Name == "frmWatchList")
+                        {
+                            child_form.ControlBox = true;
+                        }
+                        else
+                        {
+                            child_form.Dock = DockStyle.None;
+                        }
+                    }
+                    // A button text of "D" means headers are hidden. The height is saved and put
+                    // back because changing ControlBox can resize the window.
+                    if (btnRemoveWatchListHeader.Text == "D")
+                    {
+                        foreach (Form child_form in MdiChildren)
+                        {
+                            if (child_form.Name == "frmWatchList")
+                            {
+                                int Ht = child_form.Height;
+                                child_form.ControlBox = false;
+                                child_form.Height = Ht;
+                            }
+                        }
                     }
                 }
             }

@@ -311,17 +311,8 @@ namespace Exchange
                 }
                 if (Ret == DialogResult.Yes)
                 {
-                    // Every watch list of the user is first marked closed. The open windows then
-                    // save their own state afterwards.
-                    string sql = "update WatchList_Master set isopen='0' WHERE USER_ID='" + EscapeSqlLiteral(userId) + "'";
-                    objDataClass.ExecuteScalarQuery("", null, sql);
-                    foreach (Form childForm in this.MdiChildren)
-                    {
-                        if (childForm.Name == "frmWatchList")
-                        {
-                            ((frmWatchList)childForm).SaveWorkSpace();
-                        }
-                    }
+                    // The same save as the toolbar's Save W.Space.
+                    btnSaveWorkSpace_Click(sender, e);
                 }
                 if (objServerLogin != null) { objServerLogin.Close(); } 
                 // Connection teardown runs in the background so the UI thread can go on to exit.
@@ -368,7 +359,8 @@ namespace Exchange
                     string strHeaderName = "";
                     for (int i = 0; i < dtWatchList.Rows.Count; i++)
                     {
-                        if (dtWatchList.Rows[i]["WatchListName"].ToString() == objWatchList.MYFormName)
+                        // objWatchList is the list of the last order; none has been placed yet when it is null.
+                        if (objWatchList != null && dtWatchList.Rows[i]["WatchListName"].ToString() == objWatchList.MYFormName)
                         {
                             // Widths and display positions are collected in column index order.
                             // For example, widths 80 and 120 give "80,120," before the trailing
@@ -557,8 +549,9 @@ namespace Exchange
                     }
                 }
 
-                // The watch list key tree is rebuilt with one subkey per watch list name. The main
-                // window values below are then written into the fresh key.
+                // The watch list subkeys are rebuilt with one subkey per watch list name; the
+                // DefaultSettings subkey of frmVisualSettings stays. The main window values below
+                // are then written into the key.
                 keyWatchListValue = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\WatchList\Users\" + Program.UserId, true);
                 if (keyWatchListValue == null)
                 {
@@ -566,7 +559,10 @@ namespace Exchange
                 }
                 else
                 {
-                    Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"software\MelsaTix\WatchList\Users\" + Program.UserId);
+                    foreach (string subKey in keyWatchListValue.GetSubKeyNames())
+                    {
+                        if (!subKey.Equals("DefaultSettings", StringComparison.OrdinalIgnoreCase)) { keyWatchListValue.DeleteSubKeyTree(subKey); }
+                    }
                 }
 
 

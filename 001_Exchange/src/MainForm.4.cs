@@ -882,14 +882,7 @@ namespace Exchange
         }
         private void MenuSaveWorkspace_Click(object sender, EventArgs e)
         {
-            foreach (Form frm in MdiChildren)
-            {
-                if (frm.Name == "frmWatchList")
-                {
-                    ((frmWatchList)frm).OpenSaveWorkSpace();
-
-                }
-            }
+            btnSaveWorkSpace_Click(sender, e);
         }
 
         /// <summary>
@@ -898,12 +891,16 @@ namespace Exchange
         /// </summary>
         private void btnSaveWorkSpace_Click(object sender, EventArgs e)
         {
+            // Every watch list of the user is first marked closed. The open windows then save
+            // their own state and mark themselves open, so they are the ones opened next time.
+            string sql = "update WatchList_Master set isopen='0' WHERE USER_ID='" + EscapeSqlLiteral(userId) + "'";
+            objDataClass.ExecuteScalarQuery("", null, sql);
             foreach (Form frm in MdiChildren)
             {
                 if (frm.Name == "frmWatchList")
                 {
 
-                    ((frmWatchList)frm).OpenSaveWorkSpace();
+                    ((frmWatchList)frm).SaveWorkSpace();
                 }
                 else if (frm.Name == "frmOrders")
                 {

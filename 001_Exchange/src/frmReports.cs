@@ -1,29 +1,14 @@
-using System.Windows.Forms;
-
 namespace Exchange
 {
     /// <summary>
-    /// A trade report window of frmTradeReports (summary, group and symbol layouts). A shell: its
-    /// title is the layout key.
+    /// A trade report window of frmTradeReports (summary, group and symbol layouts): the same
+    /// grid of the report's rows as Form1, titled with the layout key.
     /// </summary>
-    public class frmReports : Form
+    public class frmReports : Form1
     {
-        public frmReports(string selectSql, string reportName)
+        public frmReports(string selectSql, string reportName) : base(selectSql, reportName)
         {
-            InitializeComponent();
-            Text = reportName;
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // frmReports
-            // 
-            this.ClientSize = new System.Drawing.Size(400, 300);
             this.Name = "frmReports";
-            this.Text = "Report";
-            this.ResumeLayout(false);
         }
     }
 }
