@@ -512,8 +512,9 @@ namespace Exchange
                 // The connection starts before the saved layout is applied and before any
                 // watchlist window opens.
                 InitializeConnection();
-                // With a saved row, the exact bounds are restored and each menu check mirrors its
-                // "Yes"/"No" flag. Any value other than "Yes" counts as off.
+                // With a saved row, the exact bounds, bars and message window are restored and
+                // each of their menu checks mirrors its "Yes"/"No" flag. Any value other than "Yes"
+                // counts as off. The arrangement and active window follow once the lists are open.
                 if (dtWorkspace.Rows.Count > 0)
                 {
                     this.Width = Convert.ToInt32(dtWorkspace.Rows[0]["MainMdi_Width"].ToString());
@@ -670,7 +671,8 @@ namespace Exchange
                         {
                             if (child_form.Name == "frmWatchList" && ((frmWatchList)child_form).MYFormName == selForm)
                             {
-                                // Activated once the main window shows, which first activates its last child.
+                                // Activated once the main window shows, which first activates
+                                // its last child.
                                 BeginInvoke(new Action(child_form.Activate));
                             }
                         }

@@ -359,7 +359,8 @@ namespace Exchange
                     string strHeaderName = "";
                     for (int i = 0; i < dtWatchList.Rows.Count; i++)
                     {
-                        // objWatchList is the list of the last order; none has been placed yet when it is null.
+                        // objWatchList is the list of the last order; it is null until an order
+                        // window has been opened from a list.
                         if (objWatchList != null && dtWatchList.Rows[i]["WatchListName"].ToString() == objWatchList.MYFormName)
                         {
                             // Widths and display positions are collected in column index order.
