@@ -444,7 +444,7 @@ namespace Exchange
 					{
 						using (DataClass _objDataClass = new DataClass())
 						{
-							Process.Start(System.IO.Directory.GetCurrentDirectory() + "\\TimeSell.exe", Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
+							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
 						}
 					}));
 				}

@@ -1375,7 +1375,7 @@ namespace Exchange
                             {
                                 // The connection string is passed on the command line with spaces
                                 // replaced by "##", so it stays a single argument.
-                                System.Diagnostics.Process.Start(Directory.GetCurrentDirectory() + "\\TimeSell.exe", activeGrid1.Items[SelectedRow].Name.Substring(3).ToString() 
+                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3).ToString() 
                                     + " " + reptdata.ConnectionString().Replace(" ", "##") + " " + objMainForm.ClientServerIpAddress);
                                 
                             }

@@ -1,8 +1,10 @@
 // Stands in for the exchange's servers that the program talks to, in one process: its SQL Server
 // (databases ETradeServer and Server_TimeAndCell) as a TDS listener over SQLite, and its SignalR
-// hub StockAlertHub with the live feed (StockAlertHub.cs), fed from standard input.
+// hub StockAlertHub with the live feed (StockAlertHub.cs), fed from standard input; its MongoDB
+// (MongoServer.cs).
 // Options: --db <file> keeps the database in a file (made from exchange.sql when missing);
-// --sql-port <n> (default 1433); --hub-port <n> (default 80); --ticks <file> feed lines to play.
+// --sql-port <n> (default 1433); --hub-port <n> (default 80); --ticks <file> feed lines to play;
+// --mongo-port <n> (default 17027).
 using System;
 using System.IO;
 using System.Threading;
@@ -15,6 +17,7 @@ namespace ExchangeServer
         public int SqlPort = 1433;
         public int HubPort = 80;
         public string Ticks;
+        public int MongoPort = 17027;
 
         public static Options Parse(string[] args)
         {
@@ -28,6 +31,7 @@ namespace ExchangeServer
                     case "--sql-port": o.SqlPort = int.Parse(value); break;
                     case "--hub-port": o.HubPort = int.Parse(value); break;
                     case "--ticks": o.Ticks = value; break;
+                    case "--mongo-port": o.MongoPort = int.Parse(value); break;
                     default: return null;
                 }
             }
@@ -44,11 +48,12 @@ namespace ExchangeServer
             Options options = Options.Parse(args);
             if (options == null)
             {
-                Console.Error.WriteLine("usage: ExchangeServer.exe [--db <file>] [--sql-port <n>] [--hub-port <n>] [--ticks <file>]");
+                Console.Error.WriteLine("usage: ExchangeServer.exe [--db <file>] [--sql-port <n>] [--hub-port <n>] [--ticks <file>] [--mongo-port <n>]");
                 return 2;
             }
             Database = new Database(options.Db, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "exchange.sql"));
             new TdsServer(Database, options.SqlPort).Start();
+            new MongoServer(Database, options.MongoPort).Start();
             StockAlertHub.Start(options.HubPort, options.Ticks);
             string line;
             while ((line = Console.ReadLine()) != null)
