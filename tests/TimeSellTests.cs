@@ -1,15 +1,20 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ClosedXML.Excel;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.Owin.Hosting;
 using Xunit;
 using static Exchange.Tests.TestForms;
 
 namespace Exchange.Tests
 {
     /// <summary>
-    /// Time &amp; Sales (004) against the stand-in: its trade_log holds 4 GOLD (symbol 1) and 4 CRUDE
-    /// trades today and a day before.
+    /// Time &amp; Sales (004) against the stand-in, whose trade_log holds four GOLD (symbol 1) and
+    /// four CRUDE trades today and a day before.
     /// </summary>
     [Collection("stand-in")]
     public class TimeSellTests
@@ -37,11 +42,13 @@ namespace Exchange.Tests
             return form;
         }
 
-        private static string[] Search(TimeSell.frmTimeSales form, int column)
+        private static string[] Search(TimeSell.frmTimeSales form, string from = "", string to = "")
         {
+            Field<TextBox>(form, "fromValueRange").Text = from;
+            Field<TextBox>(form, "toValueRange").Text = to;
             Click(form, "btnSearch_Click");
             Pump(10000, () => Field<Button>(form, "btnSearch").Enabled);
-            return form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+            return form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray();
         }
 
         [Fact]
@@ -60,7 +67,7 @@ namespace Exchange.Tests
                 // Under Mono the program runs as mono-sgen with TimeSell.exe on its command line.
                 Process[] started = Process.GetProcesses().Where(p =>
                 {
-                    try { return p.StartTime >= clicked && System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("TimeSell.exe"); }
+                    try { return p.StartTime >= clicked && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("TimeSell.exe"); }
                     catch (Exception) { return false; }
                 }).ToArray();
                 try
@@ -81,7 +88,90 @@ namespace Exchange.Tests
             using (TimeSell.frmTimeSales form = Open("1"))
             {
                 Assert.Equal("Time & Sales -GOLD - 26/06/2026", form.Text);
-                Assert.Equal(new[] { "2320.1", "2326.8", "2335.2", "2331.4" }, Search(form, 1));
+                Assert.Equal(new[] { "2320.1", "2326.8", "2335.2", "2331.4" }, Search(form));
+                Assert.Equal(new[] { "2326.8", "2331.4" }, Search(form, "2326", "2332"));
+            }
+        }
+
+        [Fact]
+        public void TimeSell_RefusesARangeWithItsOwnMessage()
+        {
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                DateTimePicker from = Field<DateTimePicker>(form, "dateTimePicker1");
+                from.Value = DateTime.Today.AddDays(-3);
+                Assert.Equal("please select only 2 days", Answer(() => Click(form, "btnSearch_Click")));
+                from.Value = DateTime.Today.AddDays(1);
+                Assert.Equal("to date always greater then from date.", Answer(() => Click(form, "btnSearch_Click")));
+            }
+        }
+
+        [Fact]
+        public void TimeSell_LiveAddsARowForEachTickOfTheSymbol()
+        {
+            using (WebApp.Start<Startup>(Program.LocalUrl))
+            using (var login = new frmServerLogin())
+            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                Pump(15000, () => main.Selfconnection?.State == ConnectionState.Connected && form.connection_timesell?.State == ConnectionState.Connected);
+                // Connecting fills the watch lists again and joins their symbols' groups.
+                Pump(4000);
+                Field<CheckBox>(form, "CBLive").Checked = true;
+                standIn.Send("1,Last,2345.60");
+                standIn.Send("4,Last,80.10");
+                Pump(5000, () => form.dgvTimenSales.Rows.Count > 0);
+                Pump(1000);
+                // Each open watch list relays the tick, so it may come more than once.
+                Assert.Equal(new[] { "2345.60" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LTP"].Value).Distinct());
+            }
+        }
+
+        [Fact]
+        public void TimeSell_ExportWritesTheGridToXlsx()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                Search(form);
+                // Mono's save dialog: its file name box and Save button.
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        FileDialog dialog = Field<FileDialog>(box, "owner");
+                        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                    }
+                };
+                timer.Start();
+                Assert.Equal("File saved", Answer(() => Click(form, "btnExcel_Click")));
+                using (var book = new XLWorkbook(path))
+                {
+                    IXLWorksheet sheet = book.Worksheet(1);
+                    Assert.Equal(form.dgvTimenSales.Columns.Cast<DataGridViewColumn>().Select(c => c.Name), sheet.Row(1).CellsUsed().Select(c => c.GetString()));
+                    Assert.Equal(form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))),
+                        sheet.RowsUsed().Skip(1).Select(r => Enumerable.Range(1, 10).Select(i => r.Cell(i).GetString())));
+                }
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void TimeSell_FontButtonsChangeTheGridsFont()
+        {
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                float size = form.dgvTimenSales.Font.Size;
+                Button increase = new[] { "btnIncrease", "btnDecrease" }.Select(n => Field<Button>(form, n))
+                    .Single(b => Field<ToolTip>(form, "toolTip1").GetToolTip(b) == "Increase Font Size");
+                increase.PerformClick();
+                Pump(3000, () => form.dgvTimenSales.Font.Size != size);
+                Assert.Equal(size + 1, form.dgvTimenSales.Font.Size);
             }
         }
     }

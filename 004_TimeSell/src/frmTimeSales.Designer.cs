@@ -493,7 +493,7 @@ namespace TimeSell
             this.btnDecrease.Name = "btnDecrease";
             this.btnDecrease.Size = new System.Drawing.Size(28, 24);
             this.btnDecrease.TabIndex = 17;
-            this.toolTip1.SetToolTip(this.btnDecrease, "Decrease Font Size");
+            this.toolTip1.SetToolTip(this.btnDecrease, "Increase Font Size");
             this.btnDecrease.UseVisualStyleBackColor = false;
             this.btnDecrease.Click += new System.EventHandler(this.btnIncrease_Click);
             // 
@@ -508,7 +508,7 @@ namespace TimeSell
             this.btnIncrease.Name = "btnIncrease";
             this.btnIncrease.Size = new System.Drawing.Size(28, 24);
             this.btnIncrease.TabIndex = 16;
-            this.toolTip1.SetToolTip(this.btnIncrease, "Increase Font Size");
+            this.toolTip1.SetToolTip(this.btnIncrease, "Decrease Font Size");
             this.btnIncrease.UseVisualStyleBackColor = false;
             this.btnIncrease.Click += new System.EventHandler(this.btnDecrease_Click);
             // 

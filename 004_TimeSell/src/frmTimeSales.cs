@@ -163,8 +163,8 @@ namespace TimeSell
                     {
                         try
                         {
-                            // With RemoveEmptyEntries, a message like "<a>!!12!!ltp!!101.5" gives
-                            // DataItem[1] = "12" (symbol id), [2] = "ltp" (field) and [3] =
+                            // With RemoveEmptyEntries, a message like "t!!12!!Last!!101.5" gives
+                            // DataItem[1] = "12" (symbol id), [2] = "Last" (field) and [3] =
                             // "101.5" (value). An empty field would shift the later ones down by
                             // one.
                             string[] DataItem = x.Split(new[] { "!!" }, StringSplitOptions.RemoveEmptyEntries);
@@ -724,14 +724,15 @@ namespace TimeSell
                 if (CBLive.Checked == true && ChangeItemId == ItemId.ToString())
                 {
                     bool valuechange = false;
-                    // Field names are compared in lower case, so "LTP" and "ltp" both match.
+                    // Field names are compared in lower case; the watch list names the last
+                    // price "Last".
                     // bidsize goes with the Bid filter, and asksize with the Ask filter.
                     ColumnName = ColumnName.ToLower();
                     DataRow r = dt_Timesell.NewRow();
                     // Matches the dd/MM/yyyy shape that ChangeDateTime gives loaded rows, using
                     // the local time of arrival.
                     r["DATE"] = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-                    if (ColumnName == "ltp")
+                    if (ColumnName == "last")
                     {
                         if (RBAll.Checked || RBLTP.Checked)
                         {
@@ -912,10 +913,10 @@ namespace TimeSell
 
                         using (XLWorkbook wb = new XLWorkbook())
                         {
-                            // The sheet name comes from the active window's title: "Time & Sales
-                            // -ABC" becomes "TAS -ABC". "/" is stripped because Excel sheet names
-                            // cannot contain it.
-                            wb.Worksheets.Add(dt, Form.ActiveForm.Text.ToString().Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
+                            // The sheet name comes from this window's title: "Time & Sales -ABC"
+                            // becomes "TAS -ABC". "/" is stripped because Excel sheet names cannot
+                            // contain it.
+                            wb.Worksheets.Add(dt, this.Text.ToString().Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
                             wb.SaveAs(path2Save);
                             DisplayMessage("File saved");
                         }
