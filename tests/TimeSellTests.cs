@@ -42,6 +42,17 @@ namespace Exchange.Tests
             return form;
         }
 
+        /// <summary>
+        /// The main window once connected to the hub and done filling the watch lists again.
+        /// </summary>
+        private static MainForm OpenConnected(frmServerLogin login)
+        {
+            MainForm main = DatabaseTests.OpenMainForm(login);
+            Pump(15000, () => main.connection?.State == ConnectionState.Connected);
+            Pump(4000);
+            return main;
+        }
+
         private static string[] Search(TimeSell.frmTimeSales form, string from = "", string to = "")
         {
             Field<TextBox>(form, "fromValueRange").Text = from;
@@ -55,11 +66,11 @@ namespace Exchange.Tests
         public void TimeSell_StartsFromTheMainWindowForTheSelectedSymbol()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            using (MainForm main = OpenConnected(login))
             {
                 frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
                 metals.Activate();
-                Pump(3000, () => metals.activeGrid1.Items["Row1"] != null);
+                Pump(10000, () => metals.activeGrid1.Items["Row1"] != null);
                 metals.activeGrid1.Items["Row1"].Selected = true;
                 DateTime clicked = DateTime.Now.AddSeconds(-1);
                 Click(main, "MenuTimenSales_Click");
@@ -111,12 +122,10 @@ namespace Exchange.Tests
         {
             using (WebApp.Start<Startup>(Program.LocalUrl))
             using (var login = new frmServerLogin())
-            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            using (MainForm main = OpenConnected(login))
             using (TimeSell.frmTimeSales form = Open("1"))
             {
                 Pump(15000, () => main.Selfconnection?.State == ConnectionState.Connected && form.connection_timesell?.State == ConnectionState.Connected);
-                // Connecting fills the watch lists again and joins their symbols' groups.
-                Pump(4000);
                 Field<CheckBox>(form, "CBLive").Checked = true;
                 standIn.Send("1,Last,2345.60");
                 standIn.Send("4,Last,80.10");
@@ -166,12 +175,14 @@ namespace Exchange.Tests
         {
             using (TimeSell.frmTimeSales form = Open("1"))
             {
-                float size = form.dgvTimenSales.Font.Size;
+                Search(form);
+                float size = form.dgvTimenSales.DefaultCellStyle.Font.Size;
                 Button increase = new[] { "btnIncrease", "btnDecrease" }.Select(n => Field<Button>(form, n))
                     .Single(b => Field<ToolTip>(form, "toolTip1").GetToolTip(b) == "Increase Font Size");
                 increase.PerformClick();
-                Pump(3000, () => form.dgvTimenSales.Font.Size != size);
-                Assert.Equal(size + 1, form.dgvTimenSales.Font.Size);
+                Pump(10000, () => form.dgvTimenSales.DefaultCellStyle.Font.Size != size);
+                Assert.Equal(size + 1, form.dgvTimenSales.DefaultCellStyle.Font.Size);
+                Assert.All(form.dgvTimenSales.Rows.Cast<DataGridViewRow>(), r => Assert.True(r.Height > form.dgvTimenSales.DefaultCellStyle.Font.Height));
             }
         }
     }

@@ -1055,7 +1055,8 @@ namespace TimeSell
                     DisplayMessage("please UnCheck Live Data");
                     return;
                 }
-                float f = dgvTimenSales.Font.Size;
+                // The cells take their font from DefaultCellStyle, which the designer sets.
+                float f = dgvTimenSales.DefaultCellStyle.Font.Size;
                 // Sizes move in 1 pt steps between 8.25 and 20.25: from 19.25, one increase gives
                 // 20.25, and later increases are ignored. Bold is kept; other styles are dropped.
                 if (fontsize == 1 && f >= 20.25)
@@ -1079,7 +1080,14 @@ namespace TimeSell
 
                 dgvTimenSales.Invoke((MethodInvoker)delegate ()
                 {
-                    dgvTimenSales.Font = objFont;
+                    dgvTimenSales.DefaultCellStyle.Font = objFont;
+                    // Mono sizes rows neither by AutoSizeRowsMode nor by the font (where the mode
+                    // sizes them, the heights below are not applied): rows old and new fit the font.
+                    dgvTimenSales.RowTemplate.Height = objFont.Height + 8;
+                    foreach (DataGridViewRow row in dgvTimenSales.Rows)
+                    {
+                        row.Height = dgvTimenSales.RowTemplate.Height;
+                    }
                 });
             });
 
