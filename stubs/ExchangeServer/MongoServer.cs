@@ -124,8 +124,12 @@ namespace ExchangeServer
                         client.GetStream().Write(message.ToArray(), 0, (int)message.Length);
                     }
                 }
-                catch (IOException)
+                catch (Exception ex)
                 {
+                    if (!(ex is IOException))
+                    {
+                        Console.Error.WriteLine("MongoDB session ended: " + ex.Message);
+                    }
                 }
             }
         }
