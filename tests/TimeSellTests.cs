@@ -37,6 +37,9 @@ namespace Exchange.Tests
                 DatabaseTests.TryLogin(login, "expired", "Expired#101");
             }
             var form = new TimeSell.frmTimeSales(new[] { symbolId, new DataClass().ConnectionString().Replace(" ", "##"), "127.0.0.1" });
+            // As closing the window does: no reconnecting at once, again and again, once the
+            // test's local hub (or the lack of one) drops the connection.
+            typeof(TimeSell.frmTimeSales).GetField("ConnectionClosedByUser", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
             form.Show();
             Pump(1000);
             return form;

@@ -55,6 +55,8 @@ namespace ExchangeServer
         public void Start()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            // The driver keeps its connections open: a stand-in started again must still bind.
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             Console.WriteLine("ExchangeServer: MongoDB stand-in listening on 127.0.0.1:" + port);
             new Thread(() =>
