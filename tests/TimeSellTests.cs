@@ -136,6 +136,10 @@ namespace Exchange.Tests
                 Pump(1000);
                 // Each open watch list relays the tick, so it may come more than once.
                 Assert.Equal(new[] { "2345.60" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LTP"].Value).Distinct());
+                // The other tests read the seeded rates.
+                standIn.Send("1,Last,2331.40");
+                standIn.Send("4,Last,78.45");
+                Pump(1000);
             }
         }
 
