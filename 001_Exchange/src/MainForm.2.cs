@@ -226,6 +226,7 @@ namespace Exchange
                 dtTradeMessage.Columns.Add(new DataColumn("Message", typeof(string)));
                 dtClientClient.Columns.Add(new DataColumn("ClientClientId", typeof(int)));
                 dtClientClient.Columns.Add(new DataColumn("ClientClientName", typeof(string)));
+                FillOrderTables();
                 dtOrdersSetting.Columns.Add(new DataColumn("BuyColor", typeof(int)));
                 dtOrdersSetting.Columns.Add(new DataColumn("SellColor", typeof(int)));
                 dtOrdersSetting.Columns.Add(new DataColumn("CancelColor", typeof(int)));

@@ -250,8 +250,45 @@ namespace Exchange
                 GenerateLog(g.ToString(), "MainForm");
             }
         }
+        /// <summary>
+        /// Hands an order message (ADD TRADE..., CANCEL TRADE...) to the exchange hub.
+        /// </summary>
         public void Send_Data(string msg)
         {
+            try
+            {
+                _hub.Invoke("Send_Data", msg);
+            }
+            catch (Exception ex)
+            {
+                GenerateLog(ex.ToString(), "Send_Data");
+            }
+        }
+
+        /// <summary>
+        /// Fills the exchanges, symbol groups, the symbols of the user's subscribed exchanges, the
+        /// user's clients and the user's orders, in that order, from one batch.
+        /// </summary>
+        private void FillOrderTables()
+        {
+            try
+            {
+                using (System.Data.SqlClient.SqlConnection db = new System.Data.SqlClient.SqlConnection(objDataClass.ConnectionString()))
+                using (System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter("SELECT Exchange_Id ExchangeId, Exchange_Name ExchangeName FROM Exchange_Master; "
+                    + "SELECT GroupId, GroupName, RateIncrementby FROM SymbolGroup_Master; "
+                    + "SELECT A.Symbol_id ItemId, A.Symbol_Name ItemName, A.Exchange_Id ExchangeId, A.Group_Id GroupId FROM Symbol_Master A JOIN ExchangeRights_Master B ON A.Exchange_Id=B.Exchange_Id WHERE B.Rights=1 AND B.user_id=@UserId; "
+                    + "SELECT ClientClientId, ClientClientName FROM ClientClient_Master WHERE user_id=@UserId; "
+                    + "SELECT T.*, ISNULL(C.ClientClientName,'') ClientClientName, S.Symbol_Name ItemName FROM Trade_Master T JOIN Symbol_Master S ON S.Symbol_id=T.ItemId LEFT JOIN ClientClient_Master C ON C.ClientClientId=T.ClientClientId WHERE T.user_id=@UserId", db))
+                {
+                    da.SelectCommand.Parameters.AddWithValue("@UserId", userId);
+                    da.MissingSchemaAction = MissingSchemaAction.Ignore;
+                    da.Fill(0, 0, dtExchangeMaster, dtItemGroup, dtItem, dtClientClient, dtTrade);
+                }
+            }
+            catch (Exception ex)
+            {
+                GenerateLog(ex.ToString(), "MainForm");
+            }
         }
 
         private void tlbNewWatchlist_Click(object sender, EventArgs e)

@@ -206,6 +206,7 @@ namespace Exchange
                                     ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                     ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                     ((frmOrder)frm).Text = "Buy";
+                                    ((frmOrder)frm).IsEditing = false;
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     // Returning here stops the code below from creating a second
                                     // order window.
@@ -322,6 +323,7 @@ namespace Exchange
                                     ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     ((frmOrder)frm).Text = "Sell";
+                                    ((frmOrder)frm).IsEditing = false;
 
                                     frm.Focus();
                                     return;

@@ -144,6 +144,14 @@ namespace Exchange
             MenuWatchListSetUp = new System.Windows.Forms.ToolStripMenuItem();
             MenuReports = new System.Windows.Forms.ToolStripMenuItem();
             MenuReport = new System.Windows.Forms.ToolStripMenuItem();
+            MenuOrder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuBuyOrder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuSellOrder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuDirectorder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuPendingOrder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuProcessedOrder = new System.Windows.Forms.ToolStripMenuItem();
+            MenuTodayOrderBook = new System.Windows.Forms.ToolStripMenuItem();
+            MenuOrderBook = new System.Windows.Forms.ToolStripMenuItem();
             MenuWatchList = new System.Windows.Forms.ToolStripMenuItem();
             menuWindow = new System.Windows.Forms.ToolStripMenuItem();
             MenuCascade = new System.Windows.Forms.ToolStripMenuItem();
@@ -945,7 +953,7 @@ namespace Exchange
             MainMenu.BackColor = System.Drawing.Color.DimGray;
             MainMenu.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             MainMenu.ImageScalingSize = new System.Drawing.Size(20, 20);
-            MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuFile, MenuView, MenuTools, MenuReports, MenuWatchList, menuWindow, MenuMonitor, MenuHelp });
+            MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuFile, MenuView, MenuTools, MenuOrder, MenuReports, MenuWatchList, menuWindow, MenuMonitor, MenuHelp });
             MainMenu.Location = new System.Drawing.Point(0, 0);
             MainMenu.Name = "MainMenu";
             MainMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -1233,6 +1241,55 @@ namespace Exchange
             MenuWatchListSetUp.Size = new System.Drawing.Size(185, 26);
             MenuWatchListSetUp.Text = "Watchlist Setup";
             MenuWatchListSetUp.Click += new System.EventHandler(MenuWatchListSetUp_Click);
+            // 
+            // MenuOrder
+            // 
+            MenuOrder.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuBuyOrder, MenuSellOrder, MenuDirectorder, MenuPendingOrder, MenuProcessedOrder, MenuTodayOrderBook, MenuOrderBook });
+            MenuOrder.ForeColor = System.Drawing.Color.White;
+            MenuOrder.Name = "MenuOrder";
+            MenuOrder.Text = "&Order";
+            // 
+            // MenuBuyOrder
+            // 
+            MenuBuyOrder.Name = "MenuBuyOrder";
+            MenuBuyOrder.Text = "Buy";
+            MenuBuyOrder.Click += new System.EventHandler(MenuBuyOrder_Click);
+            // 
+            // MenuSellOrder
+            // 
+            MenuSellOrder.Name = "MenuSellOrder";
+            MenuSellOrder.Text = "Sell";
+            MenuSellOrder.Click += new System.EventHandler(MenuSellOrder_Click);
+            // 
+            // MenuDirectorder
+            // 
+            MenuDirectorder.Name = "MenuDirectorder";
+            MenuDirectorder.Text = "Direct Order";
+            MenuDirectorder.Click += new System.EventHandler(MenuDirectorder_Click);
+            // 
+            // MenuPendingOrder
+            // 
+            MenuPendingOrder.Name = "MenuPendingOrder";
+            MenuPendingOrder.Text = "Pending Orders";
+            MenuPendingOrder.Click += new System.EventHandler(MenuPendingOrder_Click);
+            // 
+            // MenuProcessedOrder
+            // 
+            MenuProcessedOrder.Name = "MenuProcessedOrder";
+            MenuProcessedOrder.Text = "Processed Orders";
+            MenuProcessedOrder.Click += new System.EventHandler(MenuProcessedOrder_Click);
+            // 
+            // MenuTodayOrderBook
+            // 
+            MenuTodayOrderBook.Name = "MenuTodayOrderBook";
+            MenuTodayOrderBook.Text = "Today's Orders";
+            MenuTodayOrderBook.Click += new System.EventHandler(MenuTodayOrderBook_Click);
+            // 
+            // MenuOrderBook
+            // 
+            MenuOrderBook.Name = "MenuOrderBook";
+            MenuOrderBook.Text = "Order Book";
+            MenuOrderBook.Click += new System.EventHandler(MenuOrderBook_Click);
             // 
             // MenuReports
             // 
@@ -1623,6 +1680,14 @@ namespace Exchange
         public ToolStripMenuItem MenuWatchListSetUp;
         public ToolStripMenuItem MenuReports;
         public ToolStripMenuItem MenuReport;
+        private ToolStripMenuItem MenuOrder;
+        private ToolStripMenuItem MenuBuyOrder;
+        private ToolStripMenuItem MenuSellOrder;
+        private ToolStripMenuItem MenuDirectorder;
+        private ToolStripMenuItem MenuPendingOrder;
+        private ToolStripMenuItem MenuProcessedOrder;
+        private ToolStripMenuItem MenuTodayOrderBook;
+        private ToolStripMenuItem MenuOrderBook;
         public ToolStripMenuItem MenuWatchList;
         public ToolStripMenuItem menuWindow;
         public ToolStripMenuItem MenuCascade;

@@ -181,9 +181,8 @@ namespace Exchange
                     drow["Remarks"] = txtRemarks.Text.Trim();
                     drow["Order_Type"] = "NO";
 
-                    // The row is added to the pending table before the server is told. If
-                    // Send_Data throws, the row stays pending, the exception is logged and the
-                    // form stays open.
+                    // The row is added to the pending table before the server is told; Send_Data
+                    // logs a failure itself.
                     objMainForm.dtPendingTrade.Rows.Add(drow);
                     // Builds a fixed-width message: "ADD TRADE", then item id, quantity and rate
                     // each padded to 10 characters, remarks padded to 25, then "NO". For example,
@@ -231,19 +230,20 @@ namespace Exchange
                 else
                 {
                     // Values are Win32 COLORREF integers. A missing value converts to 0, which is
-                    // black.
-                    this.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellColor")));
+                    // black. A Buy window takes the buy colours, any other the sell colours.
+                    string side = Text == "Buy" ? "Buy" : "Sell";
+                    this.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "Color")));
 
-                    btnSubmit.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellForeColor")));
-                    btnSubmit.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellColor")));
+                    btnSubmit.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
+                    btnSubmit.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "Color")));
 
-                    btnClear.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellForeColor")));
-                    btnClear.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellColor")));
+                    btnClear.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
+                    btnClear.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "Color")));
                     foreach (Control c in GrpMain.Controls)
                     {
                         if (c is MyLabel)
                         {
-                            ((MyLabel)c).ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue("SellForeColor")));
+                            ((MyLabel)c).ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
                         }
                     }
                 }

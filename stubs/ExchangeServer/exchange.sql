@@ -175,6 +175,32 @@ INSERT INTO Symbol_Master VALUES
 (5, 'NATGAS', '26/06/2026', 2),
 (6, 'HEATOIL', '30/06/2026', 2);
 
+-- Orders: symbol groups with their rate step, each symbol's group, the users' clients and their
+-- orders (Processed/Cancel 'Yes' or 'No'), dated relative to the start as the order book's
+-- Processed and Today views show today's orders.
+CREATE TABLE SymbolGroup_Master (GroupId INT PRIMARY KEY, GroupName NVARCHAR(50) COLLATE NOCASE, RateIncrementby FLOAT);
+ALTER TABLE Symbol_Master ADD COLUMN Group_Id INT;
+CREATE TABLE ClientClient_Master (ClientClientId INT PRIMARY KEY, ClientClientName NVARCHAR(50) COLLATE NOCASE, user_id NVARCHAR(20) COLLATE NOCASE);
+CREATE TABLE Trade_Master (
+    Order_No INT PRIMARY KEY, user_id NVARCHAR(20) COLLATE NOCASE, Order_dt DATETIME, Order_ex_dt DATETIME, ClientClientId INT, ItemId INT,
+    Rate FLOAT, Qty INT, Process_Rate FLOAT, Process_Qty INT, Balance_Qty INT, Amount FLOAT, Processed_Amt FLOAT,
+    Trade_Type NVARCHAR(1) COLLATE NOCASE, Processed NVARCHAR(3) COLLATE NOCASE, Cancel NVARCHAR(3) COLLATE NOCASE,
+    Validity NVARCHAR(20) COLLATE NOCASE, Lot_type NVARCHAR(2) COLLATE NOCASE, Order_Type NVARCHAR(2) COLLATE NOCASE, Remarks NVARCHAR(25) COLLATE NOCASE
+);
+INSERT INTO SymbolGroup_Master VALUES (1, 'PRECIOUS', 0.01), (2, 'BASE', 0.0005), (3, 'OIL', 0.01), (4, 'GAS', 0.001);
+UPDATE Symbol_Master SET Group_Id = CASE Symbol_id WHEN 1 THEN 1 WHEN 2 THEN 1 WHEN 3 THEN 2 WHEN 5 THEN 4 ELSE 3 END;
+INSERT INTO ClientClient_Master VALUES (1, 'ALPHA TRADERS', '101'), (2, 'BETA METALS', '101'), (3, 'GAMMA FUELS', '102');
+INSERT INTO Trade_Master
+SELECT t.column1, t.column2, date('now', 'localtime', t.column3) || ' ' || t.column4, CASE WHEN t.column15 = 'Yes' THEN date('now', 'localtime', t.column3) || ' ' || t.column4 END,
+       t.column5, t.column6, t.column7, t.column8, t.column9, t.column10, t.column8 - t.column10, t.column11, t.column11,
+       t.column12, t.column15, t.column13, 'Day', 'RL', t.column14, ''
+FROM (VALUES (1001, '101', '-1 day', '10:05:12.000', 0, 1, 2320.00, 2, 2320.00, 2, 4640.00, 'B', 'No', 'NO', 'Yes'),
+             (1002, '101', '+0 day', '09:45:30.000', 0, 1, 2326.80, 1, 2326.80, 1, 2326.80, 'B', 'No', 'NO', 'Yes'),
+             (1003, '101', '+0 day', '10:20:05.000', 0, 2, 29.70, 5, 0, 0, 0, 'S', 'No', 'NO', 'No'),
+             (1004, '101', '+0 day', '11:10:44.000', 0, 4, 78.50, 10, 0, 0, 0, 'S', 'Yes', 'DO', 'No'),
+             (1005, '101', '+0 day', '12:00:00.000', 1, 3, 4.4700, 3, 0, 0, 0, 'B', 'No', 'DO', 'No'),
+             (1006, '102', '+0 day', '09:30:00.000', 3, 4, 78.10, 4, 78.10, 4, 312.40, 'S', 'No', 'DO', 'Yes')) t;
+
 INSERT INTO onlinedata VALUES
 (1, 'METALS', 'GOLD', '2331.40', '5', '2331.30', '2331.50', '7', '2340.10', '2318.60', '2320.00', '2325.20', '6.20', '15420', '14:32:05', '26/06/2026', '2338.00', '2312.40'),
 (2, 'METALS', 'SILVER', '29.615', '12', '29.610', '29.620', '9', '29.880', '29.350', '29.400', '29.450', '0.165', '8230', '14:31:58', '29/07/2026', '29.750', '29.300'),
