@@ -190,9 +190,9 @@ namespace Exchange
                                 if (frm.Name == "frmOrder")
                                 {
 
-                                    // The item row is looked up by its display name, and its
+                                    // The item row is looked up by its id, and its
                                     // GroupId then selects the rate step from dtItemGroup.
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -217,7 +217,7 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -308,7 +308,7 @@ namespace Exchange
                                 if (frm.Name == "frmOrder")
                                 {
 
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -332,7 +332,7 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -426,7 +426,7 @@ namespace Exchange
                             }
                             if (objWatchList.activeGrid1.SelectedItems.Count == 1)
                             {
-                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                 if (ItemValue.Rows.Count > 0)
                                 {
                                     RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -468,7 +468,7 @@ namespace Exchange
                         {
                             frmDirectOrder objfrmFrmOrder = new frmDirectOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());

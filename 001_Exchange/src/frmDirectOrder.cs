@@ -100,6 +100,8 @@ namespace Exchange
         /// </summary>
         public void ItemData()
         {
+            // Rebinding selects the first item, whose SelectedIndexChanged takes its id.
+            int id = ItemId;
             dtItem_Order = new DataTable();
             dtItem_Order.Columns.Add(new DataColumn("ItemId", typeof(int)));
             dtItem_Order.Columns.Add(new DataColumn("ItemName", typeof(string)));
@@ -111,7 +113,7 @@ namespace Exchange
                     {
                         DataRow dr = dtItem_Order.NewRow();
                         dr["ItemId"] = Convert.ToInt32(item.Name.Substring(3).Trim());
-                        dr["ItemName"] = item.Text.Trim();
+                        dr["ItemName"] = item.SubItems[item.Name + "_Symbol"].Text.Trim();
                         dtItem_Order.Rows.Add(dr);
                     }
                 }
@@ -141,7 +143,7 @@ namespace Exchange
                 }
                 cmbItemCode.AutoCompleteCustomSource = MyCollection;
             }
-            cmbItemCode.SelectedValue = ItemId;
+            cmbItemCode.SelectedValue = id;
         }
         private void LayoutSetting()
         {
@@ -357,10 +359,9 @@ namespace Exchange
         }
         private void cmbItemCode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 is skipped, so picking the first item in the list does not load its rate,
-            // increment or ask/bid. Comparing with the DataRowView type name filters the transient
-            // values a combo reports while DataSource and ValueMember are being rebound.
-            if (cmbItemCode.SelectedValue != null && cmbItemCode.SelectedIndex > 0)
+            // Comparing with the DataRowView type name filters the transient values a combo
+            // reports while DataSource and ValueMember are being rebound.
+            if (cmbItemCode.SelectedValue != null && cmbItemCode.SelectedIndex >= 0)
             {
                 if (cmbItemCode.SelectedValue.ToString() != typeof(DataRowView).ToString() && cmbItemCode.Text.Trim() != typeof(DataRowView).ToString())
                 {

@@ -1339,7 +1339,7 @@ namespace Exchange
             dataGridViewCellStyle8.Format = "HH:mm:ss tt";
             this.Order_Ex_Time.DefaultCellStyle = dataGridViewCellStyle8;
             this.Order_Ex_Time.HeaderText = "Order Ex. Time";
-            this.Order_Ex_Time.Name = "Order_Ex_Time";
+            this.Order_Ex_Time.Name = "Order_ex_Time";
             this.Order_Ex_Time.ReadOnly = true;
             // 
             // ClientClientId
