@@ -200,6 +200,32 @@ namespace Exchange.Tests
         }
 
         [Fact]
+        public void OrderBook_FontAndLayoutAreKeptBySaveWorkSpace()
+        {
+            int width = 100 + Environment.TickCount % 100;
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = Open(login))
+                {
+                    // Save W.Space also saves the watch list that an order window came from.
+                    Menu<frmOrder>(main, "MenuBuyOrder", "METALS", "Row1").Close();
+                    frmOrders book = Menu<frmOrders>(main, "MenuOrderBook");
+                    main.dtOrdersSetting.Rows[0]["FontSize"] = 12;
+                    book.LayoutSettings();
+                    Assert.Equal(12, book.DgvOrder.DefaultCellStyle.Font.Size);
+                    book.DgvOrder.Columns["Rate"].Width = width;
+                    Click(main, "btnSaveWorkSpace_Click");
+                }
+                using (MainForm main = Open(login))
+                {
+                    frmOrders book = Menu<frmOrders>(main, "MenuOrderBook");
+                    Assert.Equal(width, book.DgvOrder.Columns["Rate"].Width);
+                    Assert.Equal(12, book.DgvOrder.DefaultCellStyle.Font.Size);
+                }
+            }
+        }
+
+        [Fact]
         public void Clients_ListsTheUsersClients()
         {
             using (var login = new frmServerLogin())

@@ -125,7 +125,7 @@ namespace Exchange
                 dr["ColItemId_Width"] = 80;
                 dr["ColItemName_Width"] = 80;
                 dr["ColRate_Width"] = 80;
-                dr["ColQty_Width"] = 20;
+                dr["ColQty_Width"] = 80;
                 dr["ColProcess_qty_Width"] = 80;
                 dr["ColBalqty_Width"] = 80;
                 dr["ColAmount_Width"] = 80;
@@ -246,6 +246,7 @@ namespace Exchange
                 }
                 this.Text = "All Order";
             }
+            lblTotal.Text = "Total Orders :- " + DgvOrder.Rows.Count.ToString();
             // Must follow the rebind. It colours the rows currently in the grid, and a new data
             // source replaces them.
             LayoutSettings();
@@ -758,6 +759,7 @@ namespace Exchange
 
                 }
                 DgvOrder.Font = objFont;
+                DgvOrder.DefaultCellStyle.Font = objFont;
                 // The selection text uses the stored ForeColor, so selected rows read in the
                 // normal text colour over HighlightColor.
                 DgvOrder.BackgroundColor = ColorTranslator.FromWin32(Convert.ToInt32(objMainForm.dtOrdersSetting.Rows[0]["BackColor"]));
