@@ -190,9 +190,9 @@ namespace Exchange
                                 if (frm.Name == "frmOrder")
                                 {
 
-                                    // The item row is looked up by its display name, and its
+                                    // The item row is looked up by its id, and its
                                     // GroupId then selects the rate step from dtItemGroup.
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -206,6 +206,7 @@ namespace Exchange
                                     ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                     ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                     ((frmOrder)frm).Text = "Buy";
+                                    ((frmOrder)frm).IsEditing = false;
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     // Returning here stops the code below from creating a second
                                     // order window.
@@ -216,7 +217,7 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -307,7 +308,7 @@ namespace Exchange
                                 if (frm.Name == "frmOrder")
                                 {
 
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -322,6 +323,7 @@ namespace Exchange
                                     ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     ((frmOrder)frm).Text = "Sell";
+                                    ((frmOrder)frm).IsEditing = false;
 
                                     frm.Focus();
                                     return;
@@ -330,7 +332,7 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -424,7 +426,7 @@ namespace Exchange
                             }
                             if (objWatchList.activeGrid1.SelectedItems.Count == 1)
                             {
-                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                                 if (ItemValue.Rows.Count > 0)
                                 {
                                     RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
@@ -466,7 +468,7 @@ namespace Exchange
                         {
                             frmDirectOrder objfrmFrmOrder = new frmDirectOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemName = '" + objWatchList.activeGrid1.SelectedItems[0].Text + "'");
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
