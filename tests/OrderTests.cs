@@ -42,7 +42,7 @@ namespace Exchange.Tests
             });
             server.ErrorDataReceived += (s, e) => { lock (printed) { printed.Add(e.Data); } };
             server.BeginErrorReadLine();
-            Pump(10000, () => { try { using (new TcpClient("127.0.0.1", 1433)) return true; } catch (SocketException) { return false; } });
+            Pump(10000, () => { try { using (new TcpClient("127.0.0.1", 80)) return true; } catch (SocketException) { return false; } });
         }
 
         public void Dispose()

@@ -106,9 +106,10 @@ namespace Exchange.Tests
                 UseShellExecute = false,
                 RedirectStandardInput = true
             });
+            // The hub (port 80) is the last of its listeners to start.
             for (int i = 0; i < 100; i++)
             {
-                try { using (new TcpClient("127.0.0.1", 1433)) return; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
+                try { using (new TcpClient("127.0.0.1", 80)) return; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
             }
         }
 
