@@ -22,15 +22,6 @@ namespace Exchange.Tests
             this.standIn = standIn;
         }
 
-        private static MainForm OpenConnected(frmServerLogin login)
-        {
-            MainForm main = DatabaseTests.OpenMainForm(login);
-            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
-            frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
-            Pump(10000, () => metals.activeGrid1.Items["Row1"] != null);
-            return main;
-        }
-
         /// <summary>
         /// View › Alert on a row of METALS (Row1 GOLD): the alert form, as the menu opens it.
         /// </summary>
@@ -68,7 +59,7 @@ namespace Exchange.Tests
         public void Alert_SavedFromViewAlertAppearsInTheList()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 // An open alert form is left for the row chosen next.
                 OpenAddAlert(main, "Row2");
@@ -101,7 +92,7 @@ namespace Exchange.Tests
         public void Alert_TickThatMeetsItNotifiesAndMarksItDone()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Save(OpenAddAlert(main), "LTP >=", "2400");
                 DataRow row = Listed(main).Last();
@@ -118,7 +109,7 @@ namespace Exchange.Tests
         public void Alert_ChosenInTheListOpensForChangeAndSaves()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Save(OpenAddAlert(main), "LTP <=", "2200");
                 int count = Listed(main).Length;

@@ -24,15 +24,6 @@ namespace Exchange.Tests
             this.standIn = standIn;
         }
 
-        private static MainForm OpenConnected(frmServerLogin login)
-        {
-            MainForm main = DatabaseTests.OpenMainForm(login);
-            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
-            Pump(4000);
-            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
-            return main;
-        }
-
         /// <summary>
         /// A click on GOLD's Last cell, as the user makes it; gives back the formula it copies.
         /// </summary>
@@ -49,7 +40,7 @@ namespace Exchange.Tests
         public void Calc_PlacesAWatchListValueThatFollowsTicksUntilDeleted()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 try
                 {
@@ -99,7 +90,7 @@ namespace Exchange.Tests
         {
             using (WebApp.Start<Startup>(Program.LocalUrl))
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Pump(10000, () => main.Selfconnection != null && main.Selfconnection.State == ConnectionState.Connected);
                 string formula = ClickGoldLast(main);

@@ -70,15 +70,6 @@ namespace Exchange.Tests
             return sent();
         }
 
-        private static MainForm Open(frmServerLogin login)
-        {
-            MainForm main = DatabaseTests.OpenMainForm(login);
-            Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
-            Pump(4000);
-            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
-            return main;
-        }
-
         /// <summary>
         /// Selects the symbol's row in its watch list and clicks the Order menu's item.
         /// </summary>
@@ -106,7 +97,7 @@ namespace Exchange.Tests
         public void Order_BuyAndSellFromTheWatchListAreSentAndListedAsPending()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = Open(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 frmOrder order = Menu<frmOrder>(main, "MenuBuyOrder", "METALS", "Row1");
                 Assert.Equal("Buy", order.Text);
@@ -130,7 +121,7 @@ namespace Exchange.Tests
         public void DirectOrder_ItemAndClientFromTheirListsAreSent()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = Open(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 frmDirectOrder order = Menu<frmDirectOrder>(main, "MenuDirectorder", "METALS", "Row2");
                 Assert.Equal("SILVER", order.cmbItemCode.Text);
@@ -151,7 +142,7 @@ namespace Exchange.Tests
         public void OrderBook_ViewsCancelAndEdit()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = Open(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Assert.Equal(new[] { 1002 }, Numbers(Menu<frmOrders>(main, "MenuProcessedOrder")));
                 Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, Numbers(Menu<frmOrders>(main, "MenuOrderBook")));
@@ -178,7 +169,7 @@ namespace Exchange.Tests
         public void OrderColours_ShowOnTheOrderWindowsAndTheOrderBook()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = Open(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 frmOrder buy = Menu<frmOrder>(main, "MenuBuyOrder", "METALS", "Row1");
                 var colours = new frmOrderColor { objOrder = buy };
@@ -205,7 +196,7 @@ namespace Exchange.Tests
             int width = 100 + Environment.TickCount % 100;
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = Open(login))
+                using (MainForm main = WatchListTests.OpenConnected(login))
                 {
                     // Save W.Space also saves the watch list that an order window came from.
                     Menu<frmOrder>(main, "MenuBuyOrder", "METALS", "Row1").Close();
@@ -216,7 +207,7 @@ namespace Exchange.Tests
                     book.DgvOrder.Columns["Rate"].Width = width;
                     Click(main, "btnSaveWorkSpace_Click");
                 }
-                using (MainForm main = Open(login))
+                using (MainForm main = WatchListTests.OpenConnected(login))
                 {
                     frmOrders book = Menu<frmOrders>(main, "MenuOrderBook");
                     Assert.Equal(width, book.DgvOrder.Columns["Rate"].Width);
@@ -229,7 +220,7 @@ namespace Exchange.Tests
         public void Clients_ListsTheUsersClients()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = Open(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Click(main, "btnClientClient_Click");
                 Pump(500);

@@ -45,17 +45,6 @@ namespace Exchange.Tests
             return form;
         }
 
-        /// <summary>
-        /// The main window once connected to the hub and done filling the watch lists again.
-        /// </summary>
-        private static MainForm OpenConnected(frmServerLogin login)
-        {
-            MainForm main = DatabaseTests.OpenMainForm(login);
-            Pump(15000, () => main.connection?.State == ConnectionState.Connected);
-            Pump(4000);
-            return main;
-        }
-
         private static string[] Search(TimeSell.frmTimeSales form, string from = "", string to = "")
         {
             Field<TextBox>(form, "fromValueRange").Text = from;
@@ -69,7 +58,7 @@ namespace Exchange.Tests
         public void TimeSell_StartsFromTheMainWindowForTheSelectedSymbol()
         {
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
                 metals.Activate();
@@ -125,7 +114,7 @@ namespace Exchange.Tests
         {
             using (WebApp.Start<Startup>(Program.LocalUrl))
             using (var login = new frmServerLogin())
-            using (MainForm main = OpenConnected(login))
+            using (MainForm main = WatchListTests.OpenConnected(login))
             using (TimeSell.frmTimeSales form = Open("1"))
             {
                 Pump(15000, () => main.Selfconnection?.State == ConnectionState.Connected && form.connection_timesell?.State == ConnectionState.Connected);

@@ -27,7 +27,7 @@ namespace Exchange.Tests
         /// <summary>
         /// The main window once connected to the hub, which loads each list again.
         /// </summary>
-        private static MainForm OpenConnected(frmServerLogin login)
+        public static MainForm OpenConnected(frmServerLogin login)
         {
             MainForm main = DatabaseTests.OpenMainForm(login);
             Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
