@@ -751,6 +751,26 @@ namespace Exchange
 
         private void frmClient_FormClosing(object sender, FormClosingEventArgs e)
         {
+            try
+            {
+                // File > Delete, Delete All and the list's Delete close a deleted list with
+                // DelWatchList set: the list leaves WatchList_Master with its window.
+                if (DelWatchList)
+                {
+                    using (System.Data.SqlClient.SqlConnection db = new System.Data.SqlClient.SqlConnection(objDataClass.ConnectionString()))
+                    using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("DELETE FROM WatchList_Master WHERE USER_ID=@UserId AND WatchList_name=@Name", db))
+                    {
+                        cmd.Parameters.AddWithValue("@UserId", objMainForm.userId);
+                        cmd.Parameters.AddWithValue("@Name", MYFormName);
+                        db.Open();
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                objMainForm.GenerateLog(ex.ToString(), "Watchlist");
+            }
         }
 
         /// <summary>

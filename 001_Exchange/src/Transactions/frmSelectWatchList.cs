@@ -64,13 +64,14 @@ namespace Exchange.Transactions
         {
             try
             {
-
-                if (clbWatchList.SelectedItem != null)
+                // The list acts on the checked watch list; ItemCheck keeps one at most.
+                object checkedItem = clbWatchList.CheckedItems.Count > 0 ? clbWatchList.CheckedItems[0] : null;
+                if (checkedItem != null)
                 {
-                    string WatchListName = clbWatchList.SelectedItem.ToString().ToUpper();
+                    string WatchListName = checkedItem.ToString().ToUpper();
                     foreach (Form form in objMainForm.MdiChildren)
                     {
-                        if (form.Name == "frmWatchList" && clbWatchList.SelectedItem.ToString().ToUpper() == ((frmWatchList)form).MYFormName.ToUpper())
+                        if (form.Name == "frmWatchList" && WatchListName == ((frmWatchList)form).MYFormName.ToUpper())
                         {
                             Close();
                             return;
@@ -122,9 +123,10 @@ namespace Exchange.Transactions
         #endregion
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (clbWatchList.SelectedItem != null)
+            object checkedItem = clbWatchList.CheckedItems.Count > 0 ? clbWatchList.CheckedItems[0] : null;
+            if (checkedItem != null)
             {
-                string WatchListName = clbWatchList.SelectedItem.ToString().ToUpper();
+                string WatchListName = checkedItem.ToString().ToUpper();
                 string sDelete = "";
                 sDelete = "DECLARE @Watchlist INT=0; select top 1 @Watchlist=Watchlist from WatchList_Master WHERE WatchList_name='" + WatchListName.Replace("'", "''") + "';\r\n                                DELETE from WatchList_Master where WatchList=@Watchlist;\r\n                                DELETE from Color_Master where WatchList_ID = @Watchlist;\r\n                                DELETE from WorkSpace where WatchList_ID = @Watchlist;\r\n                                DELETE from Font_Master where WatchList_ID = @Watchlist; \r\n                                DELETE from User_Onlinedata where WatchList_ID = @Watchlist;";
                 objDataClass.ExecuteScalarQuery("", null, sDelete);

@@ -1,0 +1,203 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Exchange.Tests.TestForms;
+
+namespace Exchange.Tests
+{
+    /// <summary>
+    /// The main window's jobs around the watch lists of the seeded user (METALS the default list,
+    /// ENERGY open), each from its menu or toolbar item to its result in the stand-in.
+    /// </summary>
+    [Collection("stand-in")]
+    public class WatchListManagementTests : IDisposable
+    {
+        private readonly StandIn standIn;
+
+        public WatchListManagementTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        /// <summary>
+        /// Each test changes the lists: the next one starts from the seeded database again.
+        /// </summary>
+        public void Dispose()
+        {
+            standIn.Dispose();
+            standIn.Start();
+        }
+
+        /// <summary>
+        /// Runs the action, which shows a modal T, and hands the open dialog to act.
+        /// </summary>
+        private static void Dialog<T>(Action open, Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                act(dialog);
+                if (dialog.Visible)
+                {
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            try { open(); } finally { timer.Stop(); }
+        }
+
+        private static frmWatchList Activate(MainForm main, string name)
+        {
+            frmWatchList list = Lists(main).Single(f => f.MYFormName == name);
+            list.Activate();
+            Pump(500, () => main.ActiveMdiChild == list);
+            return list;
+        }
+
+        private static frmWatchList[] Lists(MainForm main)
+        {
+            return main.MdiChildren.OfType<frmWatchList>().ToArray();
+        }
+
+        /// <summary>
+        /// The lists that open for the user in a new main window.
+        /// </summary>
+        private static string[] Reopened(frmServerLogin login)
+        {
+            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            {
+                Pump(1000);
+                return Lists(main).Select(f => f.MYFormName).OrderBy(n => n).ToArray();
+            }
+        }
+
+        [Fact]
+        public void New_AsksForANameAndOpensAnEmptyList()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    string message = null;
+                    Dialog<frmWatchListName>(() => Click(main, "tlbNewWatchlist_Click"), d =>
+                    {
+                        message = Answer(() => Click(d, "btnOk_Click"), "OK");
+                        Field<TextBox>(d, "txtName").Text = "grains";
+                        Click(d, "btnOk_Click");
+                    });
+                    Assert.Equal("Enter Watch List Name", message);
+                    frmWatchList grains = Lists(main).Single(f => f.MYFormName == "GRAINS");
+                    Assert.True(grains.activeGrid1.Items.Count > 0);
+                    Assert.All(grains.activeGrid1.Items.Cast<ActiveGrid.ActiveRow>(), r => Assert.StartsWith("New", r.Name));
+                }
+            }
+        }
+
+        [Fact]
+        public void Rename_ChangesTheNameOnTheWindowAndInTheDatabase()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    frmWatchList metals = Activate(main, "METALS");
+                    Dialog<frmRenameWatchList>(() => Click(main, "btnRename_Click"), d =>
+                    {
+                        Field<TextBox>(d, "txtName").Text = "Precious";
+                        Click(d, "btnOk_Click");
+                    });
+                    Assert.Equal("PRECIOUS", metals.MYFormName);
+                    Assert.Equal("PRECIOUS", ((TabPage)metals.Tag).Text);
+                }
+                Assert.Equal(new[] { "ENERGY", "PRECIOUS" }, Reopened(login));
+            }
+        }
+
+        [Fact]
+        public void Delete_FromTheToolbarAndTheFileMenuDoesNotComeBack()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    Activate(main, "METALS");
+                    Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "toolStripButton1_Click"), "Yes"));
+                    Activate(main, "ENERGY");
+                    Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "Menudelete_Click"), "Yes"));
+                    Assert.Empty(Lists(main));
+                }
+                Assert.Empty(Reopened(login));
+            }
+        }
+
+        [Fact]
+        public void DeleteAll_ClosesAndDeletesEveryList()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    Assert.Equal("Are you sure want to delete all watchlist", Answer(() => Click(main, "menuDeleteAll_Click"), "Yes"));
+                    Assert.Empty(Lists(main));
+                }
+                Assert.Empty(Reopened(login));
+            }
+        }
+
+        [Fact]
+        public void Select_OpensTheCheckedListAndDeletesTheCheckedList()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    foreach (frmWatchList list in Lists(main))
+                    {
+                        list.Close();
+                    }
+                    var select = OpenSelect(main);
+                    CheckedListBox lists = Field<CheckedListBox>(select, "clbWatchList");
+                    Assert.Equal("Please Select WatchList", Answer(() => Click(select, "btnSelect_Click"), "OK"));
+                    lists.SetItemChecked(lists.Items.IndexOf("Metals"), true);
+                    Click(select, "btnSelect_Click");
+                    Assert.Equal(new[] { "METALS" }, Lists(main).Select(f => f.MYFormName));
+
+                    select = OpenSelect(main);
+                    lists = Field<CheckedListBox>(select, "clbWatchList");
+                    lists.SetItemChecked(lists.Items.IndexOf("Energy"), true);
+                    Click(select, "btnDelete_Click");
+                    Assert.Equal(new object[] { "Metals" }, lists.Items.Cast<object>());
+                }
+                Assert.Equal(new[] { "METALS" }, Reopened(login));
+            }
+        }
+
+        private static Form OpenSelect(MainForm main)
+        {
+            Click(main, "MenuWatchList_Click");
+            return main.MdiChildren.Single(f => f.Name == "frmSelectWatchList");
+        }
+
+        [Fact]
+        public void SetDefault_OpensThatListNextTime()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    Activate(main, "ENERGY");
+                    Assert.Equal("Set Default WatchList Successfully", Answer(() => Click(main, "btnSetDefault_Click"), "OK"));
+                }
+                Assert.Equal(new[] { "ENERGY" }, Reopened(login));
+            }
+        }
+    }
+}
