@@ -38,7 +38,7 @@ namespace Exchange.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (dialog == null)
                 {
                     return;
@@ -198,6 +198,37 @@ namespace Exchange.Tests
                 }
                 Assert.Equal(new[] { "ENERGY" }, Reopened(login));
             }
+        }
+
+        [Fact]
+        public void Font_AppliesToTheActiveListAndComesBack()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    frmWatchList energy = Activate(main, "ENERGY");
+                    Dialog<Form>(() => Click(main, "MenuFont_Click"), d => ChooseFont(d, "DejaVu Serif", 11, System.Drawing.FontStyle.Bold));
+                    Assert.Equal("DejaVu Serif", energy.activeGrid1.Font.Name);
+                    Assert.True(energy.activeGrid1.Font.Bold);
+                }
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    System.Drawing.Font font = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1.Font;
+                    Assert.Equal("DejaVu Serif", font.Name);
+                    Assert.Equal(11, font.Size);
+                    Assert.True(font.Bold);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Picks a font in an open font dialog and presses its OK.
+        /// </summary>
+        private static void ChooseFont(Form dialog, string name, float size, System.Drawing.FontStyle style)
+        {
+            Field<FontDialog>(dialog, "owner").Font = new System.Drawing.Font(name, size, style);
+            dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
         }
     }
 }

@@ -251,9 +251,8 @@ namespace Exchange
                             {
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
-                                    // Colour and font fields are copied only when a colour is
-                                    // stored. Otherwise the shared row keeps the values it already
-                                    // had.
+                                    // Colour fields are copied only when a colour is stored.
+                                    // Otherwise the shared row keeps the values it already had.
                                     if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["downBackColor"].ToString()))
                                     {
                                         objMainForm.dtWatchList.Rows[i]["downBackColor"] = ds.Tables[0].Rows[0]["downBackColor"].ToString();
@@ -268,14 +267,19 @@ namespace Exchange
                                         objMainForm.dtWatchList.Rows[i]["Background"] = ds.Tables[0].Rows[0]["Background"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["btnGridColor"] = ds.Tables[0].Rows[0]["btnGridColor"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["AllowSort"] = ds.Tables[0].Rows[0]["AllowSort"].ToString();
+                                        objMainForm.dtWatchList.Rows[i]["ShowGrid"] = ds.Tables[0].Rows[0]["ShowGrid"].ToString();
+                                        objMainForm.dtWatchList.Rows[i]["ForeColor"] = ds.Tables[0].Rows[0]["ForeColor"].ToString();
+                                    }
+                                    // The font is stored on its own (Tools > Font), with or
+                                    // without colours.
+                                    if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["FontName"].ToString()))
+                                    {
                                         objMainForm.dtWatchList.Rows[i]["FontName"] = ds.Tables[0].Rows[0]["FontName"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["FontSize"] = ds.Tables[0].Rows[0]["FontSize"].ToString();
                                         // The database stores a bit value, "True" or "False",
                                         // while the shared row uses "Yes" or "No". LayoutSetting
                                         // reads "Yes".
                                         objMainForm.dtWatchList.Rows[i]["FontBold"] = ds.Tables[0].Rows[0]["FontBold"].ToString() == "True" ? "Yes" : "No";
-                                        objMainForm.dtWatchList.Rows[i]["ShowGrid"] = ds.Tables[0].Rows[0]["ShowGrid"].ToString();
-                                        objMainForm.dtWatchList.Rows[i]["ForeColor"] = ds.Tables[0].Rows[0]["ForeColor"].ToString();
                                     }
                                     // Empty window fields fall back to fixed defaults, 232/98 for
                                     // position and 550x311 for size, so the Convert.ToInt32 calls
