@@ -38,7 +38,7 @@ namespace Exchange.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog == null)
                 {
                     return;
@@ -218,6 +218,48 @@ namespace Exchange.Tests
                     Assert.Equal("DejaVu Serif", font.Name);
                     Assert.Equal(11, font.Size);
                     Assert.True(font.Bold);
+                }
+            }
+        }
+
+        [Fact]
+        public void VisualSettings_ApplyToTheListAndAsDefaultToANewList()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    frmWatchList energy = Activate(main, "ENERGY");
+                    Dialog<frmVisualSettings>(() => Click(main, "btnVisualSetting_Click"), d =>
+                    {
+                        Dialog<Form>(() => Click(d, "btnRowColor_Click"), c =>
+                        {
+                            Field<ColorDialog>(c, "owner").Color = System.Drawing.Color.Navy;
+                            c.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        });
+                        Dialog<Form>(() => Click(d, "btnFont_Click"), f => ChooseFont(f, "DejaVu Serif", 12, System.Drawing.FontStyle.Regular));
+                        Field<CheckBox>(d, "chkShowGrid").Checked = true;
+                        Field<CheckBox>(d, "chkSetAsdflt").Checked = true;
+                        Click(d, "btnSave_Click");
+                    });
+                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), energy.activeGrid1.BackColor.ToArgb());
+                    Assert.True(energy.activeGrid1.GridLines);
+                    Assert.Equal("DejaVu Serif", energy.activeGrid1.Font.Name);
+                    Dialog<frmWatchListName>(() => Click(main, "tlbNewWatchlist_Click"), d =>
+                    {
+                        Field<TextBox>(d, "txtName").Text = "grains";
+                        Click(d, "btnOk_Click");
+                    });
+                    frmWatchList grains = Lists(main).Single(f => f.MYFormName == "GRAINS");
+                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grains.activeGrid1.BackColor.ToArgb());
+                    Assert.True(grains.activeGrid1.GridLines);
+                }
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    ActiveGrid.ActiveGrid grid = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1;
+                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grid.BackColor.ToArgb());
+                    Assert.True(grid.GridLines);
+                    Assert.Equal("DejaVu Serif", grid.Font.Name);
                 }
             }
         }

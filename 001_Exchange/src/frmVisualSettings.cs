@@ -516,17 +516,16 @@ namespace Exchange
             try
             {
                 
-                // Every open form named frmWatchList gets its own pass through this loop. With
-                // several such forms open, the font dialog can open more than once. Each time it
-                // starts from the font of that form's active control, which must not be null.
-                foreach (Form frm in Application.OpenForms)
+                // The font dialog opens once, for the list this dialog was opened for, and
+                // starts from that list's grid font.
+                foreach (Form frm in objMainForm.MdiChildren)
                 {
-                    if (frm.Name == "frmWatchList")
+                    if (frm == objWatchList)
                     {
                                 FontDialog objFont = new FontDialog();
                                 // Starting from the current font lets the user adjust it instead
                                 // of choosing from scratch.
-                                objFont.Font = frm.ActiveControl.Font;
+                                objFont.Font = objWatchList.activeGrid1.Font;
                                 if (objFont.ShowDialog() == DialogResult.OK)
                                 {
                                     for (Int32 i = 0; i < objMainForm.dtWatchList.Rows.Count; i++)

@@ -614,10 +614,9 @@ namespace Exchange
                     InsertBlankRow();
                     InsertBlankRow();
 
-                    // This branch only runs when drWatchListSetup is null, so its indexer calls
-                    // throw and the catch skips the rest. Registry defaults are therefore never
-                    // applied from here.
-                    if (drWatchListSetup == null)
+                    // A list with no saved workspace (W_Visible keeps the table's "No") is a new
+                    // list: it takes the defaults that Visual Settings' "Set As Default" stored.
+                    if (drWatchListSetup != null && drWatchListSetup["W_Visible"].ToString() == "No")
                     {
                         if (rkdefault != null)
                         {
@@ -629,7 +628,7 @@ namespace Exchange
                                 drWatchListSetup["upForeColor"] = Convert.ToInt32(rkdefault.GetValue("upForeColor").ToString());
                                 drWatchListSetup["downForeColor"] = Convert.ToInt32(rkdefault.GetValue("downForeColor").ToString());
                                 drWatchListSetup["RowColor"] = Convert.ToInt32(rkdefault.GetValue("RowColor").ToString());
-                                drWatchListSetup["AlternaterowColor"] = Convert.ToInt32(rkdefault.GetValue("AlternaterowColor").ToString());
+                                drWatchListSetup["AlternaterowColor"] = Convert.ToInt32(rkdefault.GetValue("AlternateRowColor").ToString());
                                 drWatchListSetup["NormalUpColor"] = Convert.ToInt32(rkdefault.GetValue("NormalUpColor").ToString());
                                 drWatchListSetup["NormalDownColor"] = Convert.ToInt32(rkdefault.GetValue("NormalDownColor").ToString());
                                 drWatchListSetup["UnchangedColor"] = Convert.ToInt32(rkdefault.GetValue("UnchangedColor").ToString());
