@@ -264,6 +264,52 @@ namespace Exchange.Tests
             }
         }
 
+        [Fact]
+        public void SetUp_AddsAndRemovesSymbolsAndColumnsAtOnceAndForNextTime()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    // Set-up fills the list again through the hub.
+                    Pump(15000, () => main.IsConnected);
+                    Pump(4000);
+                    frmWatchList energy = Activate(main, "ENERGY");
+                    Dialog<frmWatchListSetUp>(() => Click(main, "btnWatchlistSetup_Click"), d =>
+                    {
+                        TreeView exchanges = Field<TreeView>(d, "trvExchanges");
+                        exchanges.SelectedNode = exchanges.Nodes.Cast<TreeNode>().Single(n => n.Text == "METALS");
+                        Raise(d, "trvExchanges_NodeMouseClick", exchanges, new TreeNodeMouseClickEventArgs(exchanges.SelectedNode, MouseButtons.Left, 1, 0, 0));
+                        CheckedListBox symbols = Field<CheckedListBox>(d, "lstSymbols");
+                        symbols.SetItemChecked(symbols.Items.Cast<string>().ToList().FindIndex(i => i.Contains("GOLD")), true);
+                        Click(d, "btnAdd_Click");
+                        ListBox added = Field<ListBox>(d, "lstSymbolsAdd");
+                        added.ClearSelected();
+                        added.SelectedIndex = added.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Symbol_Name"].ToString().Contains("HEATOIL"));
+                        Click(d, "btnDelete_Click");
+                        CheckedListBox columns = Field<CheckedListBox>(d, "chkColumns");
+                        columns.SetItemChecked(columns.Items.IndexOf("Bid Size"), false);
+                        columns.SetItemChecked(columns.Items.IndexOf("High"), true);
+                        Click(d, "btnSave_Click");
+                    });
+                    AssertSetUp(energy.activeGrid1);
+                }
+                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                {
+                    Pump(10000, () => main.IsConnected);
+                    Pump(4000);
+                    AssertSetUp(Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1);
+                }
+            }
+        }
+
+        private static void AssertSetUp(ActiveGrid.ActiveGrid grid)
+        {
+            Assert.Equal(new[] { "Row4", "Row5", "Row1" }, grid.Items.Cast<ActiveGrid.ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
+            Assert.Null(grid.Columns["BidSize"]);
+            Assert.NotNull(grid.Columns["High"]);
+        }
+
         /// <summary>
         /// Picks a font in an open font dialog and presses its OK.
         /// </summary>
