@@ -21,11 +21,25 @@ namespace Exchange.Tests
             this.standIn = standIn;
         }
 
+        private readonly System.Collections.Generic.List<MainForm> mains = new System.Collections.Generic.List<MainForm>();
+
+        private MainForm Open(frmServerLogin login)
+        {
+            MainForm main = DatabaseTests.OpenMainForm(login);
+            mains.Add(main);
+            return main;
+        }
+
         /// <summary>
         /// Each test changes the lists: the next one starts from the seeded database again.
         /// </summary>
         public void Dispose()
         {
+            // The program closes its connection when the window goes.
+            foreach (MainForm main in mains.Where(m => m.connection != null))
+            {
+                main.connection.Stop();
+            }
             standIn.Dispose();
             standIn.Start();
         }
@@ -70,9 +84,9 @@ namespace Exchange.Tests
         /// <summary>
         /// The lists that open for the user in a new main window.
         /// </summary>
-        private static string[] Reopened(frmServerLogin login)
+        private string[] Reopened(frmServerLogin login)
         {
-            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            using (MainForm main = Open(login))
             {
                 Pump(1000);
                 return Lists(main).Select(f => f.MYFormName).OrderBy(n => n).ToArray();
@@ -84,7 +98,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     string message = null;
                     Dialog<frmWatchListName>(() => Click(main, "tlbNewWatchlist_Click"), d =>
@@ -106,7 +120,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     frmWatchList metals = Activate(main, "METALS");
                     Dialog<frmRenameWatchList>(() => Click(main, "btnRename_Click"), d =>
@@ -126,7 +140,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     Activate(main, "METALS");
                     Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "toolStripButton1_Click"), "Yes"));
@@ -143,7 +157,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     Assert.Equal("Are you sure want to delete all watchlist", Answer(() => Click(main, "menuDeleteAll_Click"), "Yes"));
                     Assert.Empty(Lists(main));
@@ -157,7 +171,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     foreach (frmWatchList list in Lists(main))
                     {
@@ -191,7 +205,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     Activate(main, "ENERGY");
                     Assert.Equal("Set Default WatchList Successfully", Answer(() => Click(main, "btnSetDefault_Click"), "OK"));
@@ -205,14 +219,14 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     frmWatchList energy = Activate(main, "ENERGY");
                     Dialog<Form>(() => Click(main, "MenuFont_Click"), d => ChooseFont(d, "DejaVu Serif", 11, System.Drawing.FontStyle.Bold));
                     Assert.Equal("DejaVu Serif", energy.activeGrid1.Font.Name);
                     Assert.True(energy.activeGrid1.Font.Bold);
                 }
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     System.Drawing.Font font = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1.Font;
                     Assert.Equal("DejaVu Serif", font.Name);
@@ -227,7 +241,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     frmWatchList energy = Activate(main, "ENERGY");
                     Dialog<frmVisualSettings>(() => Click(main, "btnVisualSetting_Click"), d =>
@@ -254,7 +268,7 @@ namespace Exchange.Tests
                     Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grains.activeGrid1.BackColor.ToArgb());
                     Assert.True(grains.activeGrid1.GridLines);
                 }
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     ActiveGrid.ActiveGrid grid = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1;
                     Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grid.BackColor.ToArgb());
@@ -269,7 +283,7 @@ namespace Exchange.Tests
         {
             using (var login = new frmServerLogin())
             {
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     // Set-up fills the list again through the hub.
                     Pump(15000, () => main.IsConnected);
@@ -294,7 +308,7 @@ namespace Exchange.Tests
                     });
                     AssertSetUp(energy.activeGrid1);
                 }
-                using (MainForm main = DatabaseTests.OpenMainForm(login))
+                using (MainForm main = Open(login))
                 {
                     Pump(10000, () => main.IsConnected);
                     Pump(4000);
