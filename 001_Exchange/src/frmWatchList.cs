@@ -251,9 +251,8 @@ namespace Exchange
                             {
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
-                                    // Colour and font fields are copied only when a colour is
-                                    // stored. Otherwise the shared row keeps the values it already
-                                    // had.
+                                    // Colour fields are copied only when a colour is stored.
+                                    // Otherwise the shared row keeps the values it already had.
                                     if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["downBackColor"].ToString()))
                                     {
                                         objMainForm.dtWatchList.Rows[i]["downBackColor"] = ds.Tables[0].Rows[0]["downBackColor"].ToString();
@@ -268,14 +267,19 @@ namespace Exchange
                                         objMainForm.dtWatchList.Rows[i]["Background"] = ds.Tables[0].Rows[0]["Background"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["btnGridColor"] = ds.Tables[0].Rows[0]["btnGridColor"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["AllowSort"] = ds.Tables[0].Rows[0]["AllowSort"].ToString();
+                                        objMainForm.dtWatchList.Rows[i]["ShowGrid"] = ds.Tables[0].Rows[0]["ShowGrid"].ToString();
+                                        objMainForm.dtWatchList.Rows[i]["ForeColor"] = ds.Tables[0].Rows[0]["ForeColor"].ToString();
+                                    }
+                                    // The font is stored on its own (Tools > Font), with or
+                                    // without colours.
+                                    if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["FontName"].ToString()))
+                                    {
                                         objMainForm.dtWatchList.Rows[i]["FontName"] = ds.Tables[0].Rows[0]["FontName"].ToString();
                                         objMainForm.dtWatchList.Rows[i]["FontSize"] = ds.Tables[0].Rows[0]["FontSize"].ToString();
                                         // The database stores a bit value, "True" or "False",
                                         // while the shared row uses "Yes" or "No". LayoutSetting
                                         // reads "Yes".
                                         objMainForm.dtWatchList.Rows[i]["FontBold"] = ds.Tables[0].Rows[0]["FontBold"].ToString() == "True" ? "Yes" : "No";
-                                        objMainForm.dtWatchList.Rows[i]["ShowGrid"] = ds.Tables[0].Rows[0]["ShowGrid"].ToString();
-                                        objMainForm.dtWatchList.Rows[i]["ForeColor"] = ds.Tables[0].Rows[0]["ForeColor"].ToString();
                                     }
                                     // Empty window fields fall back to fixed defaults, 232/98 for
                                     // position and 550x311 for size, so the Convert.ToInt32 calls
@@ -610,10 +614,9 @@ namespace Exchange
                     InsertBlankRow();
                     InsertBlankRow();
 
-                    // This branch only runs when drWatchListSetup is null, so its indexer calls
-                    // throw and the catch skips the rest. Registry defaults are therefore never
-                    // applied from here.
-                    if (drWatchListSetup == null)
+                    // A list with no saved workspace (W_Visible keeps the table's "No") is a new
+                    // list: it takes the defaults that Visual Settings' "Set As Default" stored.
+                    if (drWatchListSetup != null && drWatchListSetup["W_Visible"].ToString() == "No")
                     {
                         if (rkdefault != null)
                         {
@@ -625,7 +628,7 @@ namespace Exchange
                                 drWatchListSetup["upForeColor"] = Convert.ToInt32(rkdefault.GetValue("upForeColor").ToString());
                                 drWatchListSetup["downForeColor"] = Convert.ToInt32(rkdefault.GetValue("downForeColor").ToString());
                                 drWatchListSetup["RowColor"] = Convert.ToInt32(rkdefault.GetValue("RowColor").ToString());
-                                drWatchListSetup["AlternaterowColor"] = Convert.ToInt32(rkdefault.GetValue("AlternaterowColor").ToString());
+                                drWatchListSetup["AlternaterowColor"] = Convert.ToInt32(rkdefault.GetValue("AlternateRowColor").ToString());
                                 drWatchListSetup["NormalUpColor"] = Convert.ToInt32(rkdefault.GetValue("NormalUpColor").ToString());
                                 drWatchListSetup["NormalDownColor"] = Convert.ToInt32(rkdefault.GetValue("NormalDownColor").ToString());
                                 drWatchListSetup["UnchangedColor"] = Convert.ToInt32(rkdefault.GetValue("UnchangedColor").ToString());
@@ -751,6 +754,26 @@ namespace Exchange
 
         private void frmClient_FormClosing(object sender, FormClosingEventArgs e)
         {
+            try
+            {
+                // File > Delete, Delete All and the list's Delete close a deleted list with
+                // DelWatchList set: the list leaves WatchList_Master with its window.
+                if (DelWatchList)
+                {
+                    using (System.Data.SqlClient.SqlConnection db = new System.Data.SqlClient.SqlConnection(objDataClass.ConnectionString()))
+                    using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("DELETE FROM WatchList_Master WHERE USER_ID=@UserId AND WatchList_name=@Name", db))
+                    {
+                        cmd.Parameters.AddWithValue("@UserId", objMainForm.userId);
+                        cmd.Parameters.AddWithValue("@Name", MYFormName);
+                        db.Open();
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                objMainForm.GenerateLog(ex.ToString(), "Watchlist");
+            }
         }
 
         /// <summary>
