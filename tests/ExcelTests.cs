@@ -79,7 +79,7 @@ namespace Exchange.Tests
                 }
                 finally
                 {
-                    main.connection.Stop();
+                    Stop(main.connection);
                     standIn.Send("1,Last,2331.40");
                 }
             }
@@ -117,7 +117,7 @@ namespace Exchange.Tests
                 finally
                 {
                     excel.Kill();
-                    main.connection.Stop();
+                    Stop(main.connection);
                     standIn.Send("1,Last,2331.40");
                 }
             }

@@ -16,6 +16,14 @@ namespace Exchange.Tests
     /// </summary>
     public static class TestForms
     {
+        static TestForms()
+        {
+            // Without a handler, an exception in an event handler (Mono's own MDI code throws a
+            // few) ends Mono's message loop through Application.Exit, whose save prompt no test
+            // answers. The program's error dialog would offer Continue: the tests go on.
+            Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
+        }
+
         public static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
@@ -59,6 +67,16 @@ namespace Exchange.Tests
             timer.Start();
             try { action(); Pump(5000, () => text != null); } finally { timer.Stop(); }
             return text;
+        }
+
+        /// <summary>
+        /// Stops a hub connection as the main window's exit does, in the background: a state
+        /// change in progress holds the connection while it waits for the UI thread.
+        /// </summary>
+        public static void Stop(Microsoft.AspNet.SignalR.Client.Connection connection)
+        {
+            System.Threading.Tasks.Task stop = System.Threading.Tasks.Task.Run(() => connection.Stop());
+            Pump(60000, () => stop.IsCompleted);
         }
 
         /// <summary>

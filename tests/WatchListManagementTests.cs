@@ -38,21 +38,23 @@ namespace Exchange.Tests
             // The program closes its connection when the window goes.
             foreach (MainForm main in mains.Where(m => m.connection != null))
             {
-                main.connection.Stop();
+                Stop(main.connection);
             }
             standIn.Dispose();
             standIn.Start();
         }
 
         /// <summary>
-        /// Runs the action, which shows a modal T, and hands the open dialog to act.
+        /// Runs the action, which shows a modal T, and hands the open dialog to act. A dialog
+        /// that was already open (the one that opens this one) is not it.
         /// </summary>
         private static void Dialog<T>(Action open, Action<T> act) where T : Form
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible && !before.Contains(f));
                 if (dialog == null)
                 {
                     return;

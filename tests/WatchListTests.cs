@@ -129,7 +129,7 @@ namespace Exchange.Tests
                     grid.Items["Row1"].Selected = true;
                     Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.Control | Keys.S));
                     // The program closes its connection when the window goes.
-                    main.connection.Stop();
+                    Stop(main.connection);
                 }
                 using (MainForm main = OpenConnected(login))
                 {
@@ -139,7 +139,7 @@ namespace Exchange.Tests
                     Assert.Equal("CRUDE", grid.FindCell("Row4_Symbol").Text);
                     Assert.Equal(150, grid.Columns["Last"].Width);
                     Assert.Equal(new[] { "Exchange", "Symbol", "Bid", "Last" }, grid.Columns.Cast<ColumnHeader>().OrderBy(c => c.DisplayIndex).Take(4).Select(c => c.Text));
-                    main.connection.Stop();
+                    Stop(main.connection);
                 }
             }
             // The other tests start from the seeded lists.
