@@ -49,6 +49,9 @@ namespace Exchange.Tests
                 ClientServerPort = "80",
                 objServerLogin = login
             };
+            // The program closes its hub connections when its window goes (CloseAllConnection);
+            // a test's window goes by Dispose.
+            main.Disposed += (s, e) => System.Threading.Tasks.Task.Run(() => { main.connection?.Stop(); main.Selfconnection?.Stop(); });
             main.Show();
             Pump(3000, () => main.MdiChildren.Count(f => f.Name == "frmWatchList") >= 2);
             return main;
