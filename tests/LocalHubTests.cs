@@ -22,7 +22,7 @@ namespace Exchange.Tests
                 {
                     Hub.On<string>(name, x => Received.Add(name + ":" + x));
                 }
-                Connection.Start().Wait();
+                Connection.Start().Wait(30000);
             }
 
             public string Next()
@@ -44,20 +44,20 @@ namespace Exchange.Tests
             using (var excel = new Client())
             using (var timeSell = new Client())
             {
-                excel.Hub.Invoke("Ping", "Ping").Wait();
+                excel.Hub.Invoke("Ping", "Ping").Wait(30000);
                 Assert.Equal("Pong:Pong", excel.Next());
 
-                timeSell.Hub.Invoke("SendToClient", "t!!3!!Bid!!101.5").Wait();
+                timeSell.Hub.Invoke("SendToClient", "t!!3!!Bid!!101.5").Wait(30000);
                 Assert.Equal("BroadCastMsg:t!!3!!Bid!!101.5", excel.Next());
                 Assert.Equal("BroadCastMsg:t!!3!!Bid!!101.5", timeSell.Next());
 
-                excel.Hub.Invoke("RequestCurrentValue", "3!!Bid!!0!!x").Wait();
+                excel.Hub.Invoke("RequestCurrentValue", "3!!Bid!!0!!x").Wait(30000);
                 Assert.Equal("RequestCurrentValue:3!!Bid!!0!!x", timeSell.Next());
                 Assert.Equal("RequestCurrentValue:3!!Bid!!0!!x", excel.Next());
 
                 // A method the hub lacks fails for the caller only; the hub keeps serving.
-                Assert.ThrowsAny<Exception>(() => excel.Hub.Invoke("NoSuchMethod").Wait());
-                timeSell.Hub.Invoke("Ping", "Ping").Wait();
+                Assert.ThrowsAny<Exception>(() => excel.Hub.Invoke("NoSuchMethod").Wait(30000));
+                timeSell.Hub.Invoke("Ping", "Ping").Wait(30000);
                 Assert.Equal("Pong:Pong", timeSell.Next());
                 Assert.Null(excel.Next());
             }
@@ -70,8 +70,8 @@ namespace Exchange.Tests
             using (var excel = new Client())
             {
                 excel.Connection.Stop();
-                excel.Connection.Start().Wait();
-                excel.Hub.Invoke("Ping", "Ping").Wait();
+                excel.Connection.Start().Wait(30000);
+                excel.Hub.Invoke("Ping", "Ping").Wait(30000);
                 Assert.Equal("Pong:Pong", excel.Next());
             }
         }
