@@ -22,6 +22,9 @@ namespace Exchange.Tests
             // few) ends Mono's message loop through Application.Exit, whose save prompt no test
             // answers. The program's error dialog would offer Continue: the tests go on.
             Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
+            // Each test's main window has hub connections whose handlers wait for the UI thread; a
+            // test host opens many. Threads for the hubs start at once rather than one by one.
+            System.Threading.ThreadPool.SetMinThreads(100, 100);
         }
 
         public static T Field<T>(object form, string name)
