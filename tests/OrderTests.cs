@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.AspNet.SignalR.Client;
@@ -145,16 +146,31 @@ namespace Exchange.Tests
             using (MainForm main = WatchListTests.OpenConnected(login))
             {
                 Assert.Equal(new[] { 1002 }, Numbers(Menu<frmOrders>(main, "MenuProcessedOrder")));
-                Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, Numbers(Menu<frmOrders>(main, "MenuOrderBook")));
+                // Delete pressed on an order of the book of all orders, which shows MainForm.dtTrade.
+                frmOrders all = Menu<frmOrders>(main, "MenuOrderBook");
+                Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, Numbers(all));
+                Func<frmOrders, int, DataGridViewRow> row = (book, n) => book.DgvOrder.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["Order_no"].Value) == n);
+                Action<int> delete = n =>
+                {
+                    all.DgvOrder.CurrentCell = row(all, n).Cells["Qty"];
+                    all.DgvOrder.Focus();
+                    // The key as the display reports it: a key-down message for the focused grid.
+                    Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+                    xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null)
+                        .Invoke(null, new object[] { all.DgvOrder.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero });
+                    Pump(300);
+                };
+                Assert.Null(Answer(() => delete(1004)));
+                Assert.Equal("Are you sure want to cancel this order", Answer(() => delete(1003), "Yes"));
+                Assert.Equal(new[] { "CANCEL TRADE1003" }, Sent("CANCEL TRADE", 1));
+                Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, Numbers(all));
+                Assert.Equal(5, main.dtTrade.Select().Length);
+
                 frmOrders today = Menu<frmOrders>(main, "MenuTodayOrderBook");
                 Assert.Equal(new[] { 1002, 1003, 1004, 1005 }, Numbers(today));
-                Func<int, DataGridViewRow> row = n => today.DgvOrder.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["Order_no"].Value) == n);
-                Assert.Null(Answer(() => Raise(today, "DgvOrder_UserDeletingRow", today.DgvOrder, new DataGridViewRowCancelEventArgs(row(1004)))));
-                Assert.Equal("Are you sure want to cancel this order", Answer(() => Raise(today, "DgvOrder_UserDeletingRow", today.DgvOrder, new DataGridViewRowCancelEventArgs(row(1003))), "Yes"));
-                Assert.Equal(new[] { "CANCEL TRADE1003" }, Sent("CANCEL TRADE", 1));
 
-                today.DgvOrder.CurrentCell = row(1005).Cells["Qty"];
-                Raise(today, "DgvOrder_CellDoubleClick", today.DgvOrder, new DataGridViewCellEventArgs(0, row(1005).Index));
+                today.DgvOrder.CurrentCell = row(today, 1005).Cells["Qty"];
+                Raise(today, "DgvOrder_CellDoubleClick", today.DgvOrder, new DataGridViewCellEventArgs(0, row(today, 1005).Index));
                 frmOrder edit = main.MdiChildren.OfType<frmOrder>().Single();
                 Assert.Equal("Edit Order", edit.Text);
                 Assert.Equal(3, edit.ItemQty);

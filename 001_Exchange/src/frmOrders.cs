@@ -295,10 +295,17 @@ namespace Exchange
 
         /// <summary>
         /// Enter on an open order opens it for editing. Cancelled or processed rows are ignored,
-        /// but the keystroke is still consumed.
+        /// but the keystroke is still consumed. Delete on the current row goes to the cancel
+        /// handler, as the grid itself deletes no rows.
         /// </summary>
         private void DgvOrder_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+            if (e.KeyCode == System.Windows.Forms.Keys.Delete && DgvOrder.CurrentRow != null)
+            {
+                DgvOrder_UserDeletingRow(DgvOrder, new DataGridViewRowCancelEventArgs(DgvOrder.CurrentRow));
+                return;
+            }
+
             if (e.KeyCode != System.Windows.Forms.Keys.Return)
             {
                 return;
@@ -1227,6 +1234,7 @@ namespace Exchange
             // DgvOrder
             // 
             this.DgvOrder.AllowUserToAddRows = false;
+            this.DgvOrder.AllowUserToDeleteRows = false;
             this.DgvOrder.AllowUserToOrderColumns = true;
             this.DgvOrder.AllowUserToResizeRows = false;
             dataGridViewCellStyle1.BackColor = SystemColors.GradientActiveCaption;
