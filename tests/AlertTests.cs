@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Hubs;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using ConnectionState = Microsoft.AspNet.SignalR.Client.ConnectionState;
 using Xunit;
 using static Exchange.Tests.TestForms;
@@ -124,6 +130,81 @@ namespace Exchange.Tests
                 DataRow[] rows = Listed(main);
                 Assert.Equal(count, rows.Length);
                 Assert.Equal(2100.0, rows.Last()["Price"]);
+            }
+        }
+
+        /// <summary>
+        /// The main window's exchange hub proxy, passing every call on and keeping what was invoked.
+        /// </summary>
+        private class HubCalls : IHubProxy
+        {
+            public readonly IHubProxy Hub;
+            public readonly List<object[]> Invoked = new List<object[]>();
+
+            public HubCalls(IHubProxy hub)
+            {
+                Hub = hub;
+            }
+
+            public JToken this[string name] { get { return Hub[name]; } set { Hub[name] = value; } }
+            public JsonSerializer JsonSerializer { get { return Hub.JsonSerializer; } }
+            public Task Invoke(string method, params object[] args) { Invoked.Add(new object[] { method }.Concat(args).ToArray()); return Hub.Invoke(method, args); }
+            public Task<T> Invoke<T>(string method, params object[] args) { return Hub.Invoke<T>(method, args); }
+            public Task Invoke<T>(string method, Action<T> onProgress, params object[] args) { return Hub.Invoke(method, onProgress, args); }
+            public Task<TResult> Invoke<TResult, TProgress>(string method, Action<TProgress> onProgress, params object[] args) { return Hub.Invoke<TResult, TProgress>(method, onProgress, args); }
+            public Subscription Subscribe(string eventName) { return Hub.Subscribe(eventName); }
+        }
+
+        [Fact]
+        public void Alert_SavedTellsTheHubItsSymbolFieldAndCurrentValue()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = WatchListTests.OpenConnected(login))
+            {
+                frmAddAlert add = OpenAddAlert(main);
+                var hub = new HubCalls(main._hub);
+                main._hub = hub;
+                try
+                {
+                    Assert.Equal("Alert has been saved..", Save(add, "BID >=", "2400"));
+                }
+                finally
+                {
+                    main._hub = hub.Hub;
+                }
+                JObject sent = JObject.Parse((string)hub.Invoked.Single(c => (string)c[0] == "AddAlert")[1]);
+                Assert.Equal(1, (int)sent["symbol_id"]);
+                Assert.Equal("1" + main.Delimeter + "4" + main.Delimeter + "2331.30", (string)sent["alert_key"]);
+            }
+        }
+
+        [Fact]
+        public void Alert_SavedWhenItsFieldShowsNoValueAndWhenTheHubIsDisconnected()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = WatchListTests.OpenConnected(login))
+            {
+                ActiveGrid.ActiveRow.ActiveCell ask = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS").activeGrid1.FindCell("Row1_Ask");
+                try
+                {
+                    standIn.Send("1,Ask,");
+                    Pump(5000, () => ask.Text == "");
+                    Assert.Equal("", ask.Text);
+                    Assert.Equal("Alert has been saved..", Save(OpenAddAlert(main), "ASK >=", "2400"));
+                }
+                finally
+                {
+                    standIn.Send("1,Ask,2331.50");
+                    Pump(5000, () => ask.Text == "2331.50");
+                }
+                int count = Listed(main).Length;
+
+                frmAddAlert add = OpenAddAlert(main);
+                main.ConnectionCloseByUser = true;
+                Stop(main.connection);
+                Assert.Equal("Alert has been saved..", Save(add, "LTP <=", "2200"));
+                Assert.True(add.IsDisposed);
+                Assert.Equal(count + 1, Listed(main).Length);
             }
         }
     }

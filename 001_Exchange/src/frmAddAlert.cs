@@ -137,7 +137,7 @@ namespace Exchange
                 {
                     Closer = "Week";
                     int days = 7;
-                    int daysUntilFriday = days - (int)DateTime.Now.DayOfWeek;
+                    int daysUntilFriday = (days + (int)DayOfWeek.Friday - (int)DateTime.Now.DayOfWeek) % days;
                     if (daysUntilFriday != 0)
                     {
                         DateTime nextWeek = DateTime.Now.AddDays(daysUntilFriday);
@@ -166,7 +166,8 @@ namespace Exchange
                 DataTable dtData = new DataTable();
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "Exec USP_SEL_Header", out dtData);
 
-                string defination = dtData.Select(" Header='" + SqlText(this.Exchange) + "' ").ToString();
+                DataRow[] header = dtData.Select(" Header='" + SqlText(item[0]) + "' ");
+                string defination = header.Length > 0 ? header[0]["RowNo"].ToString() : "";
                 if (objMainform.connection != null && objMainform.connection.State == Microsoft.AspNet.SignalR.Client.ConnectionState.Connected)
                 {
                     foreach (Form frm in Application.OpenForms)
@@ -181,7 +182,7 @@ namespace Exchange
                                     {
                                         if (cell != null)
                                         {
-                                            CurrentValueOfItem = Convert.ToDecimal(cell.Text.Trim());
+                                            decimal.TryParse(cell.Text.Trim(), out CurrentValueOfItem);
                                         }
                                     }
                                 }));
@@ -192,17 +193,17 @@ namespace Exchange
                                 {
                                     if (cell != null)
                                     {
-                                        CurrentValueOfItem = Convert.ToDecimal(cell.Text.Trim());
+                                        decimal.TryParse(cell.Text.Trim(), out CurrentValueOfItem);
                                     }
                                 }
                             }
                         }
                     }
-                    objMainform._hub.Invoke("AddAlert", new object[] { "{\"symbol_id\":" + ItemId.ToString() + ",\"alert_key\":" + ItemId.ToString() + objMainform.Delimeter + defination + objMainform.Delimeter + CurrentValueOfItem.ToString()  + "}" });
-                    
-                    objDataClass.DisplayMessage("Alert has been saved..");
-                    this.Close();
+                    objMainform._hub.Invoke("AddAlert", new object[] { JsonConvert.SerializeObject(new { symbol_id = ItemId, alert_key = ItemId.ToString() + objMainform.Delimeter + defination + objMainform.Delimeter + CurrentValueOfItem.ToString() }) });
                 }
+                // The alert is stored above whether or not the hub is told.
+                objDataClass.DisplayMessage("Alert has been saved..");
+                this.Close();
             }
             catch (Exception ex)
             {
