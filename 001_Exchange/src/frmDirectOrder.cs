@@ -30,6 +30,10 @@ namespace Exchange
         DataTable dtRate;
         public DataTable dtItem_Order;
         /// <summary>
+        /// The prefilled rate that clear last applied.
+        /// </summary>
+        decimal? clearedRate;
+        /// <summary>
         /// Defaults that clear() copies into the inputs: a Day order on the RL lot, quantity 1 and
         /// rate 0, with no client (PRO).
         /// </summary>
@@ -171,8 +175,8 @@ namespace Exchange
             txtRemarks.Text = Remarks.Trim();
             nuQty.Value  = ItemQty;
             nuRate.Value = ItemRate;
-            // It runs on Load, on Clear and on every Enter, so any values typed before focus comes
-            // back into the form are lost.
+            clearedRate = ItemRate;
+            // It runs on Load, on Clear and on an Enter after a caller prefilled a new rate.
             nuQty.Focus();
             LayoutSetting();
             ItemData();
@@ -331,7 +335,7 @@ namespace Exchange
                         }
                         else
                         {
-                            foreach (Form f in MdiChildren)
+                            foreach (Form f in MdiParent.MdiChildren)
                             {
                                 if (f.Name == "frmClientClient")
                                 {
@@ -344,7 +348,7 @@ namespace Exchange
                     }
                     else
                     {
-                        foreach (Form f in MdiChildren)
+                        foreach (Form f in MdiParent.MdiChildren)
                         {
                             if (f.Name == "frmClientClient")
                             {
@@ -366,21 +370,20 @@ namespace Exchange
                 if (cmbItemCode.SelectedValue.ToString() != typeof(DataRowView).ToString() && cmbItemCode.Text.Trim() != typeof(DataRowView).ToString())
                 {
                     ItemId = Convert.ToInt32(cmbItemCode.SelectedValue.ToString());
-                    // Assumes the item, its group and an online-data row for the symbol all exist;
-                    // Rows[0] throws on any empty lookup.
+                    // Assumes the item and its group exist; Rows[0] throws on an empty lookup.
                     dtItemValue = objDataClass.ReturnSelectedDataTable(objMainForm.dtItem, " ItemId = " + ItemId.ToString());
                     dtRateIncrementValue = objDataClass.ReturnSelectedDataTable(objMainForm.dtItemGroup, " GroupId = " + dtItemValue.Rows[0]["GroupId"].ToString());
                     nuRate.Increment = Convert.ToDecimal(dtRateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                     nuQty.Value = 1;
                     dtRate = objDataClass.ReturnSelectedDataTable(objMainForm.dtOnlineData, " SymbolId = " + ItemId.ToString());
-                    // A buy is prefilled with the ask and a sell with the bid. Changing BUY/SELL
-                    // later does not refresh the rate, because LayoutSetting only sets colour,
-                    // title and TradeType.
-                    if (TradeType.Trim() == "B")
+                    // A buy is prefilled with the ask and a sell with the bid; a symbol with no online
+                    // data yet keeps the rate shown. Changing BUY/SELL later does not refresh the
+                    // rate, because LayoutSetting only sets colour, title and TradeType.
+                    if (dtRate.Rows.Count > 0 && TradeType.Trim() == "B")
                     {
                         nuRate.Value = Convert.ToDecimal(dtRate.Rows[0]["Ask"].ToString());
                     }
-                    else
+                    else if (dtRate.Rows.Count > 0)
                     {
                         nuRate.Value = Convert.ToDecimal(dtRate.Rows[0]["Bid"].ToString());
                     }
@@ -438,9 +441,16 @@ namespace Exchange
                 order_cmbClientCode.Enabled = false;
             }
         }
+        /// <summary>
+        /// Re-entering the form keeps the user's item, rate and other inputs; a rate that a caller
+        /// prefilled anew since the last clear is applied with the defaults.
+        /// </summary>
         private void frmDirectOrder_Enter(object sender, EventArgs e)
         {
-            clear();
+            if (clearedRate != ItemRate)
+            {
+                clear();
+            }
         }
         private void nuRate_KeyDown(object sender, KeyEventArgs e)
         {

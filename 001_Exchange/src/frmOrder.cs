@@ -32,6 +32,10 @@ namespace Exchange
         /// Quantity prefilled by clear. It defaults to 1, matching the spinner's initial value.
         /// </summary>
         public int ItemQty = 1;
+        /// <summary>
+        /// The prefilled item, quantity, rate, remarks and side that clear last applied.
+        /// </summary>
+        private string clearedFor;
         private decimal _srate;
         private decimal _brate;
         private decimal _lrate;
@@ -115,13 +119,12 @@ namespace Exchange
         {
             try
             {
-                // The item table is rebuilt on every clear. Because the form's Enter event also
-                // calls clear, re-entering the form discards any edits back to the prefilled
-                // quantity, rate and remarks.
+                // The item table is rebuilt on every clear.
                 ItemData();
                 txtRemarks.Text = Remarks.Trim();
                 nuQty.Value = ItemQty;
                 nuRate.Value = ItemRate;
+                clearedFor = ItemId + "|" + ItemQty + "|" + ItemRate + "|" + Remarks + "|" + Text;
 
                 nuQty.Focus();
                 ApplyColorAndFont();
@@ -132,9 +135,16 @@ namespace Exchange
             }
         }
 
+        /// <summary>
+        /// Re-entering the form keeps the user's edits; values that a caller prefilled anew since
+        /// the last clear are applied.
+        /// </summary>
         private void frmOrder_Enter(System.Object sender, System.EventArgs e)
         {
-            clear();
+            if (clearedFor != ItemId + "|" + ItemQty + "|" + ItemRate + "|" + Remarks + "|" + Text)
+            {
+                clear();
+            }
         }
 
         private void btnSubmit_Click(System.Object sender, System.EventArgs e)
@@ -205,9 +215,9 @@ namespace Exchange
         {
             try
             {
-                // Colours are stored per user under HKLM and the key is opened writable. If the
+                // Colours are stored per user under HKLM and the key is opened for reading. If the
                 // key is missing, the fixed red and white scheme below is used instead.
-                Microsoft.Win32.RegistryKey rgt = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\Order\Users\" + Program.UserId, true);
+                Microsoft.Win32.RegistryKey rgt = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\Order\Users\" + Program.UserId);
                 if (rgt == null)
                 {
                     this.BackColor = Color.Red;
@@ -246,6 +256,7 @@ namespace Exchange
                             ((MyLabel)c).ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
                         }
                     }
+                    rgt.Close();
                 }
             }
             catch (Exception Ex)
