@@ -63,6 +63,7 @@ namespace Exchange
             ObjRegistryKey.SetValue("SellColor", btnSellColor.Text.Trim());
             ObjRegistryKey.SetValue("BuyForeColor", btnBuyForeColor.Text.Trim());
             ObjRegistryKey.SetValue("SellForeColor", btnSellForeColor.Text.Trim());
+            ObjRegistryKey.Close();
 
             // Runs only after all four values are written.
             objOrder.ApplyColorAndFont();
@@ -124,7 +125,7 @@ namespace Exchange
 		private void frmOrderColor_Load(object sender, System.EventArgs e)
 		{
             this.Top = 500;
-            RegistryKey ObjRegistryKey = Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\Order\Users\" + Program.UserId, true);
+            RegistryKey ObjRegistryKey = Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\Order\Users\" + Program.UserId);
             if (ObjRegistryKey == null)
             {
                 btnBuyColor.Text = ColorTranslator.ToWin32(Color.Blue).ToString();
@@ -188,6 +189,7 @@ namespace Exchange
                     btnSellForeColor.BackColor = ColorTranslator.FromWin32(Convert.ToInt32(btnSellForeColor.Text));
                     btnSellForeColor.ForeColor = btnSellForeColor.BackColor;
                 }
+                ObjRegistryKey.Close();
             }
 		}
 

@@ -342,12 +342,18 @@ namespace Exchange
             {
                 if (f.Name == "frmOrder")
                 {
-                    // The item's group supplies the rate step for the rate spinner. These lookups
-                    // index Rows[0] with no count check, so the item and its group must exist.
+                    // The item's group supplies the rate step for the rate spinner. An item or group
+                    // that is not found leaves the spinner's step as it is.
                     ItemValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItem, " ItemId = " + DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
-                    RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+                    if (ItemValue.Rows.Count > 0)
+                    {
+                        RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+                    }
 
-                    ((frmOrder)f).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+                    if (ItemValue.Rows.Count > 0 && RateIncrementValue.Rows.Count > 0)
+                    {
+                        ((frmOrder)f).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+                    }
                     ((frmOrder)f).ItemId = Convert.ToInt32(DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
                     ((frmOrder)f).ItemQty = Convert.ToInt32(DgvOrder.CurrentRow.Cells["Qty"].Value.ToString());
                     ((frmOrder)f).ItemRate = Convert.ToDecimal(DgvOrder.CurrentRow.Cells["Rate"].Value.ToString());
@@ -368,9 +374,15 @@ namespace Exchange
             frmOrder objOrder = new frmOrder();
             objOrder.MdiParent = MdiParent;
             ItemValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItem, " ItemId = " + DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
-            RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+            if (ItemValue.Rows.Count > 0)
+            {
+                RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+            }
 
-            objOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+            if (ItemValue.Rows.Count > 0 && RateIncrementValue.Rows.Count > 0)
+            {
+                objOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+            }
             objOrder.ItemId = Convert.ToInt32(DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
             objOrder.ItemQty = Convert.ToInt32(DgvOrder.CurrentRow.Cells["Qty"].Value.ToString());
             objOrder.ItemRate = Convert.ToDecimal(DgvOrder.CurrentRow.Cells["Rate"].Value.ToString());
@@ -420,9 +432,15 @@ namespace Exchange
                 if (f.Name == "frmOrder")
                 {
                     ItemValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItem, " ItemId = " + DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
-                    RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+                    if (ItemValue.Rows.Count > 0)
+                    {
+                        RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
+                    }
 
-                    ((frmOrder)f).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+                    if (ItemValue.Rows.Count > 0 && RateIncrementValue.Rows.Count > 0)
+                    {
+                        ((frmOrder)f).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
+                    }
                     ((frmOrder)f).ItemId = Convert.ToInt32(DgvOrder.CurrentRow.Cells["ItemId"].Value.ToString());
                     ((frmOrder)f).ItemQty = Convert.ToInt32(DgvOrder.CurrentRow.Cells["Qty"].Value.ToString());
                     ((frmOrder)f).ItemRate = Convert.ToDecimal(DgvOrder.CurrentRow.Cells["Rate"].Value.ToString());
@@ -447,7 +465,7 @@ namespace Exchange
                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(((MainForm)MdiParent).dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
             }
 
-            if (RateIncrementValue.Rows.Count > 0)
+            if (ItemValue.Rows.Count > 0 && RateIncrementValue.Rows.Count > 0)
             {
                 objOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
             }
