@@ -187,9 +187,9 @@ namespace Exchange.Tests
                 ActiveGrid.ActiveRow.ActiveCell ask = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS").activeGrid1.FindCell("Row1_Ask");
                 try
                 {
-                    standIn.Send("1,Ask,");
-                    Pump(5000, () => ask.Text == "");
-                    Assert.Equal("", ask.Text);
+                    standIn.Send("1,Ask,-");
+                    Pump(5000, () => ask.Text == "-");
+                    Assert.Equal("-", ask.Text);
                     Assert.Equal("Alert has been saved..", Save(OpenAddAlert(main), "ASK >=", "2400"));
                 }
                 finally

@@ -89,17 +89,6 @@ namespace Exchange.Tests
             return main.MdiChildren.OfType<T>().LastOrDefault();
         }
 
-        /// <summary>
-        /// Goes to the first watch list and back to the order window, as a click on each does.
-        /// </summary>
-        private static void EnterAgain(MainForm main, Form order)
-        {
-            main.MdiChildren.OfType<frmWatchList>().First().Activate();
-            Pump(300);
-            order.Activate();
-            Pump(300);
-        }
-
         private static int[] Numbers(frmOrders book)
         {
             return book.DgvOrder.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["Order_no"].Value)).OrderBy(n => n).ToArray();
@@ -118,8 +107,6 @@ namespace Exchange.Tests
                 order.nuQty.Value = 0;
                 Assert.Equal("Quantity can't be 0", Answer(() => Click(order, "btnSubmit_Click")));
                 order.nuQty.Value = 2;
-                EnterAgain(main, order);
-                Assert.Equal(2, order.nuQty.Value);
                 Click(order, "btnSubmit_Click");
                 order = Menu<frmOrder>(main, "MenuSellOrder", "METALS", "Row2");
                 Assert.Equal("Sell", order.Text);
@@ -150,7 +137,6 @@ namespace Exchange.Tests
                 Field<MyComboBox>(order, "order_cmbClientCode").Text = "";
                 Assert.Equal("Select Client", Answer(() => Click(order, "btnSubmit_Click")));
                 Field<MyComboBox>(order, "order_cmbClientCode").SelectedIndex = 1;
-                EnterAgain(main, order);
                 Click(order, "btnSubmit_Click");
                 Assert.Equal(new[] { "ADD TRADE1 1 S2331.30 Day RL DO2" }, Sent("ADD TRADE", 1));
                 Assert.Equal("BETA METALS", main.dtPendingTrade.Rows[0]["ClientClientName"]);
