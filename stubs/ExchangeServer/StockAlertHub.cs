@@ -197,8 +197,7 @@ namespace ExchangeServer
 
         /// <summary>Stores an alert sent as {"symbol_id":id,"alert_key":"id D header D value"} as a
         /// pending alert of the caller, unless the caller already has one for that symbol (frmAddAlert
-        /// stores its alert itself before it calls this). The key is read leniently: frmAddAlert
-        /// sends it unquoted.</summary>
+        /// stores its alert itself before it calls this).</summary>
         public void AddAlert(string json)
         {
             string[] user;
