@@ -188,5 +188,84 @@ namespace Exchange.Tests
                 Assert.Equal(new[] { "Row5", "Row6", "Row4" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name));
             }
         }
+
+        [Fact]
+        public void WatchList_F5ShowsThePivotPointOfTheSelectedRow()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                frmWatchList metals = List(main, "METALS");
+                ActiveGrid.ActiveGrid grid = metals.activeGrid1;
+                // The arrow keys move the selection away from the row the window remembers.
+                int remembered = Field<int>(metals, "SelectedRow");
+                ActiveRow current = grid.Items.Cast<ActiveRow>().First(r => r.Name.StartsWith("Row") && r.Index != remembered);
+                grid.SelectedItems.Clear();
+                current.Selected = true;
+                frmPivotPoint pivot = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    pivot = Application.OpenForms.OfType<frmPivotPoint>().FirstOrDefault(f => f.Visible);
+                    if (pivot != null)
+                    {
+                        timer.Stop();
+                        pivot.Close();
+                    }
+                };
+                timer.Start();
+                Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.F5));
+                timer.Stop();
+                Assert.NotNull(pivot);
+                Assert.Equal(int.Parse(current.Name.Substring(3)), pivot.ItemId);
+                Assert.Contains(grid.FindCell(current.Name + "_Symbol").Text, pivot.Text);
+            }
+        }
+
+        [Fact]
+        public void WatchList_ClosingAListDropsItsLiveHandlers()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = OpenConnected(login))
+            {
+                Func<int> handlers = () =>
+                {
+                    var subscriptions = (System.Collections.IDictionary)main._hub.GetType().GetField("_subscriptions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main._hub);
+                    object subscription = subscriptions["GroupStockAlert"];
+                    var received = (Delegate)subscription.GetType().GetField("Received", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(subscription);
+                    return received == null ? 0 : received.GetInvocationList().Length;
+                };
+                int open = handlers();
+                List(main, "ENERGY").Close();
+                Assert.Equal(open - 1, handlers());
+            }
+        }
+
+        [Fact]
+        public void WatchList_OpensANameWithAQuoteAndEveryBlankRowOfItsOrder()
+        {
+            try
+            {
+                using (var login = new frmServerLogin())
+                {
+                    DatabaseTests.TryLogin(login, "expired", "Expired#101");
+                    // Saved with two blank rows after the first symbol: orders 0, 3 and 4.
+                    new DataClass().ExecuteUpdateQuery("", null, "UPDATE WatchList_Master SET WatchList_name='Metal''s' WHERE Watchlist=1; UPDATE User_Onlinedata SET Show_order=Show_order+2 WHERE WatchList_ID=1 AND Show_order>0;");
+                    using (MainForm main = OpenConnected(login))
+                    {
+                        ActiveGrid.ActiveGrid grid = List(main, "METAL'S").activeGrid1;
+                        Pump(10000, () => grid.Items["Row3"] != null);
+                        Stop(main.connection);
+                        Assert.Equal(new[] { "Row1", "", "", "Row2", "Row3" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name.StartsWith("Row") ? r.Name : ""));
+                    }
+                }
+            }
+            finally
+            {
+                // The other tests start from the seeded lists.
+                standIn.Dispose();
+                standIn.Start();
+            }
+        }
 }
 }

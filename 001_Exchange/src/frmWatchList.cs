@@ -108,7 +108,7 @@ namespace Exchange
 
             if (objMainForm._hub != null)
             {
-                objMainForm._hub.On("GroupStockAlert", x =>
+                IDisposable groupStockAlert = objMainForm._hub.On("GroupStockAlert", x =>
                 {
                     try
                     {
@@ -157,7 +157,7 @@ namespace Exchange
 
                 // Initial snapshot for one symbol as a JSON object. Every property, SymbolId
                 // included, is sent to the grid as a column named after the property.
-                objMainForm._hub.On("Data_Response", x =>
+                IDisposable dataResponse = objMainForm._hub.On("Data_Response", x =>
                 {
                     Task.Run(() =>
                     {
@@ -176,6 +176,8 @@ namespace Exchange
                         return;
                     });
                 });
+                // The handlers go with the window, so a closed one runs no later update.
+                FormClosed += (s, a) => { groupStockAlert.Dispose(); dataResponse.Dispose(); };
             }
         }
 
@@ -224,7 +226,8 @@ namespace Exchange
 
                     // Lets the spreadsheet side ask for the current text of a cell.
                     // SendCurrentValue answers through AlertInExcel.
-                    objMainForm._Selfhub.On("RequestCurrentValue", new Action<object>(SendCurrentValue));
+                    IDisposable requestCurrentValue = objMainForm._Selfhub.On("RequestCurrentValue", new Action<object>(SendCurrentValue));
+                    FormClosed += (s, a) => requestCurrentValue.Dispose();
                 }
 
                 OndataArrival();
@@ -596,7 +599,7 @@ namespace Exchange
         {
             try
             {
-                RegistryKey rkdefault = Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\WatchList\Users\" + Program.UserId + @"\DefaultSettings", true);
+                RegistryKey rkdefault = Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\WatchList\Users\" + Program.UserId + @"\DefaultSettings");
                 if (NewWatchList == true)
                 {
                     this.Top = 0;
@@ -640,6 +643,10 @@ namespace Exchange
                         }
                     }
                     this.Focus();
+                }
+                if (rkdefault != null)
+                {
+                    rkdefault.Close();
                 }
 
                 if (drWatchListSetup != null)
@@ -1068,7 +1075,10 @@ namespace Exchange
 
         private void frmClient_Enter(object sender, EventArgs e)
         {
-            this.activeGrid1.Items[SelectedRow].Selected = true;
+            if (SelectedRow < this.activeGrid1.Items.Count)
+            {
+                this.activeGrid1.Items[SelectedRow].Selected = true;
+            }
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -1162,10 +1172,10 @@ namespace Exchange
                             f.objMainForm = (MainForm)this.MdiParent;
 
                             DataTable dt = new DataTable();
-                            string symbols = activeGrid1.Items[SelectedRow].Name.Substring(3).ToString();                    
+                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3).ToString();                    
                             objDataClass.ExecuteSelectQueryWithDataTable("", null, "select Symbol_name,Expire from symbol_master where symbol_id='" + SqlText(symbols) + "'", out dt);
-                            f.Text = "Pivot Point " + activeGrid1.Items[SelectedRow].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
-                            f.ItemId = Convert.ToInt32(activeGrid1.Items[SelectedRow].Name.Substring(3).ToString());
+                            f.Text = "Pivot Point " + activeGrid1.SelectedItems[0].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
+                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
                             // The pivot dialog needs the Close, PD_High and PD_LOW cells. Their
                             // names must match the grid column names exactly, case included.
                             ActiveRow.ActiveCell ClosePrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_Close"];
@@ -1215,7 +1225,8 @@ namespace Exchange
                 if (AllowSort)
                 {
                     // Get the new sorting column.
-                    using (ActiveColumnHeader NewSortingColumn = activeGrid1.Columns[e.Column])
+                    // The header stays in the grid: disposing it would take the column out.
+                    ActiveColumnHeader NewSortingColumn = activeGrid1.Columns[e.Column];
                     {
                         foreach (ActiveColumnHeader ColumnHead in activeGrid1.Columns)
                         {
@@ -2310,8 +2321,8 @@ namespace Exchange
                 if (dt.Rows.Count > 0 && !String.IsNullOrEmpty(dt.Rows[0]["Symbol_Name"].ToString()))
                 {
                     // CopyToDataTable throws if nothing matches. The catch then only logs it, and
-                    // the grid stays empty.
-                    DataTable dtSymbols = objMainForm.dtOnlineData.Select("WatchList_name='" + MYFormName + "' and created_by = '" + objMainForm.userId + "'", "Show_order asc").CopyToDataTable();
+                    // the grid stays empty. Quotes in the name are doubled for the filter.
+                    DataTable dtSymbols = objMainForm.dtOnlineData.Select("WatchList_name='" + MYFormName.Replace("'", "''") + "' and created_by = '" + objMainForm.userId + "'", "Show_order asc").CopyToDataTable();
 
                     dtSymbols = dtSymbols.Select("SYMBOLid='" + dt.Rows[0]["Symbol_Name"].ToString() + "'", "Show_order asc").CopyToDataTable();
 
@@ -2343,9 +2354,9 @@ namespace Exchange
                                 }
 
                                 // Flag tracks the next expected Show_order. A gap adds one blank
-                                // row, so a jump from 0 to 2 puts one blank row in between. Larger
-                                // gaps add only one.
-                                if (Flag != Convert.ToInt32(dtSymbols.Rows[i]["Show_order"]))
+                                // row per missing order, so a jump from 0 to 3 puts two blank rows
+                                // in between.
+                                while (Flag < Convert.ToInt32(dtSymbols.Rows[i]["Show_order"]))
                                 {
                                     InsertBlankRow();
                                     Flag++;
@@ -2387,7 +2398,7 @@ namespace Exchange
 
                 if (dt.Rows.Count > 0 && !String.IsNullOrEmpty(dt.Rows[0]["Symbol_Name"].ToString()))
                 {
-                    DataTable dtSymbols = objMainForm.dtOnlineData.Select("WatchList_name='" + MYFormName + "' and created_by = '" + objMainForm.userId + "'", "Show_order asc").CopyToDataTable();
+                    DataTable dtSymbols = objMainForm.dtOnlineData.Select("WatchList_name='" + MYFormName.Replace("'", "''") + "' and created_by = '" + objMainForm.userId + "'", "Show_order asc").CopyToDataTable();
 
                     dtSymbols = dtSymbols.Select("SYMBOLid='" + dt.Rows[0]["Symbol_Name"].ToString() + "'", "Show_order asc").CopyToDataTable();
 
