@@ -196,6 +196,26 @@ namespace Exchange.Tests
             }
         }
 
+        [Fact]
+        public void Select_DeletesOnlyTheUsersListOfThatName()
+        {
+            using (var login = new frmServerLogin())
+            {
+                DatabaseTests.TryLogin(login, "expired", "Expired#101");
+                // Another user had a list of the same name first.
+                new DataClass().ExecuteUpdateQuery("", null, "INSERT INTO WatchList_Master (WatchList_name, USER_ID, IsDefault, IsOpen, Is_Mobile) VALUES ('Grains', '103', 0, 0, 0); INSERT INTO WatchList_Master (WatchList_name, USER_ID, IsDefault, IsOpen, Is_Mobile) VALUES ('Grains', '101', 0, 0, 0);");
+                using (MainForm main = Open(login))
+                {
+                    var select = OpenSelect(main);
+                    CheckedListBox lists = Field<CheckedListBox>(select, "clbWatchList");
+                    lists.SetItemChecked(lists.Items.IndexOf("Grains"), true);
+                    Click(select, "btnDelete_Click");
+                    Assert.DoesNotContain("Grains", lists.Items.Cast<object>());
+                }
+                Assert.Equal("1", new DataClass().ExecuteScalarQuery("", null, "SELECT COUNT(*) FROM WatchList_Master WHERE WatchList_name='Grains' AND USER_ID='103'"));
+            }
+        }
+
         private static Form OpenSelect(MainForm main)
         {
             Click(main, "MenuWatchList_Click");
@@ -298,10 +318,13 @@ namespace Exchange.Tests
                         Raise(d, "trvExchanges_NodeMouseClick", exchanges, new TreeNodeMouseClickEventArgs(exchanges.SelectedNode, MouseButtons.Left, 1, 0, 0));
                         CheckedListBox symbols = Field<CheckedListBox>(d, "lstSymbols");
                         symbols.SetItemChecked(symbols.Items.Cast<string>().ToList().FindIndex(i => i.Contains("GOLD")), true);
+                        symbols.SetItemChecked(symbols.Items.Cast<string>().ToList().FindIndex(i => i.Contains("COPPER")), true);
                         Click(d, "btnAdd_Click");
                         ListBox added = Field<ListBox>(d, "lstSymbolsAdd");
                         added.ClearSelected();
                         added.SelectedIndex = added.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Symbol_Name"].ToString().Contains("HEATOIL"));
+                        // COPPER goes again before the save.
+                        added.SetSelected(added.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Symbol_Name"].ToString().Contains("COPPER")), true);
                         Click(d, "btnDelete_Click");
                         CheckedListBox columns = Field<CheckedListBox>(d, "chkColumns");
                         columns.SetItemChecked(columns.Items.IndexOf("Bid Size"), false);
@@ -309,6 +332,7 @@ namespace Exchange.Tests
                         Click(d, "btnSave_Click");
                     });
                     AssertSetUp(energy.activeGrid1);
+                    Assert.Equal("0", new DataClass().ExecuteScalarQuery("", null, "SELECT COUNT(*) FROM User_Onlinedata WHERE WatchList_ID=2 AND SymbolId=3"));
                 }
                 using (MainForm main = Open(login))
                 {
@@ -316,6 +340,27 @@ namespace Exchange.Tests
                     Pump(4000);
                     AssertSetUp(Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1);
                 }
+            }
+        }
+
+        [Fact]
+        public void SetUp_RefusesToSaveAnEmptyListAndKeepsIt()
+        {
+            using (var login = new frmServerLogin())
+            {
+                using (MainForm main = Open(login))
+                {
+                    frmWatchList energy = Activate(main, "ENERGY");
+                    string message = null;
+                    Dialog<frmWatchListSetUp>(() => Click(main, "btnWatchlistSetup_Click"), d =>
+                    {
+                        Raise(d, "lnkRemoveAll_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                        message = Answer(() => Click(d, "btnSave_Click"), "OK");
+                    });
+                    Assert.Equal("Please Select Symbol ", message);
+                    Assert.Equal(new[] { "Row4", "Row5", "Row6" }, energy.activeGrid1.Items.Cast<ActiveGrid.ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
+                }
+                Assert.Equal("3", new DataClass().ExecuteScalarQuery("", null, "SELECT COUNT(*) FROM User_Onlinedata WHERE WatchList_ID=2"));
             }
         }
 

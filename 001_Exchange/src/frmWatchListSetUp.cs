@@ -27,6 +27,7 @@ namespace Exchange
         string Deletesqlstring = "DECLARE @WatchList_ID INT=0;";
 
         string InsertSqlstring = "DECLARE @WatchlistADD INT=0;";
+        int AddOrderNo = 0;
 
         DataTable dtDeletedRecord = new DataTable();
         DataTable dtDeletedRecordAll= new DataTable();
@@ -130,6 +131,22 @@ namespace Exchange
            
             try
             {
+                int count = lstSymbolsAdd.Items.Count;
+                // An empty list is refused before the delete and insert batches run, so the
+                // database and the grid keep the saved list.
+                if (count == 0)
+                {
+                    // The form is never shown. It only acts as a TopMost owner so the message box
+                    // appears above other topmost windows.
+                    Form frm = new Form
+                    {
+                        TopMost = true,
+
+                    };
+                    MessageBox.Show(frm, "Please Select Symbol ");
+
+                    return;
+                }
                 // Deletes run before inserts, so a symbol that is removed and then added again in
                 // the same session ends up saved.
                 if (dtDeletedRecord.Rows.Count > 0)
@@ -193,22 +210,6 @@ namespace Exchange
 
 
                 string symbolid = "", symbolidHeader = "", sqlColumnWidth = "";
-                int count = lstSymbolsAdd.Items.Count;
-                // The delete and insert batches have already run at this point. An empty list
-                // skips only the WorkSpace write and the grid refresh.
-                if (count == 0)
-                {
-                    // The form is never shown. It only acts as a TopMost owner so the message box
-                    // appears above other topmost windows.
-                    Form frm = new Form
-                    {
-                        TopMost = true,
-
-                    };
-                    MessageBox.Show(frm, "Please Select Symbol ");
-
-                    return;
-                }
                 for (int i = 0; i < count; i++)
                 {
                     // ItemArray follows the query's column order: Exchange_id, Symbol_Name,
@@ -353,9 +354,9 @@ namespace Exchange
                         InsertSqlstring = InsertSqlstring + " ;SET NOCOUNT ON; SELECT TOP 1 @WatchlistADD=Watchlist FROM WatchList_Master WHERE WatchList_name='" + EscapeSql(objWatchList.WatchListName) + "' AND USER_ID='" + EscapeSql(objWatchList.objMainForm.userId) + "' ";
                         for (int i = 0; i < arrayValues.Length; i++)
                         {
-                            // Each DECLARE in one batch needs its own variable name, so a suffix
-                            // is built from a number in 1000 to 9998 plus the loop index.
-                            int AddOrderCount = GenerateRandomNo() + i;
+                            // Each DECLARE in one batch needs its own variable name, so the
+                            // suffix is a number that counts up for the whole batch.
+                            int AddOrderCount = ++AddOrderNo;
                             // The count runs when the batch executes, after the inserts queued
                             // before it, so each new symbol takes the next show_order. With 3
                             // saved rows, the first queued symbol gets 3 and the next gets 4.
@@ -412,6 +413,9 @@ namespace Exchange
                 foreach (DataRow D in arr)
                 {
                     Deletesqlstring = Deletesqlstring + "Delete from User_Onlinedata where WatchList_ID=@WatchList_ID AND Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "' and SymbolId='" + EscapeSql(D[2]) + "';";
+                    // The insert batch runs after the deletes: a symbol added before this click
+                    // leaves it again there.
+                    InsertSqlstring = InsertSqlstring + "Delete from User_Onlinedata where WatchList_ID=@WatchlistADD AND Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "' and SymbolId='" + EscapeSql(D[2]) + "';";
 
 
                     DataRow row = dtDeletedRecord.NewRow();
@@ -564,6 +568,7 @@ namespace Exchange
                 // Delete All removes every symbol row this user has for the watchlist, whatever
                 // the list shows.
                 Deletesqlstring = Deletesqlstring + "Delete from User_Onlinedata where WatchList_ID=@WatchList_ID AND Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "';";
+                InsertSqlstring = InsertSqlstring + "Delete from User_Onlinedata where WatchList_ID=@WatchlistADD AND Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "';";
                 foreach (var item in lstSymbolsAdd.Items)
                 {
                     var lstValue = (DataRowView)item;
@@ -644,7 +649,7 @@ namespace Exchange
                     InsertSqlstring = InsertSqlstring + " ;SET NOCOUNT ON; SELECT TOP 1 @WatchlistADD=Watchlist FROM WatchList_Master WHERE WatchList_name='" + EscapeSql(objWatchList.WatchListName) + "' AND USER_ID='" + EscapeSql(objWatchList.objMainForm.userId) + "' ";
                     for (int i = 0; i < arrayValues.Length; i++)
                     {
-                        int AddOrderCount = GenerateRandomNo() + i;
+                        int AddOrderCount = ++AddOrderNo;
                         InsertSqlstring = InsertSqlstring + "Declare @AddOrderCount" + AddOrderCount + " int;     " +
                                 "select @AddOrderCount" + AddOrderCount+ "=count(show_order) from User_Onlinedata where Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "' and watchlist_id= @WatchlistADD ; " +
                                 "                                 Insert into User_Onlinedata values(@WatchlistADD,'" + EscapeSql(objWatchList.objMainForm.userId) + "','" + EscapeSql(arrayValues[i]) + "',@AddOrderCount" + AddOrderCount + ");";

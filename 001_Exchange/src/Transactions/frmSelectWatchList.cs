@@ -50,8 +50,9 @@ namespace Exchange.Transactions
                     clbWatchList.Items.Add(objMainForm.dt_UserWatchList.Rows[i]["WatchList_name"].ToString());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                objMainForm.GenerateLog(ex.ToString(), "SelectWatchList");
             }
         }
         #endregion
@@ -128,8 +129,14 @@ namespace Exchange.Transactions
             {
                 string WatchListName = checkedItem.ToString().ToUpper();
                 string sDelete = "";
-                sDelete = "DECLARE @Watchlist INT=0; select top 1 @Watchlist=Watchlist from WatchList_Master WHERE WatchList_name='" + WatchListName.Replace("'", "''") + "';\r\n                                DELETE from WatchList_Master where WatchList=@Watchlist;\r\n                                DELETE from Color_Master where WatchList_ID = @Watchlist;\r\n                                DELETE from WorkSpace where WatchList_ID = @Watchlist;\r\n                                DELETE from Font_Master where WatchList_ID = @Watchlist; \r\n                                DELETE from User_Onlinedata where WatchList_ID = @Watchlist;";
-                objDataClass.ExecuteScalarQuery("", null, sDelete);
+                sDelete = "DECLARE @Watchlist INT=0; select top 1 @Watchlist=Watchlist from WatchList_Master WHERE WatchList_name='" + WatchListName.Replace("'", "''") + "' AND USER_ID=@UserId;\r\n                                DELETE from WatchList_Master where WatchList=@Watchlist;\r\n                                DELETE from Color_Master where WatchList_ID = @Watchlist;\r\n                                DELETE from WorkSpace where WatchList_ID = @Watchlist;\r\n                                DELETE from Font_Master where WatchList_ID = @Watchlist; \r\n                                DELETE from User_Onlinedata where WatchList_ID = @Watchlist;";
+                using (System.Data.SqlClient.SqlConnection db = new System.Data.SqlClient.SqlConnection(objDataClass.ConnectionString()))
+                using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sDelete, db))
+                {
+                    cmd.Parameters.AddWithValue("@UserId", objMainForm.userId);
+                    db.Open();
+                    cmd.ExecuteNonQuery();
+                }
                 BindWatchList();
             }
             else
