@@ -32,6 +32,7 @@ namespace Exchange
         Color ColorBuy, ColorSell, ColorEvenRow, ColoroddRow, ColorGrid;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
         private int increment;
+        private IDisposable liveSubscription;
 
         public frmTimeSales()
         {
@@ -46,8 +47,8 @@ namespace Exchange
             dt_Timesell.Columns.Add(new DataColumn("LTP", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("BSZ", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("BID", typeof(string)));
-            dt_Timesell.Columns.Add(new DataColumn("ASK", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("ASZ", typeof(string)));
+            dt_Timesell.Columns.Add(new DataColumn("ASK", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("OPEN", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("HIGH", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("LOW", typeof(string)));
@@ -76,9 +77,10 @@ namespace Exchange
             {
                 if (objMainForm != null)
                 {
-                    objMainForm._hub.On("GroupStockAlert", delegate (dynamic x)
+                    liveSubscription = objMainForm._hub.On("GroupStockAlert", delegate (dynamic x)
                     {
-                        string[] LiveData = x.Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] LiveData = x.Split(new string[] { objMainForm.Delimeter }, StringSplitOptions.RemoveEmptyEntries);
+                        LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
                         objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
@@ -91,7 +93,7 @@ namespace Exchange
                         );
                 }
 
-                keyColor = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color", true);
+                keyColor = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color");
                 if (keyColor == null)
                 {
 
@@ -161,12 +163,13 @@ namespace Exchange
         }
         private void frmTimeSales_FormClosing(object sender, FormClosingEventArgs e)
         {
+            liveSubscription?.Dispose();
         }
         public void ApplyColorAndFont()
         {
             try
             {
-                keyColor = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color", true);
+                keyColor = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color");
                 KeyFont = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Font", true);
                 if (keyColor == null)
                 {
@@ -183,7 +186,7 @@ namespace Exchange
                     dgvTimenSales.AlternatingRowsDefaultCellStyle.BackColor = ColorEvenRow;
                     dgvTimenSales.RowsDefaultCellStyle.BackColor = ColoroddRow;
                     dgvTimenSales.GridColor = ColorGrid;
-                    for (int i = 0; i < dgvTimenSales.Rows.Count; i++)
+                    for (int i = 0; dgvTimenSales.Columns.Contains("Trade_Type") && i < dgvTimenSales.Rows.Count; i++)
                     {
                         if (dgvTimenSales.Rows[i].Cells["Trade_Type"].Value.ToString() == "B")
                         {
@@ -554,9 +557,11 @@ namespace Exchange
             {
                 if (objMainForm != null)
                 {
-                    objMainForm._hub.On("GroupStockAlert", delegate (dynamic x)
+                    liveSubscription?.Dispose();
+                    liveSubscription = objMainForm._hub.On("GroupStockAlert", delegate (dynamic x)
                     {
-                        string[] LiveData = x.Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] LiveData = x.Split(new string[] { objMainForm.Delimeter }, StringSplitOptions.RemoveEmptyEntries);
+                        LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
                         objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
@@ -599,7 +604,7 @@ namespace Exchange
                     DataRow row = dt_Timesell.NewRow();
                     row["TIME"] = DateTime.Now.ToString("HH:mm:ss.fff");
                     row["DATE"] = DateTime.Now.ToString("dd/MM/yyyy");
-                    if (ColumnName == "ltp")
+                    if (ColumnName == "last")
                     {
                         if (RBAll.Checked == true || RBLTP.Checked == true)
                         {
@@ -726,7 +731,7 @@ namespace Exchange
             try
             {
                 SaveFileDialog sdbExportFile = new SaveFileDialog();
-                sdbExportFile.Filter = "Excel files (*.xlsx)|*.xlsx|xls file (*.xls)|*.xls";
+                sdbExportFile.Filter = "Excel files (*.xlsx)|*.xlsx";
                 sdbExportFile.Title = "Save an Excel File";
                 if (sdbExportFile.ShowDialog() == DialogResult.OK)
                 {
@@ -756,17 +761,26 @@ namespace Exchange
                 {
                     int PageSize = 100;
                     int totalRecordCount = dt_Timesell.Rows.Count;
+                    // The rows shown so far: a search shows all it found, a live tick adds one.
+                    GlobalPageSizeInc = dgvTimenSales.Rows.Count;
                     if ((totalRecordCount - GlobalPageSizeInc) <= PageSize)
                     {
                         PageSize = (totalRecordCount - GlobalPageSizeInc);
                     }
-                    DataTable dt = dt_Timesell.Rows.Cast<System.Data.DataRow>().Skip(GlobalPageSizeInc - 1).Take(PageSize).CopyToDataTable();
+                    if (PageSize <= 0)
+                    {
+                        return;
+                    }
+                    DataTable dt = dt_Timesell.Rows.Cast<System.Data.DataRow>().Skip(GlobalPageSizeInc).Take(PageSize).CopyToDataTable();
 
                     for (int iCountData = 0; dt.Rows.Count > iCountData; iCountData++)
                     {
                         DataGridViewRow row = new DataGridViewRow();
                         row.CreateCells(dgvTimenSales);
-                        row.Cells[0].Value = dt.Rows[iCountData][0];
+                        for (int iCell = 0; iCell < dt.Columns.Count; iCell++)
+                        {
+                            row.Cells[iCell].Value = dt.Rows[iCountData][iCell];
+                        }
                         dgvTimenSales.Rows.Add(row);
                     }
                     Application.DoEvents();
