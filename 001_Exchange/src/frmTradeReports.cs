@@ -78,21 +78,23 @@ namespace Exchange
             ObjMainForm = (MainForm)this.MdiParent;
          
             // The blank row goes in at index 0 so the first combo entry has empty text. The
-            // preview then treats empty Text as "no exchange filter". It is inserted into
-            // MainForm's shared table, so other forms bound to that table see it too.
-            DataRow tblrow = ObjMainForm.dtExchangeMaster.NewRow();
+            // preview then treats empty Text as "no exchange filter". It goes into this form's
+            // copy of MainForm's shared table, so a second load adds no second blank row.
+            DataTable dtExchangeCombo = ObjMainForm.dtExchangeMaster.Copy();
+            DataRow tblrow = dtExchangeCombo.NewRow();
             tblrow["ExchangeName"] = "";
             tblrow["ExchangeId"] = 0;
-            cmbExchange.DataSource = ObjMainForm.dtExchangeMaster;
-            ObjMainForm.dtExchangeMaster.Rows.InsertAt(tblrow, 0);
+            cmbExchange.DataSource = dtExchangeCombo;
+            dtExchangeCombo.Rows.InsertAt(tblrow, 0);
             cmbExchange.DisplayMember = "ExchangeName";
             cmbExchange.ValueMember = "ExchangeId";
             // Same blank first entry for the symbol group combo, meaning "all groups".
-            DataRow tblrow1 = ObjMainForm.dtItemGroup.NewRow();
+            DataTable dtGroupCombo = ObjMainForm.dtItemGroup.Copy();
+            DataRow tblrow1 = dtGroupCombo.NewRow();
             tblrow1["GroupName"] = "";
             tblrow1["GroupId"] = 0;
-            cmbSymbolGroups.DataSource = ObjMainForm.dtItemGroup;
-            ObjMainForm.dtItemGroup.Rows.InsertAt(tblrow1, 0);
+            cmbSymbolGroups.DataSource = dtGroupCombo;
+            dtGroupCombo.Rows.InsertAt(tblrow1, 0);
             cmbSymbolGroups.DisplayMember = "GroupName";
             cmbSymbolGroups.ValueMember = "GroupId";
             cmbExchange.SelectedIndex = 0;
@@ -116,9 +118,16 @@ namespace Exchange
             SqlString = "Create Table Data\\Trade (GroupName C(30),GroupId N(10),  Ex_Name C(30), Ex_Id N(10),  Order_No N(10), Order_dt T , ex_dt T , Item_Id N(10) , Item_Name C(30) , Rate N(10,2),P_Rate N(10,2),  Qty N(10),P_qty N(10) ,Bal_Qty N(10),Amount N(10,2),P_Amt N(10,2),  Trade_Type C(1),  processed L ,Cancel L ,Remarks C(25))";
 
             objConnection.Open();
-            oCommand.CommandText = SqlString;
-            oCommand.ExecuteNonQuery();
-            objConnection.Close();
+            try
+            {
+                oCommand.CommandText = SqlString;
+                oCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                oCommand.Dispose();
+                objConnection.Close();
+            }
                    
             // Copies every in-memory trade into the local table, resolving group and exchange
             // names through the item's GroupId and ExchangeId.
@@ -174,8 +183,15 @@ namespace Exchange
                 ocommand.Parameters.AddWithValue("Trade_Type", ObjMainForm.dtTrade.Rows[i]["Trade_type"].ToString());
                 ocommand.Parameters.AddWithValue("Remarks", ObjMainForm.dtTrade.Rows[i]["Remarks"].ToString());
                 objConnection.Open();
-                ocommand.ExecuteNonQuery();
-                objConnection.Close();
+                try
+                {
+                    ocommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    ocommand.Dispose();
+                    objConnection.Close();
+                }
             }
         }
      
