@@ -38,6 +38,7 @@ namespace Exchange
             }
             else
             {
+                KeyColor.Close();
                 KeyColor = Registry.LocalMachine.CreateSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color");
             }
 
@@ -89,6 +90,7 @@ namespace Exchange
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            KeyColor?.Close();
             Close();
         }
 
@@ -143,6 +145,7 @@ namespace Exchange
             {
                 KeyColor.SetValue("ShowGrid", "No");
             }
+            KeyColor.Close();
 
             // The open views are refreshed only after every value is written. Either reference may
             // be unset, and then that view is skipped.
