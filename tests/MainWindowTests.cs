@@ -304,6 +304,14 @@ namespace Exchange.Tests
                 result.ShowReport(rows);
                 Assert.Equal("GOLD", result.Controls.OfType<DataGridView>().Single().Rows[0].Cells["Item_Name"].Value);
                 result.Close();
+
+                // Opened again, each combo has one blank entry.
+                report.Close();
+                Click(main, "MenuReport_Click");
+                Pump(500);
+                report = main.MdiChildren.OfType<frmTradeReports>().Single();
+                Assert.Single(Field<ComboBox>(report, "cmbExchange").Items.Cast<DataRowView>(), r => r["ExchangeName"].ToString() == "");
+                Assert.Single(Field<ComboBox>(report, "cmbSymbolGroups").Items.Cast<DataRowView>(), r => r["GroupName"].ToString() == "");
             }
         }
     }

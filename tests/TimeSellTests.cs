@@ -181,5 +181,93 @@ namespace Exchange.Tests
                 Assert.All(form.dgvTimenSales.Rows.Cast<DataGridViewRow>(), r => Assert.True(r.Height > form.dgvTimenSales.DefaultCellStyle.Font.Height));
             }
         }
+
+        /// <summary>
+        /// The terminal's own Time &amp; Sales window (001) for GOLD: Live switched on, off and on
+        /// gives one row a tick; the day's search then fills the same columns; colours and the
+        /// scroll to the bottom keep the rows.
+        /// </summary>
+        [Fact]
+        public void TerminalTimeSales_LiveRowsOnceThenTheSearchUnderItsHeaders()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = WatchListTests.OpenConnected(login))
+            using (var form = new Exchange.frmTimeSales { objMainForm = main, ItemId = 1, ItemName = "GOLD" })
+            {
+                try
+                {
+                    form.Show();
+                    Pump(500);
+                    DataGridView grid = form.dgvTimenSales;
+                    CheckBox live = Field<CheckBox>(form, "CBLive");
+                    live.Checked = true;
+                    live.Checked = false;
+                    live.Checked = true;
+                    standIn.Send("1,Ask,2331.60");
+                    Pump(5000, () => grid.Rows.Count > 0);
+                    Pump(1000);
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("2331.60", grid.Rows[0].Cells["ASK"].Value);
+
+                    live.Checked = false;
+                    Click(form, "btnSearch_Click");
+                    Pump(10000, () => Field<Button>(form, "btnSearch").Enabled);
+                    DataGridViewRow trade = grid.Rows.Cast<DataGridViewRow>().Single(r => "14:32:05.250".Equals(r.Cells["TIME"].Value));
+                    Assert.Equal(2331.5, Convert.ToDouble(trade.Cells["ASK"].Value));
+                    Assert.Equal(7, Convert.ToInt32(trade.Cells["ASZ"].Value));
+
+                    using (var settings = new frmTimeAndSalesVisualSettings { objTimeSales = form })
+                    {
+                        settings.Show();
+                        Pump(300);
+                        Field<CheckBox>(settings, "chkShowGrid").Checked = false;
+                        Click(settings, "btnOk_Click");
+                    }
+                    Assert.Equal(DataGridViewCellBorderStyle.None, grid.CellBorderStyle);
+
+                    int rows = grid.Rows.Count;
+                    Raise(form, "dgvTimenSales_Scroll", grid, new ScrollEventArgs(ScrollEventType.SmallIncrement, 0, rows));
+                    Assert.Equal(rows, grid.Rows.Count);
+                }
+                finally
+                {
+                    Stop(main.connection);
+                    standIn.Send("1,Ask,2331.50");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The terminal's Time &amp; Sales export, in the last format its save dialog offers.
+        /// </summary>
+        [Fact]
+        public void TerminalTimeSales_ExportInTheLastOfferedFormatSavesTheFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            using (var form = new Exchange.frmTimeSales())
+            {
+                form.Show();
+                Pump(300);
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        FileDialog dialog = Field<FileDialog>(box, "owner");
+                        BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                        ComboBox types = (ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", flags).GetValue(dialog);
+                        types.SelectedIndex = types.Items.Count - 1;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                    }
+                };
+                timer.Start();
+                Assert.Equal("File saved", Answer(() => Click(form, "btnExcel_Click")));
+                Assert.True(File.Exists(path + ".xlsx"));
+            }
+            File.Delete(path + ".xlsx");
+        }
     }
 }
