@@ -183,9 +183,9 @@ namespace Exchange.Tests
         }
 
         /// <summary>
-        /// The terminal's own Time &amp; Sales window (001) for GOLD: Live switched on, off and on
-        /// gives one row a tick; the day's search then fills the same columns; colours and the
-        /// scroll to the bottom keep the rows.
+        /// The terminal's own Time &amp; Sales window (001) for GOLD, all fields: Live switched on,
+        /// off and on gives one row a tick; the day's search then fills the same columns; colours
+        /// and the scroll to the bottom keep the rows.
         /// </summary>
         [Fact]
         public void TerminalTimeSales_LiveRowsOnceThenTheSearchUnderItsHeaders()
@@ -199,15 +199,19 @@ namespace Exchange.Tests
                     form.Show();
                     Pump(500);
                     DataGridView grid = form.dgvTimenSales;
+                    Field<RadioButton>(form, "RBAll").Checked = true;
                     CheckBox live = Field<CheckBox>(form, "CBLive");
                     live.Checked = true;
                     live.Checked = false;
                     live.Checked = true;
                     standIn.Send("1,Ask,2331.60");
                     Pump(5000, () => grid.Rows.Count > 0);
+                    standIn.Send("1,Last,2331.45");
+                    Pump(5000, () => grid.Rows.Count > 1);
                     Pump(1000);
-                    Assert.Equal(1, grid.Rows.Count);
-                    Assert.Equal("2331.60", grid.Rows[0].Cells["ASK"].Value);
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal("2331.45", grid.Rows[0].Cells["LTP"].Value);
+                    Assert.Equal("2331.60", grid.Rows[1].Cells["ASK"].Value);
 
                     live.Checked = false;
                     Click(form, "btnSearch_Click");
@@ -233,6 +237,7 @@ namespace Exchange.Tests
                 {
                     Stop(main.connection);
                     standIn.Send("1,Ask,2331.50");
+                    standIn.Send("1,Last,2331.40");
                 }
             }
         }
