@@ -130,7 +130,7 @@ namespace Exchange
                     return decimal.Zero;
                 }
             }
-            return Convert.ToDecimal(Value);
+            return decimal.TryParse(Value, out decimal d) ? d : decimal.Zero;
         }
 
         public int DecimalPlaces(string Value)
@@ -155,7 +155,7 @@ namespace Exchange
             }
             if (!Value.Contains("."))
             {
-                return Convert.ToDecimal(Value);
+                return decimal.TryParse(Value, out decimal d) ? d : decimal.Zero;
             }
             string str1 = "";
             string str2 = Value.Substring(Value.IndexOf(".") + 1);
@@ -167,7 +167,7 @@ namespace Exchange
                 }
             }
             Value = !(str1 != "") ? Value.Substring(0, Value.IndexOf(".")) : Value.Substring(0, Value.IndexOf(".") + 1) + str1;
-            return Convert.ToDecimal(Value);
+            return decimal.TryParse(Value, out decimal result) ? result : decimal.Zero;
         }
 
         public DataTable GetData(string sqlString)
@@ -360,6 +360,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    return ExecuteDeleteQuery(procedureName, sqlParameter, InLineQuery);
                 }
                 else
                 {
@@ -414,6 +415,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    return ExecuteInsertQuery(procedureName, sqlParameter, InLineQuery);
                 }
                 else
                 {
@@ -468,6 +470,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    return ExecuteUpdateQuery(procedureName, sqlParameter, InLineQuery);
                 }
                 else
                 {
@@ -505,7 +508,7 @@ namespace Exchange
                         }
                         cmd.CommandTimeout = sqlExecuteTiming;
                         db.Open();
-                        datastring = Convert.ToInt32(cmd.ExecuteScalar());
+                        datastring = cmd.ExecuteScalar() is object value && value != DBNull.Value ? Convert.ToInt32(value) : 0;
                     }
                 }
             }
@@ -514,6 +517,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    ExecuteSelectQueryWithIntValue(procedureName, sqlParameter, InLineQuery, out datastring);
                 }
                 else
                 {
@@ -562,6 +566,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    ExecuteSelectQueryWithDataTable(procedureName, sqlParameter, InLineQuery, out dataTable);
                 }
                 else
                 {
@@ -610,6 +615,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    ExecuteSelectQueryWithDataSet(procedureName, sqlParameter, InLineQuery, out dataSet);
                 }
                 else
                 {
@@ -671,6 +677,7 @@ namespace Exchange
                 if (sqlEx.Number == 1205)
                 {
                     Thread.Sleep(rnd.Next(1000, 5000));
+                    return ExecuteScalarQuery(procedureName, sqlParameter, InLineQuery);
                 }
                 else
                 {
@@ -690,7 +697,7 @@ namespace Exchange
             try
             {
                 Microsoft.Win32.RegistryKey key =
-                    Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\settings", true);
+                    Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\MelsaTix\settings");
                 string IPAddress = key.GetValue("ipAddress") == null ? "" : key.GetValue("ipAddress").ToString();
                 ConnStr = "server=" + IPAddress + ";Initial Catalog=ETradeServer; User ID=<db-user>;Password=<db-password>";
             }
