@@ -62,7 +62,7 @@ namespace Exchange
                 DataTable Dt = rows.CopyToDataTable();
                 // The helper column is added to the copy only. The returned rows belong to a new
                 // table that carries NewExpire, not to the caller's table.
-                Dt.Columns.Add("NewExpire");
+                Dt.Columns.Add("NewExpire", typeof(DateTime));
                 
                 for (int i = 0; i < Dt.Rows.Count; i++)
                 {
@@ -393,10 +393,11 @@ namespace Exchange
 
             for (int i = 0; i < arr.Length; i++)
             {
-                if (dr.Table.Columns.Contains(arr[i]) && dr[arr[i]] != null && dr[arr[i]].ToString() != "" && Convert.ToDouble(dr[arr[i]].ToString()) != 0
+                if (dr.Table.Columns.Contains(arr[i]) && dr[arr[i]] != null && dr[arr[i]].ToString() != ""
                         && !String.Equals(dr[arr[i]].ToString(), "NoFeed", StringComparison.CurrentCultureIgnoreCase)
                         && !String.Equals(dr[arr[i]].ToString(), "RefreshPermitted", StringComparison.CurrentCultureIgnoreCase)
-                        && !String.Equals(dr[arr[i]].ToString(), "NotFound", StringComparison.CurrentCultureIgnoreCase))
+                        && !String.Equals(dr[arr[i]].ToString(), "NotFound", StringComparison.CurrentCultureIgnoreCase)
+                        && Convert.ToDouble(dr[arr[i]].ToString()) != 0)
                 {
 
                     defaultValue = Convert.ToDouble(dr[arr[i]].ToString());
