@@ -9,6 +9,13 @@ namespace Exchange.Tests
     [Collection("stand-in")]
     public class DatabaseTests
     {
+        private readonly StandIn standIn;
+
+        public DatabaseTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
         public static string TryLogin(frmServerLogin login, string user, string password)
         {
             Field<MyTextBox>(login, "txtUserName").Text = user;
@@ -65,6 +72,33 @@ namespace Exchange.Tests
             {
                 var lists = main.MdiChildren.OfType<frmWatchList>().ToDictionary(f => f.MYFormName);
                 Assert.Equal(new[] { "ENERGY", "METALS" }, lists.Keys.Select(k => k.ToUpper()).OrderBy(k => k));
+            }
+        }
+
+        /// <summary>
+        /// A start that fails, here with the server gone after the login, is told to the user.
+        /// </summary>
+        [Fact]
+        public void MainForm_SaysWhenItsStartFails()
+        {
+            using (var login = new frmServerLogin())
+            {
+                TryLogin(login, "expired", "Expired#101");
+                Program.UserId = "101";
+                Program.UserName = "expired";
+                Program.password = "Expired#101";
+                standIn.Dispose();
+                try
+                {
+                    using (var main = new MainForm { userId = "101", LicenseExpireOn = "31/12/2024", UserName = "expired", passwd = "Expired#101", ClientServerIpAddress = "127.0.0.1", ClientServerPort = "80", objServerLogin = login })
+                    {
+                        Assert.NotNull(Answer(() => main.Show()));
+                    }
+                }
+                finally
+                {
+                    standIn.Start();
+                }
             }
         }
     }

@@ -163,6 +163,26 @@ namespace Exchange.Tests
         /// The save also holds once the order settings have a row (the order book adds one), and
         /// keeps the visual settings' default for new lists.
         /// </summary>
+        /// <summary>
+        /// The visual settings and set-up buttons of the tool bar act on the active watch list
+        /// only; with another window active they do nothing.
+        /// </summary>
+        [Fact]
+        public void ToolBar_ListButtonsDoNothingWithoutAnActiveWatchList()
+        {
+            using (var login = new frmServerLogin())
+            using (MainForm main = DatabaseTests.OpenMainForm(login))
+            {
+                Form alert = main.MdiChildren.Single(f => f.Name == "frmAlert");
+                alert.Activate();
+                Pump(300);
+                Assert.Same(alert, main.ActiveMdiChild);
+                Click(main, "btnVisualSetting_Click");
+                Click(main, "btnWatchlistSetup_Click");
+                Assert.Same(alert, main.ActiveMdiChild);
+            }
+        }
+
         [Fact]
         public void SaveWorkSpace_TheNextMainWindowComesBackTheSameWay()
         {

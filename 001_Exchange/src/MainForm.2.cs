@@ -716,9 +716,10 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                // Errors are logged under the "MainForm" tag and not shown to the user. Startup
-                // simply stops at the failing step.
+                // Errors are logged under the "MainForm" tag and shown to the user. Startup
+                // stops at the failing step.
                 GenerateLog(ex.ToString(), "MainForm");
+                objDataClass.DisplayMessage(ex.Message);
             }
         }
     }

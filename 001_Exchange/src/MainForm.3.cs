@@ -84,12 +84,12 @@ namespace Exchange
                 {
                     // An already open watch list is reused instead of opening a second window with
                     // the same name. Its tab is selected and highlighted.
-                    if (childForm.Name == "frmWatchList" && ((frmWatchList)childForm).MYFormName == sender.ToString())
+                    if (childForm.Name == "frmWatchList" && string.Equals(((frmWatchList)childForm).MYFormName, sender.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         childForm.Focus();
                         foreach (TabPage rt in tabForms.TabPages)
                         {
-                            if (rt.Text == sender.ToString())
+                            if (string.Equals(rt.Text, sender.ToString(), StringComparison.OrdinalIgnoreCase))
                             {
                                 tabForms.SelectedTab = rt;
                                 tabForms.SelectedTab.BackColor = SystemColors.Desktop;
@@ -409,6 +409,7 @@ namespace Exchange
                                 dtWatchList.Rows[i][columnName + "_Width"] = objWatchList.activeGrid1.Columns[j].Width;
                                 dtWatchList.Rows[i][columnName + "_Position"] = objWatchList.activeGrid1.Columns[j].DisplayIndex;
 
+                                strHeaderName = strHeaderName + objWatchList.activeGrid1.Columns[j].Text + ",";
                                 SYMBOLS_Width = SYMBOLS_Width + objWatchList.activeGrid1.Columns[j].Width + ",";
                                 SYMBOLS_Position = SYMBOLS_Position + objWatchList.activeGrid1.Columns[j].DisplayIndex + ",";
                             }

@@ -319,7 +319,7 @@ namespace Exchange
                                     {
                                         ((frmOrder)frm).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                                     }
-                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                                     ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     ((frmOrder)frm).Text = "Sell";

@@ -82,23 +82,21 @@ namespace Exchange
                             SendDataToExcel();
                         });
 
-                        // TimeSpan.Seconds is only the seconds component (0-59), not the total, so
-                        // a gap of 62 seconds reads as 2 and fails the "> 2" test.
                         var span = new TimeSpan(DateTime.Now.Ticks - LastPingDateTime.Ticks);
 
                         if (connection == null)
                         {
                             // The timestamp is refreshed before connecting, so the next ping waits
-                            // at least until the seconds gap exceeds 2.
+                            // at least until the gap exceeds 2 seconds.
                             LastPingDateTime = DateTime.Now;
                             InitializeConnection();
                         }
-                        else if (span.Seconds > 2 && connection.State == ConnectionState.Connected)
+                        else if (span.TotalSeconds > 2 && connection.State == ConnectionState.Connected)
                         {
                             LastPingDateTime = DateTime.Now;
                             _hub.Invoke("Ping", "PING");
                         }
-                        else if (span.Seconds > 30 && connection.State == ConnectionState.Disconnected)
+                        else if (span.TotalSeconds > 30 && connection.State == ConnectionState.Disconnected)
                         {
                             // Because the method is async void, an exception thrown after this
                             // await reaches the catch below only while the same try is active;

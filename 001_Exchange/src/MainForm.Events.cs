@@ -1091,6 +1091,8 @@ namespace Exchange
 		}
 		private void btnVisualSetting_Click(object sender, EventArgs e)
 		{
+			if (!(this.ActiveMdiChild is frmWatchList))
+				return;
 			frmVisualSettings objfrmVisualSettings = new frmVisualSettings()
 			{
 				objMainForm = this,
@@ -1101,6 +1103,8 @@ namespace Exchange
 		}
 		private void btnWatchlistSetup_Click(object sender, EventArgs e)
 		{
+			if (!(this.ActiveMdiChild is frmWatchList))
+				return;
 			frmWatchListSetUp frm = new frmWatchListSetUp();
 			frm.objWatchList = (frmWatchList)this.ActiveMdiChild;
 			frm.ShowDialog();

@@ -140,12 +140,12 @@ namespace Exchange
         }
 
         /// <summary>
-        /// This finalizer runs Dispose(true) on the finalizer thread and then suppresses further
-        /// finalization of this instance.
+        /// This finalizer runs Dispose(false) on the finalizer thread, which leaves the managed
+        /// controls alone, and then suppresses further finalization of this instance.
         /// </summary>
         ~MainForm()
         {
-            Dispose(true);
+            Dispose(false);
             GC.SuppressFinalize(this);
         }
 
