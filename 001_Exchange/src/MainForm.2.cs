@@ -66,7 +66,7 @@ namespace Exchange
                 // below get their columns and no connection is made. Code that later reads these
                 // tables by column name will then find an empty schema. Keep this check ahead of
                 // any step that depends on the tables.
-                key = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\settings", true);
+                key = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\settings");
                 if (key == null)
                 {
                     objDataClass.DisplayMessage("Update Server Settings first.");
@@ -340,9 +340,8 @@ namespace Exchange
                 dtWatchList.Columns["W_Width"].DefaultValue = 900;
                 dtWatchList.Columns["W_Height"].DefaultValue = 400;
                 // The per-user watchlist key is created when it is absent, so GetSubKeyNames below
-                // always has a key to read. It is opened writable so later saves can use the same
-                // handle.
-                keyWatchList = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\WatchList\\Users\\" + Program.UserId + "\\", true);
+                // always has a key to read. It is only read here, so it is opened read-only.
+                keyWatchList = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\WatchList\\Users\\" + Program.UserId + "\\");
                 if (keyWatchList == null)
                 {
                     keyWatchList = Registry.LocalMachine.CreateSubKey("software\\MelsaTix\\WatchList\\Users\\" + Program.UserId + "\\");
@@ -356,7 +355,7 @@ namespace Exchange
                 // value read through ToString, such as ColFieldName, ColItemName, ColHigh or
                 // ColLow, leads to an exception. That ends the alert loading and the rest of
                 // startup through the outer catch.
-                KeyAlert = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\Alert\\Users\\" + Program.UserId, true);
+                KeyAlert = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\Alert\\Users\\" + Program.UserId);
                 if (KeyAlert != null)
                 {
                     string[] sAlertkeys = KeyAlert.GetSubKeyNames();
