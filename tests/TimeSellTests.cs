@@ -97,6 +97,51 @@ namespace Exchange.Tests
         }
 
         [Fact]
+        public void TimeSell_EnterAfterStopListsTheNewSearchAlone()
+        {
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                Click(form, "btnSearch_Click");
+                Click(form, "btnClose_Click");
+                Raise(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Enter));
+                Pump(10000, () => Field<Button>(form, "btnSearch").Enabled);
+                Pump(2000);
+                Assert.Equal(new[] { "2320.1", "2326.8", "2335.2", "2331.4" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+                Assert.Equal("Close", Field<Button>(form, "btnClose").Text);
+            }
+        }
+
+        [Fact]
+        public void TimeSell_SearchTellsWhenTheServerCannotBeReached()
+        {
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                form.ClientServerIpAddress = "127.0.0.2";
+                string message = Answer(() =>
+                {
+                    Click(form, "btnSearch_Click");
+                    Pump(15000, () => Field<Button>(form, "btnSearch").Enabled);
+                });
+                Assert.NotNull(message);
+                Assert.Equal("Close", Field<Button>(form, "btnClose").Text);
+            }
+        }
+
+        [Fact]
+        public void TimeSell_ScrollingToTheEndOfASearchKeepsItsRows()
+        {
+            using (TimeSell.frmTimeSales form = Open("1"))
+            {
+                string[] rows = Search(form);
+                // A window low enough that the grid scrolls.
+                form.Height -= form.dgvTimenSales.Height - 50;
+                Pump(500);
+                Raise(form, "dgvTimenSales_Scroll", form.dgvTimenSales, new ScrollEventArgs(ScrollEventType.SmallIncrement, 0, rows.Length - 1, ScrollOrientation.VerticalScroll));
+                Assert.Equal(rows, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+            }
+        }
+
+        [Fact]
         public void TimeSell_RefusesARangeWithItsOwnMessage()
         {
             using (TimeSell.frmTimeSales form = Open("1"))
@@ -125,6 +170,9 @@ namespace Exchange.Tests
                 Pump(1000);
                 // Each open watch list relays the tick, so it may come more than once.
                 Assert.Equal(new[] { "2345.60" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LTP"].Value).Distinct());
+                // The time of arrival in 24-hour form, as loaded rows show theirs.
+                DateTime shown = DateTime.ParseExact((string)form.dgvTimenSales.Rows[0].Cells["DATE"].Value, "dd/MM/yyyy HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.True(Math.Abs((DateTime.Now - shown).TotalMinutes) < 1, shown.ToString("o"));
                 // The other tests read the seeded rates.
                 standIn.Send("1,Last,2331.40");
                 standIn.Send("4,Last,78.45");
@@ -141,6 +189,7 @@ namespace Exchange.Tests
                 Search(form);
                 // Mono's save dialog: its file name box and Save button.
                 var timer = new Timer { Interval = 100 };
+                string filter = null;
                 timer.Tick += (s, e) =>
                 {
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
@@ -148,6 +197,7 @@ namespace Exchange.Tests
                     {
                         timer.Stop();
                         FileDialog dialog = Field<FileDialog>(box, "owner");
+                        filter = dialog.Filter;
                         BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
                         ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
@@ -162,6 +212,8 @@ namespace Exchange.Tests
                     Assert.Equal(form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))),
                         sheet.RowsUsed().Skip(1).Select(r => Enumerable.Range(1, 10).Select(i => r.Cell(i).GetString())));
                 }
+                // Each file type the dialog offers is one the export writes.
+                Assert.All(filter.Split('|').Where((p, i) => i % 2 == 1), p => Assert.Equal("*.xlsx", p));
             }
             File.Delete(path);
         }

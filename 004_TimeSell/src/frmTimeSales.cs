@@ -49,6 +49,11 @@ namespace TimeSell
         /// Rows of dt_Timesell already handed to the grid by scroll paging; grows by 100 per page.
         /// </summary>
         int GlobalPageSizeInc = 100;
+        /// <summary>
+        /// Number of the latest load; a loader whose number is older stops, so a stopped load never
+        /// adds to the search started after it.
+        /// </summary>
+        int LoadNumber = 0;
         private delegate void delegate_BindData(string Fromdt, string Todt, int index);
 
         #endregion
@@ -222,9 +227,14 @@ namespace TimeSell
             {
                 // Any disconnect the user did not cause restarts the connection right away. Wait
                 // blocks this callback until Start finishes, and a failed restart is only logged.
+                // The new connection joins the symbol's group again while Live is checked.
                 if (!ConnectionClosedByUser && obj.NewState == Microsoft.AspNet.SignalR.Client.ConnectionState.Disconnected)
                 {
                     connection_timesell.Start().Wait();
+                    if (CBLive.Checked)
+                    {
+                        _hub_timesell.Invoke("JoinGroup", ItemId);
+                    }
                 }
             }
             catch (Exception ex)
@@ -246,6 +256,7 @@ namespace TimeSell
                     // over the first.
                     if (btnSearch.Enabled == true)
                     {
+                        bind = true;
                         SearchTimeAndSell();
                     }
                 }
@@ -318,7 +329,7 @@ namespace TimeSell
         private void btnSearch_Click(object sender, EventArgs e)
         {
             // The loader checks bind before every page and row, so it must be true again before a
-            // new search starts after a Stop.
+            // new search starts after a Stop; the old loader stops by its load number.
             bind = true;
             SearchTimeAndSell();
         }
@@ -547,6 +558,7 @@ namespace TimeSell
                 int count = 10000;
                 int take = 2000;
                 int _skipCount = 0;
+                int load = ++LoadNumber;
                 
                 // The read loop runs on a pool thread so the form stays responsive. Each row is
                 // added on the UI thread through Invoke, which waits until the row is in the grid.
@@ -554,15 +566,30 @@ namespace TimeSell
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        if (bind)
+                        if (bind && load == LoadNumber)
                         {
                             // Find(string) parses MongoString as a JSON filter, and each call
-                            // reads one page.
-                            var dataToProcess =  tbl.Find(MongoString).Skip(_skipCount).Limit(take).ToList();
+                            // reads one page. A failed read ends the load with a message.
+                            List<BsonDocument> dataToProcess;
+                            try
+                            {
+                                dataToProcess = tbl.Find(MongoString).Skip(_skipCount).Limit(take).ToList();
+                            }
+                            catch (Exception ex)
+                            {
+                                GenerateLog(ex.ToString(), "TimeSales");
+                                if (load == LoadNumber)
+                                {
+                                    this.Invoke(new Action(() => { btnClose.Text = "Close"; btnSearch.Enabled = true; }));
+                                    DisplayMessage(ex.Message);
+                                }
+                                break;
+                            }
 
-                            // An empty page ends the load and restores the buttons. "No Record
-                            // found" is shown only when the very first page is empty.
-                            if (dataToProcess.Count == 0)
+                            // An empty page ends the load and restores the buttons, unless a newer
+                            // load has them. "No Record found" is shown only when the very first
+                            // page is empty.
+                            if (dataToProcess.Count == 0 && load == LoadNumber)
                             {
                                 if(this.InvokeRequired)
                                 {
@@ -584,10 +611,10 @@ namespace TimeSell
                             {
                                 try
                                 {
-                                    // bind is re-read for every row, so Stop takes effect within
-                                    // one row. Returning here skips the button reset, which
-                                    // btnClose_Click has already done.
-                                    if (bind)
+                                    // bind is re-read for every row, so Stop or a newer load takes
+                                    // effect within one row. Returning here skips the button reset,
+                                    // which btnClose_Click or the newer load has already done.
+                                    if (bind && load == LoadNumber)
                                     {
                                         if (this.InvokeRequired)
                                         {
@@ -731,7 +758,7 @@ namespace TimeSell
                     DataRow r = dt_Timesell.NewRow();
                     // Matches the dd/MM/yyyy shape that ChangeDateTime gives loaded rows, using
                     // the local time of arrival.
-                    r["DATE"] = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
+                    r["DATE"] = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff");
                     if (ColumnName == "last")
                     {
                         if (RBAll.Checked || RBLTP.Checked)
@@ -886,7 +913,8 @@ namespace TimeSell
                 if (dgvTimenSales.Rows.Count > 0)
                 {
                     SaveFileDialog sfd = new SaveFileDialog();
-                    sfd.Filter = "Excel files (*.xlsx)|*.xlsx|xls file (*.xls)|*.xls";
+                    // ClosedXML writes only xlsx, so no other type is offered.
+                    sfd.Filter = "Excel files (*.xlsx)|*.xlsx";
                     sfd.Title = "Save an Excel File";
                     if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -950,6 +978,11 @@ namespace TimeSell
                     if (TableRowCount - GlobalPageSizeInc <= DataSetGroupCount)
                     {
                         DataSetGroupCount = (TableRowCount - GlobalPageSizeInc);
+                    }
+                    // No rows left to hand over: CopyToDataTable throws on an empty set.
+                    if (DataSetGroupCount <= 0)
+                    {
+                        return;
                     }
                     DataTable newDT = System.Data.DataTableExtensions.CopyToDataTable(dt_Timesell.Rows.Cast<DataRow>().Skip(GlobalPageSizeInc - 1).Take(DataSetGroupCount));
 
