@@ -88,6 +88,24 @@ namespace Exchange.Tests
         [Fact]
         public void RtdExample_ShowsTheCopiedFormulaAndEachTick()
         {
+            // A file of the user's in the add-in's log folder, older than its five days of logs.
+            string temp = Path.Combine(Root, "bin", "C:\\Temp");
+            Directory.CreateDirectory(temp);
+            string notes = Path.Combine(temp, "notes.txt");
+            File.WriteAllText(notes, "notes");
+            File.SetLastWriteTime(notes, DateTime.Now.AddDays(-10));
+            // An Excel opened before the hub runs: its cell follows the ticks once the hub is up.
+            var earlyLines = new BlockingCollection<string>();
+            var early = Process.Start(new ProcessStartInfo("mono", "RtdExample.exe \"=DWT(\\\"1!!Last!!0!!0\\\")\"")
+            {
+                WorkingDirectory = Path.Combine(Root, "bin"),
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            early.OutputDataReceived += (s, e) => earlyLines.Add(e.Data);
+            early.BeginOutputReadLine();
+            // Its first value shows once the add-in's server has tried the hub.
+            Pump(10000, () => earlyLines.Contains("A1\t#N/A"));
             using (WebApp.Start<Startup>(Program.LocalUrl))
             using (var login = new frmServerLogin())
             using (MainForm main = WatchListTests.OpenConnected(login))
@@ -111,12 +129,16 @@ namespace Exchange.Tests
                     Assert.Contains("A2\tConnected", lines);
 
                     standIn.Send("1,Last,2401.50");
-                    Pump(5000, () => lines.Contains("A1\t2401.50"));
+                    Pump(5000, () => lines.Contains("A1\t2401.50") && earlyLines.Contains("A1\t2401.50"));
                     Assert.Contains("A1\t2401.50", lines);
+                    Assert.Contains("A1\t2401.50", earlyLines);
+                    Assert.True(File.Exists(notes));
                 }
                 finally
                 {
                     excel.Kill();
+                    early.Kill();
+                    File.Delete(notes);
                     Stop(main.connection);
                     standIn.Send("1,Last,2331.40");
                 }

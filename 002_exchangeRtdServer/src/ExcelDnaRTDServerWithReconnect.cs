@@ -84,9 +84,9 @@ namespace exchangeRtdServer
                 {
                     Directory.CreateDirectory(@"C:\Temp");
                 }
-                // Any file in C:\Temp created more than five days ago is deleted, not just this
-                // add-in's logs, and the age check uses creation time in UTC.
-                Directory.GetFiles(@"C:\Temp")
+                // This add-in's logs in C:\Temp created more than five days ago are deleted; the age
+                // check uses creation time in UTC.
+                Directory.GetFiles(@"C:\Temp", "ExcelDnaRTD*.log")
                     .Select(f => new FileInfo(f))
                     .Where(f => (DateTime.UtcNow - f.CreationTimeUtc) > TimeSpan.FromDays(5))
                     .ToList()
@@ -103,10 +103,9 @@ namespace exchangeRtdServer
                     // SignalR
                     connection = new HubConnection("http://localhost:3456");
                     _hub = connection.CreateHubProxy("ExcelHub");
-                    connection.Start().Wait(); 
 
                     // The handler runs on a SignalR thread, while ConnectData and DisconnectData
-                    // change the same dictionaries on Excel's thread.
+                    // change the same dictionaries on Excel's thread; all three lock _topics.
                     _hub.On<dynamic>("BroadCastMsg", x =>
                     {
                         try
@@ -118,14 +117,17 @@ namespace exchangeRtdServer
                             string[] ChangeData1 = x.Split(new[] {"!!"},StringSplitOptions.RemoveEmptyEntries);
                             if (ChangeData1.Length > 3)
                             {
-                                var topicids = _topicInfo.Where(y => y.Value == ChangeData1[1]+"!!"+ChangeData1[2]).ToList();
-                                foreach (var topicid in topicids)
+                                lock (_topics)
                                 {
-                                    if (!string.IsNullOrEmpty(topicid.Value))
+                                    var topicids = _topicInfo.Where(y => y.Value == ChangeData1[1]+"!!"+ChangeData1[2]).ToList();
+                                    foreach (var topicid in topicids)
                                     {
-                                        // ChangeData1[3] is a string, so the 0.0000 format has no
-                                        // effect and the text is passed through unchanged.
-                                        _topics[topicid.Key].UpdateValue(string.Format("{0:0.0000}", ChangeData1[3]));
+                                        if (!string.IsNullOrEmpty(topicid.Value))
+                                        {
+                                            // ChangeData1[3] is a string, so the 0.0000 format has no
+                                            // effect and the text is passed through unchanged.
+                                            _topics[topicid.Key].UpdateValue(string.Format("{0:0.0000}", ChangeData1[3]));
+                                        }
                                     }
                                 }
                             }
@@ -137,8 +139,11 @@ namespace exchangeRtdServer
                             GC.SuppressFinalize(true);
                         }
                     });
+                    // The handler and the check thread are set up before the first start, so a hub
+                    // that is not running yet is started again by the check thread.
                     thread = new Thread(NewCheckConnection);
                     thread.Start();
+                    connection.Start().Wait();
                     Log("TimerServer created");
                 }
                 else
@@ -230,18 +235,21 @@ namespace exchangeRtdServer
             try
             {
                 Log("ConnectData: {0} - {{{1}}}", topic.TopicId, string.Join(", ", topicInfo));
-                // The topic is stored before parsing, so a cell whose input has three or fewer
-                // parts is still tracked but never matched by a broadcast.
-                _topics[topic.TopicId] = topic;
-                if (topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries).Length > 3)
+                lock (_topics)
                 {
-                    // The stored key is parts 0 and 1 of the cell's input, while incoming messages
-                    // are matched on their parts 1 and 2, so the two layouts differ by one leading
-                    // field.
-                    _topicInfo[topic.TopicId] = topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries)[0] + "!!" + topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                    if (connection.State == ConnectionState.Connected)
+                    // The topic is stored before parsing, so a cell whose input has three or fewer
+                    // parts is still tracked but never matched by a broadcast.
+                    _topics[topic.TopicId] = topic;
+                    if (topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries).Length > 3)
                     {
-                        _hub.Invoke("RequestCurrentValue", topicInfo[0]);
+                        // The stored key is parts 0 and 1 of the cell's input, while incoming messages
+                        // are matched on their parts 1 and 2, so the two layouts differ by one leading
+                        // field.
+                        _topicInfo[topic.TopicId] = topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries)[0] + "!!" + topicInfo[0].Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                        if (connection.State == ConnectionState.Connected)
+                        {
+                            _hub.Invoke("RequestCurrentValue", topicInfo[0]);
+                        }
                     }
                 }
             }
@@ -255,8 +263,11 @@ namespace exchangeRtdServer
 
         protected override void DisconnectData(Topic topic)
         {
-            _topics.Remove(topic.TopicId);
-            _topicInfo.Remove(topic.TopicId);
+            lock (_topics)
+            {
+                _topics.Remove(topic.TopicId);
+                _topicInfo.Remove(topic.TopicId);
+            }
             Log("DisconnectData: {0}", topic.TopicId);
         }
 
