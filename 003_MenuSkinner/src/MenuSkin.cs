@@ -692,10 +692,12 @@ namespace MenuSkinner
             // The disabled check comes last, so grey text wins over the highlight colour.
             if ((e.State & DrawItemState.HotLight) != 0 | (e.State & DrawItemState.Selected) != 0)
             {
+                brESrc.Dispose();
                 brESrc = new SD::SolidBrush(m_ForeColorHilite);
             }
             if (!item.Enabled)
             {
+                brESrc.Dispose();
                 brESrc = new SD::SolidBrush(SD::SystemColors.GrayText);
             }
 
