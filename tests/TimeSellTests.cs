@@ -170,13 +170,13 @@ namespace Exchange.Tests
                 Pump(1000);
                 // Each open watch list relays the tick, so it may come more than once.
                 Assert.Equal(new[] { "2345.60" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LTP"].Value).Distinct());
-                // The time of arrival in 24-hour form, as loaded rows show theirs.
-                DateTime shown = DateTime.ParseExact((string)form.dgvTimenSales.Rows[0].Cells["DATE"].Value, "dd/MM/yyyy HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
-                Assert.True(Math.Abs((DateTime.Now - shown).TotalMinutes) < 1, shown.ToString("o"));
                 // The other tests read the seeded rates.
                 standIn.Send("1,Last,2331.40");
                 standIn.Send("4,Last,78.45");
                 Pump(1000);
+                // The time of arrival in 24-hour form, as loaded rows show theirs.
+                DateTime shown = DateTime.ParseExact((string)form.dgvTimenSales.Rows[0].Cells["DATE"].Value, "dd/MM/yyyy HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.True(Math.Abs((DateTime.Now - shown).TotalMinutes) < 1, shown.ToString("o"));
             }
         }
 
