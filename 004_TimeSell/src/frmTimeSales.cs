@@ -46,7 +46,7 @@ namespace TimeSell
         DataTable dtAllHeaders = new DataTable();
         bool bind = true;
         /// <summary>
-        /// Rows of dt_Timesell already handed to the grid by scroll paging; grows by 100 per page.
+        /// Rows already in the grid when scroll paging runs; read from the grid on each page.
         /// </summary>
         int GlobalPageSizeInc = 100;
         /// <summary>
@@ -972,6 +972,8 @@ namespace TimeSell
                 {
                     int DataSetGroupCount = 100;
                     int TableRowCount = dt_Timesell.Rows.Count;
+                    // The rows shown so far: a search shows all it found, a live tick adds one.
+                    GlobalPageSizeInc = dgvTimenSales.Rows.Count;
 
                     // The last group shrinks to the rows left: with 250 rows and GlobalPageSizeInc
                     // at 200, 50 rows are taken.
@@ -984,13 +986,16 @@ namespace TimeSell
                     {
                         return;
                     }
-                    DataTable newDT = System.Data.DataTableExtensions.CopyToDataTable(dt_Timesell.Rows.Cast<DataRow>().Skip(GlobalPageSizeInc - 1).Take(DataSetGroupCount));
+                    DataTable newDT = System.Data.DataTableExtensions.CopyToDataTable(dt_Timesell.Rows.Cast<DataRow>().Skip(GlobalPageSizeInc).Take(DataSetGroupCount));
 
                     for (int i = 0; newDT.Rows.Count > i; i++)
                     {
                         DataGridViewRow row = new System.Windows.Forms.DataGridViewRow();
                         row.CreateCells(dgvTimenSales);
-                        row.Cells[0].Value = newDT.Rows[i][0];
+                        for (int iCell = 0; iCell < newDT.Columns.Count; iCell++)
+                        {
+                            row.Cells[iCell].Value = newDT.Rows[i][iCell];
+                        }
                         dgvTimenSales.Rows.Add(row);
                     }
 
