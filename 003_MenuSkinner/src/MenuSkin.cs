@@ -454,7 +454,7 @@ namespace MenuSkinner
             string sText = JoinItemText(ItemMenu).Replace(StringType.FromChar(Convert.ToChar(2)), "  ");
             // The Hashtable indexer yields null for an item with no entry, so such items fall back
             // to the component font.
-            SD::Font Font = (SD::Font)FontProps[ItemMenu];
+            SD::Font itemFont = (SD::Font)FontProps[ItemMenu];
             SD::Font F;
 
             if (FontProps[ItemMenu] == null)
@@ -465,7 +465,7 @@ namespace MenuSkinner
             }
             else
             {
-                F = new SD::Font(Font.FontFamily, Font.SizeInPoints, Font.Style, SD.GraphicsUnit.Point);
+                F = new SD::Font(itemFont.FontFamily, itemFont.SizeInPoints, itemFont.Style, SD.GraphicsUnit.Point);
             }
             SD.SizeF Mzone = new SD.SizeF();
             switch (sText)
@@ -662,9 +662,8 @@ namespace MenuSkinner
         {
             // Dropdown text starts 32 px in and ends 16 px before the right edge. Top-level text
             // starts 8 px in.
-            var X = (float)(e.Bounds.X + 32);
-            var rF = new SD::RectangleF(X, e.Bounds.Top, (e.Bounds.Width - 48), e.Bounds.Height);
-            var brESrc = new SD::SolidBrush(m_ForeColor);
+            var rF = new SD::RectangleF(e.Bounds.X + 32, e.Bounds.Top, (e.Bounds.Width - 48), e.Bounds.Height);
+            var textBrush = new SD::SolidBrush(m_ForeColor);
 
             string[] aText = Strings.Split(JoinItemText(item), System.Convert.ToChar(2).ToString(), -1, Microsoft.VisualBasic.CompareMethod.Binary);
             var stringFormat = new SD.StringFormat(SD.StringFormatFlags.NoWrap);
@@ -673,8 +672,7 @@ namespace MenuSkinner
 
             if (WindowMenu(item))
             {
-                SD::RectangleF rF1 = new SD::RectangleF(e.Bounds.X + 8, e.Bounds.Y, e.Bounds.Width - 8, e.Bounds.Height);
-                rF = rF1;
+                rF = new SD::RectangleF(e.Bounds.X + 8, e.Bounds.Y, e.Bounds.Width - 8, e.Bounds.Height);
             }
 
             if (m_RTLMenu)
@@ -692,16 +690,16 @@ namespace MenuSkinner
             // The disabled check comes last, so grey text wins over the highlight colour.
             if ((e.State & DrawItemState.HotLight) != 0 | (e.State & DrawItemState.Selected) != 0)
             {
-                brESrc.Dispose();
-                brESrc = new SD::SolidBrush(m_ForeColorHilite);
+                textBrush.Dispose();
+                textBrush = new SD::SolidBrush(m_ForeColorHilite);
             }
             if (!item.Enabled)
             {
-                brESrc.Dispose();
-                brESrc = new SD::SolidBrush(SD::SystemColors.GrayText);
+                textBrush.Dispose();
+                textBrush = new SD::SolidBrush(SD::SystemColors.GrayText);
             }
 
-            SD::Font Font = (SD::Font)FontProps[item];
+            SD::Font itemFont = (SD::Font)FontProps[item];
             SD::Font F;
 
             if (FontProps[item] == null)
@@ -710,7 +708,7 @@ namespace MenuSkinner
             }
             else
             {
-                F = new SD::Font(Font.FontFamily, Font.SizeInPoints, Font.Style, SD.GraphicsUnit.Point);
+                F = new SD::Font(itemFont.FontFamily, itemFont.SizeInPoints, itemFont.Style, SD.GraphicsUnit.Point);
             }
 
             // Right-to-left, the item text is right-aligned and the shortcut left-aligned,
@@ -718,7 +716,7 @@ namespace MenuSkinner
             if (m_RTLMenu)
                 stringFormat.Alignment = SD.StringAlignment.Far;
 
-            e.Graphics.DrawString(aText[0], F, brESrc, rF, stringFormat);
+            e.Graphics.DrawString(aText[0], F, textBrush, rF, stringFormat);
 
             // The shortcut is drawn only when the split gives exactly two parts. Item text that
             // itself contains character 2 gives more parts, and then no shortcut text is drawn.
@@ -728,14 +726,12 @@ namespace MenuSkinner
                 if (m_RTLMenu)
                     stringFormat.Alignment = SD.StringAlignment.Near;
 
-                e.Graphics.DrawString(aText[1], F, brESrc, rF, stringFormat);
+                e.Graphics.DrawString(aText[1], F, textBrush, rF, stringFormat);
             }
 
-            brESrc.Dispose();
+            textBrush.Dispose();
             stringFormat.Dispose();
             F.Dispose();
-
-            aText = null;
         }
 
         private void DrawSideBar(DrawItemEventArgs e)
@@ -772,33 +768,33 @@ namespace MenuSkinner
             {
                 // The image is rescaled to 16x16. Its bottom-left pixel is taken as the
                 // transparent colour unless that pixel is already fully transparent black.
-                var bitmap21 = new SD::Bitmap((SD::Image)Props[item], 16, 16);
-                var transcolor = bitmap21.GetPixel(0, 15);
+                var iconBitmap = new SD::Bitmap((SD::Image)Props[item], 16, 16);
+                var transcolor = iconBitmap.GetPixel(0, 15);
 
                 if ((transcolor.ToArgb() != 0))
                 {
-                    bitmap21.MakeTransparent(transcolor);
+                    iconBitmap.MakeTransparent(transcolor);
                 }
 
                 if ((e.State & DrawItemState.Disabled) != 0)
                 {
-                    ControlPaint.DrawImageDisabled(e.Graphics, bitmap21, iRec.X, iRec.Y, SD::SystemColors.GrayText);
+                    ControlPaint.DrawImageDisabled(e.Graphics, iconBitmap, iRec.X, iRec.Y, SD::SystemColors.GrayText);
                 }
                 else if ((e.State & DrawItemState.Selected) != 0)
                 {
                     if (m_HiliteStyle == HilightStyle.Shadow)
                     {
-                        SD::Bitmap bitmap2=new SD::Bitmap((SD::Image)bitmap21);
+                        SD::Bitmap shadowBitmap=new SD::Bitmap(iconBitmap);
                         for (int x = 0; x < 16; x++)
                         {
                             for (int y = 0; y < 16; y++)
                             {
-                                var px = bitmap2.GetPixel(x, y);
+                                var px = shadowBitmap.GetPixel(x, y);
                                 // Every pixel with alpha above 32 becomes part of a dark
                                 // silhouette used as a drop shadow.
                                 if (px.A > 32)
                                 {
-                                    bitmap2.SetPixel(x, y, SD::SystemColors.ControlDarkDark);
+                                    shadowBitmap.SetPixel(x, y, SD::SystemColors.ControlDarkDark);
                                 }
                             }
                         }
@@ -806,29 +802,29 @@ namespace MenuSkinner
                         {
                             var iRec2 = iRec;
                             iRec2.Offset(1, 1);
-                            e.Graphics.DrawImage(bitmap2, iRec2, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(shadowBitmap, iRec2, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
                             // The shadow sits 1 px down-right and the icon 1 px up-left, so the
                             // icon looks raised by 2 px.
                             iRec.Offset(-1, -1);
                         }
-                        e.Graphics.DrawImage(bitmap21, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
+                        e.Graphics.DrawImage(iconBitmap, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
 
-                        bitmap2.Dispose();
+                        shadowBitmap.Dispose();
                     }
                     else
                     {
                         var iRec2 = iRec;
                         iRec2.Inflate(3, 3);
                         ControlPaint.DrawBorder3D(e.Graphics, iRec2, Border3DStyle.RaisedInner);
-                        e.Graphics.DrawImage(bitmap21, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
+                        e.Graphics.DrawImage(iconBitmap, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
                     }
                 }
                 else
                 {
-                    e.Graphics.DrawImage(bitmap21, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(iconBitmap, iRec, 0, 0, 16, 16, SD.GraphicsUnit.Pixel);
 
                 }
-                bitmap21.Dispose();
+                iconBitmap.Dispose();
             }
         }
 
