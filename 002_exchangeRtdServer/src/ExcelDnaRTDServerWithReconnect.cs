@@ -44,13 +44,11 @@ public static class MyFunctions
 
     public static object GetExcelVersion()
     {
-        var excel = ExcelDnaUtil.Application;
         try
         {
             // Reports the state of the shared hub connection; the catch returns the error text
             // instead, for example when no server has created the connection yet.
-            var state = exchangeRtdServer.RtdServer.connection.State;
-            return state.ToString();
+            return exchangeRtdServer.RtdServer.connection.State.ToString();
         }
         catch (Exception e)
         {
@@ -114,24 +112,23 @@ namespace exchangeRtdServer
                             // A message must split into more than three "!!" parts; part 1 and
                             // part 2 form the lookup key and part 3 is the value. Empty parts are
                             // dropped, so "!!!!" does not shift the indexes.
-                            string[] ChangeData1 = x.Split(new[] {"!!"},StringSplitOptions.RemoveEmptyEntries);
-                            if (ChangeData1.Length > 3)
+                            string[] messageParts = x.Split(new[] {"!!"},StringSplitOptions.RemoveEmptyEntries);
+                            if (messageParts.Length > 3)
                             {
                                 lock (_topics)
                                 {
-                                    var topicids = _topicInfo.Where(y => y.Value == ChangeData1[1]+"!!"+ChangeData1[2]).ToList();
+                                    var topicids = _topicInfo.Where(y => y.Value == messageParts[1]+"!!"+messageParts[2]).ToList();
                                     foreach (var topicid in topicids)
                                     {
                                         if (!string.IsNullOrEmpty(topicid.Value))
                                         {
-                                            // ChangeData1[3] is a string, so the 0.0000 format has no
+                                            // messageParts[3] is a string, so the 0.0000 format has no
                                             // effect and the text is passed through unchanged.
-                                            _topics[topicid.Key].UpdateValue(string.Format("{0:0.0000}", ChangeData1[3]));
+                                            _topics[topicid.Key].UpdateValue(string.Format("{0:0.0000}", messageParts[3]));
                                         }
                                     }
                                 }
                             }
-                            ChangeData1 = null;
                             GC.Collect(0);
                         }
                         finally

@@ -1,5 +1,4 @@
-// Stands in for the Excel-DNA runtime's add-in interface, exception hook, Excel object and error
-// values. Outside Excel there is no Excel object, so ExcelDnaUtil.Application is null.
+// Stands in for the Excel-DNA runtime's add-in interface, exception hook and error values.
 using System.Runtime.InteropServices;
 
 namespace ExcelDna.Integration
@@ -22,14 +21,6 @@ namespace ExcelDna.Integration
         public static void RegisterUnhandledExceptionHandler(UnhandledExceptionHandler exceptionHandler)
         {
             unhandledExceptionHandler = exceptionHandler;
-        }
-    }
-
-    public static class ExcelDnaUtil
-    {
-        public static object Application
-        {
-            get { return null; }
         }
     }
 
