@@ -78,7 +78,7 @@ namespace TimeSell
                 if (args[2] != null)
                 {
 
-                    ClientServerIpAddress = (args[2]).ToString();
+                    ClientServerIpAddress = args[2];
                 }
 
                 
@@ -177,7 +177,6 @@ namespace TimeSell
                             // thread and holds this callback until the row is added.
                             if (this.InvokeRequired)
                             { this.Invoke(new frm_TSlivedata(LiveData), DataItem[1], DataItem[2], DataItem[3]); }
-                            DataItem = null;
                         }
                         finally
                         {
@@ -337,7 +336,6 @@ namespace TimeSell
         {
             try
             {
-                System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
                 // Convert.ToDateTime below parses month-first text, which needs a culture with
                 // month-first dates.
                 System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-us");
@@ -507,7 +505,6 @@ namespace TimeSell
                 var client = new MongoClient(connStr);
                 var db = client.GetDatabase("ETradeServer_TimeSell");
                 var tbl = db.GetCollection<BsonDocument>("trade_log");
-                ItemId = ItemId;
                 // The filter fragment begins with a comma so it can follow Symbol_id directly.
                 // Both date bounds are inclusive, and Symbol_id is matched as a quoted string,
                 // such as "12".
@@ -937,15 +934,13 @@ namespace TimeSell
                             dt.Rows.Add(dRow);
                         }
 
-                        string path2Save = sfd.FileName;
-
                         using (XLWorkbook wb = new XLWorkbook())
                         {
                             // The sheet name comes from this window's title: "Time & Sales -ABC"
                             // becomes "TAS -ABC". "/" is stripped because Excel sheet names cannot
                             // contain it.
-                            wb.Worksheets.Add(dt, this.Text.ToString().Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
-                            wb.SaveAs(path2Save);
+                            wb.Worksheets.Add(dt, this.Text.Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
+                            wb.SaveAs(sfd.FileName);
                             DisplayMessage("File saved");
                         }
                     }
@@ -1036,13 +1031,12 @@ namespace TimeSell
                     return;
                 }
                 //Save on excel
-                string filename = SaveFile.FileName;
                 using (XLWorkbook wb = new XLWorkbook())
                 {
                     // Writes dt_Timesell, which holds only live rows, not the searched rows shown
                     // in the grid. ".xlsx" is always appended to the chosen name.
                     wb.Worksheets.Add(dt_Timesell, "Time&Sell");
-                    wb.SaveAs(filename + ".xlsx"); DisplayMessage("File saved");
+                    wb.SaveAs(SaveFile.FileName + ".xlsx"); DisplayMessage("File saved");
                 }
             }
             catch (Exception ex)
@@ -1109,11 +1103,11 @@ namespace TimeSell
                 f = f + fontsize;
                 if (dgvTimenSales.Font.Style == FontStyle.Bold)
                 {
-                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name.ToString(), f, FontStyle.Bold);
+                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name, f, FontStyle.Bold);
                 }
                 else
                 {
-                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name.ToString(), f);
+                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name, f);
                 }
 
                 dgvTimenSales.Invoke((MethodInvoker)delegate ()
