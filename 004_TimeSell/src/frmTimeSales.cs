@@ -662,12 +662,6 @@ namespace TimeSell
         {
             try
             {
-                CancellationTokenSource cts = new CancellationTokenSource();
-                CancellationToken ct = cts.Token;
-                if (ct.CanBeCanceled)
-                {
-                    ct.ThrowIfCancellationRequested();
-                }
                 // The button text doubles as state: "Stop" while a load runs (set in
                 // BindTimeSell), "Close" otherwise.
                 if (btnClose.Text == "Close")
