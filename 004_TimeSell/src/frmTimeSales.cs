@@ -1004,9 +1004,8 @@ namespace TimeSell
         {
             // Visible row count is the grid height divided by the first visible row's height,
             // using integer division: 398 px / 22 px gives 18.
-            int datagridheight = dgvTimenSales.Rows[dgvTimenSales.FirstDisplayedScrollingRowIndex].Height;
-            datagridheight = dgvTimenSales.Height / datagridheight;
-            return datagridheight;
+            int rowHeight = dgvTimenSales.Rows[dgvTimenSales.FirstDisplayedScrollingRowIndex].Height;
+            return dgvTimenSales.Height / rowHeight;
         }
         private void dgvTimenSales_SelectionChanged(object sender, EventArgs e)
         {
