@@ -386,7 +386,7 @@ namespace TimeSell
             }
             try
             {
-                string strTermLTP = "", strterm = "";
+                string strFieldTerm = "", strterm = "";
                 string fromValue = EscapeFilterValue(fromValueRange.Text), toValue = EscapeFilterValue(toValueRange.Text);
                 // With All selected, no field filter is added; only the date range and symbol
                 // apply. Each other branch requires the chosen field to be non-empty. Field names
@@ -395,7 +395,7 @@ namespace TimeSell
                 {
                     if (RBLTP.Checked)
                     {
-                        strTermLTP += " ,LTP: {    $ne: '' ";
+                        strFieldTerm += " ,LTP: {    $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             // A From value alone gives an exact match, e.g. " , $eq: '100' ".
@@ -409,11 +409,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBBid.Checked)
                     {
-                        strTermLTP += " ,bid:{   $ne: '' ";
+                        strFieldTerm += " ,bid:{   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " , $eq: '" + fromValue + "' ";
@@ -423,11 +423,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBAsk.Checked)
                     {
-                        strTermLTP += "  ,Ask : {   $ne: '' ";
+                        strFieldTerm += "  ,Ask : {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " , $eq: '" + fromValue + "' ";
@@ -437,11 +437,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBOpen.Checked)
                     {
-                        strTermLTP += "  , 'Open ': {   $ne: '' ";
+                        strFieldTerm += "  , 'Open ': {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -451,11 +451,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBHigh.Checked)
                     {
-                        strTermLTP += " ,High: {   $ne: '' ";
+                        strFieldTerm += " ,High: {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -465,11 +465,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBLow.Checked)
                     {
-                        strTermLTP += "  ,Low: {   $ne: ''  ";
+                        strFieldTerm += "  ,Low: {   $ne: ''  ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -479,12 +479,12 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
 
                     }
                     else if (RBCLose.Checked)
                     {
-                        strTermLTP += " ,Close: {  $ne: '' ";
+                        strFieldTerm += " ,Close: {  $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "'";
@@ -494,7 +494,7 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
 
                     }
                 }
@@ -508,7 +508,7 @@ namespace TimeSell
                 // The filter fragment begins with a comma so it can follow Symbol_id directly.
                 // Both date bounds are inclusive, and Symbol_id is matched as a quoted string,
                 // such as "12".
-                string MongoString = "{ Log_date: { $gte: ISODate(\"" + fromDate + "\"),$lte: ISODate(\"" + toDate + "\") }, Symbol_id:\"" + ItemId + "\"" + strTermLTP + "}";
+                string MongoString = "{ Log_date: { $gte: ISODate(\"" + fromDate + "\"),$lte: ISODate(\"" + toDate + "\") }, Symbol_id:\"" + ItemId + "\"" + strFieldTerm + "}";
 
                 // The grid takes its columns from dt's names in this order. dt is only a column
                 // list and never receives rows.
@@ -1133,11 +1133,11 @@ namespace TimeSell
                 {
 
                     //Log_date
-                    var stier1 = sDateTime.Split('T');
-                    string sdate = stier1[0];
-                    string stime = stier1[1].Replace("Z", "");
-                    var str = sdate.Split('-');
-                    return str[2] + "/" + str[1] + "/" + str[0] + " " + stime;
+                    var dateAndTime = sDateTime.Split('T');
+                    string sdate = dateAndTime[0];
+                    string stime = dateAndTime[1].Replace("Z", "");
+                    var dateParts = sdate.Split('-');
+                    return dateParts[2] + "/" + dateParts[1] + "/" + dateParts[0] + " " + stime;
                 }
                 return "";
             }
@@ -1208,7 +1208,7 @@ namespace TimeSell
         {
             dataTable = new DataTable();
             // Supplies the deadlock wait; Next's upper bound is exclusive.
-            Random RetryCount = new Random();
+            Random RetryWait = new Random();
 
             try
             {
@@ -1244,7 +1244,7 @@ namespace TimeSell
                 //deadlock victim: wait before returning
                 if (sqlex.Number == 1205)
                 {
-                    System.Threading.Thread.Sleep(RetryCount.Next(1000, 5000));
+                    System.Threading.Thread.Sleep(RetryWait.Next(1000, 5000));
                 }
                 else
                 {
