@@ -42,7 +42,7 @@ namespace TimeSell
         /// <summary>
         /// Matches LiveData so ticks can be marshalled to the UI thread.
         /// </summary>
-        private delegate void frm_TSlivedata(string Symbolid, string ColumnName, string Value);
+        private delegate void LiveDataHandler(string Symbolid, string ColumnName, string Value);
         DataTable dtAllHeaders = new DataTable();
         bool bind = true;
         /// <summary>
@@ -54,7 +54,6 @@ namespace TimeSell
         /// adds to the search started after it.
         /// </summary>
         int LoadNumber = 0;
-        private delegate void delegate_BindData(string Fromdt, string Todt, int index);
 
         #endregion
          
@@ -176,7 +175,7 @@ namespace TimeSell
                             // Ticks arrive on a SignalR thread. Invoke runs LiveData on the UI
                             // thread and holds this callback until the row is added.
                             if (this.InvokeRequired)
-                            { this.Invoke(new frm_TSlivedata(LiveData), DataItem[1], DataItem[2], DataItem[3]); }
+                            { this.Invoke(new LiveDataHandler(LiveData), DataItem[1], DataItem[2], DataItem[3]); }
                         }
                         finally
                         {
