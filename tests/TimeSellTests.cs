@@ -103,7 +103,7 @@ namespace Exchange.Tests
             {
                 Click(form, "btnSearch_Click");
                 Click(form, "btnClose_Click");
-                Raise(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Enter));
+                Raise(form, "frmTimeSales_KeyDown", form, new KeyEventArgs(Keys.Enter));
                 Pump(10000, () => Field<Button>(form, "btnSearch").Enabled);
                 Pump(2000);
                 Assert.Equal(new[] { "2320.1", "2326.8", "2335.2", "2331.4" }, form.dgvTimenSales.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));

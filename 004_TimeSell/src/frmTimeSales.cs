@@ -240,7 +240,7 @@ namespace TimeSell
                 GenerateLog(ex.ToString(), "Connection_StateChanged");
             }
         }
-        private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void frmTimeSales_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             try
             {
@@ -282,7 +282,7 @@ namespace TimeSell
                 this.Focus();
                 // KeyPreview lets the form see Esc and Enter before the focused control does.
                 this.KeyPreview = true;
-                this.KeyDown += new KeyEventHandler(Form1_KeyDown);
+                this.KeyDown += new KeyEventHandler(frmTimeSales_KeyDown);
 
                 if (dt_Timesell.Rows.Count > 0)
                 {
