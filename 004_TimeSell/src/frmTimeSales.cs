@@ -244,11 +244,11 @@ namespace TimeSell
         {
             try
             {
-                if (e.KeyValue == 27)//escape
+                if (e.KeyValue == (int)Keys.Escape)//escape
                 {
                     this.Close();
                 }
-                else if (e.KeyValue == 13)//enter
+                else if (e.KeyValue == (int)Keys.Enter)//enter
                 {
                     // Search is disabled while a load runs, so Enter cannot start a second loader
                     // over the first.
