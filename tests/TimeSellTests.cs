@@ -146,7 +146,7 @@ namespace Exchange.Tests
         {
             using (TimeSell.frmTimeSales form = Open("1"))
             {
-                DateTimePicker from = Field<DateTimePicker>(form, "dateTimePicker1");
+                DateTimePicker from = Field<DateTimePicker>(form, "dtpFromDate");
                 from.Value = DateTime.Today.AddDays(-3);
                 Assert.Equal("please select only 2 days", Answer(() => Click(form, "btnSearch_Click")));
                 from.Value = DateTime.Today.AddDays(1);

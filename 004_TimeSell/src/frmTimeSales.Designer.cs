@@ -38,8 +38,8 @@ namespace TimeSell
             this.MenuVisualSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuFont = new System.Windows.Forms.ToolStripMenuItem();
             this.grpTimeSales = new System.Windows.Forms.GroupBox();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dtpToDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.btnExcel = new System.Windows.Forms.Button();
             this.CBLive = new System.Windows.Forms.CheckBox();
@@ -104,8 +104,8 @@ namespace TimeSell
             // grpTimeSales
             // 
             this.grpTimeSales.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.grpTimeSales.Controls.Add(this.dateTimePicker2);
-            this.grpTimeSales.Controls.Add(this.dateTimePicker1);
+            this.grpTimeSales.Controls.Add(this.dtpToDate);
+            this.grpTimeSales.Controls.Add(this.dtpFromDate);
             this.grpTimeSales.Controls.Add(this.progressBar1);
             this.grpTimeSales.Controls.Add(this.btnExcel);
             this.grpTimeSales.Controls.Add(this.CBLive);
@@ -137,23 +137,23 @@ namespace TimeSell
             this.grpTimeSales.TabStop = false;
             this.grpTimeSales.Enter += new System.EventHandler(this.grpTimeSales_Enter);
             // 
-            // dateTimePicker2
+            // dtpToDate
             // 
-            this.dateTimePicker2.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker2.Location = new System.Drawing.Point(62, 38);
-            this.dateTimePicker2.Name = "dateTimePicker2";
-            this.dateTimePicker2.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker2.TabIndex = 5;
+            this.dtpToDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpToDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpToDate.Location = new System.Drawing.Point(62, 38);
+            this.dtpToDate.Name = "dtpToDate";
+            this.dtpToDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpToDate.TabIndex = 5;
             // 
-            // dateTimePicker1
+            // dtpFromDate
             // 
-            this.dateTimePicker1.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker1.Location = new System.Drawing.Point(62, 12);
-            this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker1.TabIndex = 3;
+            this.dtpFromDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpFromDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpFromDate.Location = new System.Drawing.Point(62, 12);
+            this.dtpFromDate.Name = "dtpFromDate";
+            this.dtpFromDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpFromDate.TabIndex = 3;
             // 
             // progressBar1
             // 
@@ -592,8 +592,8 @@ namespace TimeSell
         private System.Windows.Forms.TextBox toValueRange;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.SaveFileDialog SaveFile;
-        private System.Windows.Forms.DateTimePicker dateTimePicker1;
-        private System.Windows.Forms.DateTimePicker dateTimePicker2;
+        private System.Windows.Forms.DateTimePicker dtpFromDate;
+        private System.Windows.Forms.DateTimePicker dtpToDate;
         private System.Windows.Forms.Timer timer_Con;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.PictureBox pictureBox1;

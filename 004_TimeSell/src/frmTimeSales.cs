@@ -340,8 +340,8 @@ namespace TimeSell
                 System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-us");
                 // The pickers show dd/MM/yyyy; ConvertMdy reorders that to MM/dd/yyyy, and the
                 // masked box adds HH:mm:ss.
-                DateTime frm_dt = Convert.ToDateTime(ConvertMdy(dateTimePicker1.Text) + " " + fromtime.Text);
-                DateTime to_dt = Convert.ToDateTime(ConvertMdy(dateTimePicker2.Text) + " " + totime.Text);
+                DateTime frm_dt = Convert.ToDateTime(ConvertMdy(dtpFromDate.Text) + " " + fromtime.Text);
+                DateTime to_dt = Convert.ToDateTime(ConvertMdy(dtpToDate.Text) + " " + totime.Text);
                 // Convert.ToInt32 rounds TotalDays to the nearest integer, with ties going to
                 // even. So 2.46 days and exactly 2.5 days both give 2 and pass, while 2 days 13
                 // hours (2.54) gives 3 and is rejected.
@@ -358,7 +358,7 @@ namespace TimeSell
                 }
                 // The bounds are sent as yyyy-MM-ddTHH:mm:ssZ. The Z suffix makes ISODate read the
                 // entered time as UTC.
-                BindTimeSell(ConvertYMD(dateTimePicker1.Text) + "T" + fromtime.Text + "Z", ConvertYMD(dateTimePicker2.Text) + "T" + totime.Text + "Z", 0);
+                BindTimeSell(ConvertYMD(dtpFromDate.Text) + "T" + fromtime.Text + "Z", ConvertYMD(dtpToDate.Text) + "T" + totime.Text + "Z", 0);
             }
             catch (Exception ex)
             {
