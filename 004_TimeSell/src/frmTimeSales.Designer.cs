@@ -62,7 +62,7 @@ namespace TimeSell
             this.SaveFile = new System.Windows.Forms.SaveFileDialog();
             this.timer_Con = new System.Windows.Forms.Timer(this.components);
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picLoading = new System.Windows.Forms.PictureBox();
             this.dgvTimenSales = new System.Windows.Forms.DataGridView();
             this.myLabel4 = new Exchange.MyLabel();
             this.myLabel5 = new Exchange.MyLabel();
@@ -74,7 +74,7 @@ namespace TimeSell
             this.MyContextMenu.SuspendLayout();
             this.grpTimeSales.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).BeginInit();
             this.SuspendLayout();
             // 
@@ -365,7 +365,7 @@ namespace TimeSell
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.pictureBox1);
+            this.groupBox1.Controls.Add(this.picLoading);
             this.groupBox1.Controls.Add(this.dgvTimenSales);
             this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBox1.Location = new System.Drawing.Point(0, 136);
@@ -374,16 +374,16 @@ namespace TimeSell
             this.groupBox1.TabIndex = 36;
             this.groupBox1.TabStop = false;
             // 
-            // pictureBox1
+            // picLoading
             // 
-            this.pictureBox1.Image = global::TimeSell.Properties.Resources.giphy;
-            this.pictureBox1.Location = new System.Drawing.Point(424, 77);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(290, 282);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureBox1.TabIndex = 45;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.Visible = false;
+            this.picLoading.Image = global::TimeSell.Properties.Resources.giphy;
+            this.picLoading.Location = new System.Drawing.Point(424, 77);
+            this.picLoading.Name = "picLoading";
+            this.picLoading.Size = new System.Drawing.Size(290, 282);
+            this.picLoading.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.picLoading.TabIndex = 45;
+            this.picLoading.TabStop = false;
+            this.picLoading.Visible = false;
             // 
             // dgvTimenSales
             // 
@@ -549,7 +549,7 @@ namespace TimeSell
             this.grpTimeSales.ResumeLayout(false);
             this.grpTimeSales.PerformLayout();
             this.groupBox1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -596,6 +596,6 @@ namespace TimeSell
         private System.Windows.Forms.DateTimePicker dtpToDate;
         private System.Windows.Forms.Timer timer_Con;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picLoading;
     }
 }

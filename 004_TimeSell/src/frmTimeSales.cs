@@ -120,7 +120,7 @@ namespace TimeSell
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            pictureBox1.Visible = false;
+            picLoading.Visible = false;
             btnClose.Text = "Close";
         }
 
@@ -675,7 +675,7 @@ namespace TimeSell
                     // BindTimeSell.
                     bind = false;
                     btnSearch.Enabled = true;
-                    pictureBox1.Visible = false;
+                    picLoading.Visible = false;
                 }
                
             }
