@@ -68,8 +68,8 @@ namespace TimeSell
             this.myLabel5 = new Exchange.MyLabel();
             this.myLabel2 = new Exchange.MyLabel();
             this.myLabel3 = new Exchange.MyLabel();
-            this.btnDecrease = new Exchange.MyButton();
             this.btnIncrease = new Exchange.MyButton();
+            this.btnDecrease = new Exchange.MyButton();
             this.myLabel1 = new Exchange.MyLabel();
             this.MyContextMenu.SuspendLayout();
             this.grpTimeSales.SuspendLayout();
@@ -120,9 +120,9 @@ namespace TimeSell
             this.grpTimeSales.Controls.Add(this.RBCLose);
             this.grpTimeSales.Controls.Add(this.myLabel3);
             this.grpTimeSales.Controls.Add(this.RBLow);
-            this.grpTimeSales.Controls.Add(this.btnDecrease);
-            this.grpTimeSales.Controls.Add(this.RBHigh);
             this.grpTimeSales.Controls.Add(this.btnIncrease);
+            this.grpTimeSales.Controls.Add(this.RBHigh);
+            this.grpTimeSales.Controls.Add(this.btnDecrease);
             this.grpTimeSales.Controls.Add(this.RBOpen);
             this.grpTimeSales.Controls.Add(this.myLabel1);
             this.grpTimeSales.Controls.Add(this.RBAsk);
@@ -482,35 +482,35 @@ namespace TimeSell
             this.myLabel3.TabIndex = 3;
             this.myLabel3.Text = "End Time";
             // 
-            // btnDecrease
-            // 
-            this.btnDecrease.BackColor = System.Drawing.Color.White;
-            this.btnDecrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.btnDecrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnDecrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnDecrease.Image = global::TimeSell.Properties.Resources._241;
-            this.btnDecrease.Location = new System.Drawing.Point(434, 8);
-            this.btnDecrease.Name = "btnDecrease";
-            this.btnDecrease.Size = new System.Drawing.Size(28, 24);
-            this.btnDecrease.TabIndex = 17;
-            this.toolTip1.SetToolTip(this.btnDecrease, "Increase Font Size");
-            this.btnDecrease.UseVisualStyleBackColor = false;
-            this.btnDecrease.Click += new System.EventHandler(this.btnIncrease_Click);
-            // 
             // btnIncrease
             // 
             this.btnIncrease.BackColor = System.Drawing.Color.White;
             this.btnIncrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnIncrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnIncrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnIncrease.Image = global::TimeSell.Properties.Resources._161;
-            this.btnIncrease.Location = new System.Drawing.Point(404, 8);
+            this.btnIncrease.Image = global::TimeSell.Properties.Resources._241;
+            this.btnIncrease.Location = new System.Drawing.Point(434, 8);
             this.btnIncrease.Name = "btnIncrease";
             this.btnIncrease.Size = new System.Drawing.Size(28, 24);
-            this.btnIncrease.TabIndex = 16;
-            this.toolTip1.SetToolTip(this.btnIncrease, "Decrease Font Size");
+            this.btnIncrease.TabIndex = 17;
+            this.toolTip1.SetToolTip(this.btnIncrease, "Increase Font Size");
             this.btnIncrease.UseVisualStyleBackColor = false;
-            this.btnIncrease.Click += new System.EventHandler(this.btnDecrease_Click);
+            this.btnIncrease.Click += new System.EventHandler(this.btnIncrease_Click);
+            // 
+            // btnDecrease
+            // 
+            this.btnDecrease.BackColor = System.Drawing.Color.White;
+            this.btnDecrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.btnDecrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnDecrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnDecrease.Image = global::TimeSell.Properties.Resources._161;
+            this.btnDecrease.Location = new System.Drawing.Point(404, 8);
+            this.btnDecrease.Name = "btnDecrease";
+            this.btnDecrease.Size = new System.Drawing.Size(28, 24);
+            this.btnDecrease.TabIndex = 16;
+            this.toolTip1.SetToolTip(this.btnDecrease, "Decrease Font Size");
+            this.btnDecrease.UseVisualStyleBackColor = false;
+            this.btnDecrease.Click += new System.EventHandler(this.btnDecrease_Click);
             // 
             // myLabel1
             // 
@@ -569,8 +569,8 @@ namespace TimeSell
         private System.Windows.Forms.MaskedTextBox totime;
         private System.Windows.Forms.MaskedTextBox fromtime;
         private System.Windows.Forms.ToolTip toolTip1;
-        private Exchange.MyButton btnIncrease;
         private Exchange.MyButton btnDecrease;
+        private Exchange.MyButton btnIncrease;
 
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.Button btnClose;
