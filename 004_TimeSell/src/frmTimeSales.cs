@@ -1070,7 +1070,7 @@ namespace TimeSell
             {
             }
         }
-        public void ChangeFontSize(int fontsize)
+        public void ChangeFontSize(int step)
         {
             _ = Task.Run(() =>
             {
@@ -1083,16 +1083,16 @@ namespace TimeSell
                 float f = dgvTimenSales.DefaultCellStyle.Font.Size;
                 // Sizes move in 1 pt steps between 8.25 and 20.25: from 19.25, one increase gives
                 // 20.25, and later increases are ignored. Bold is kept; other styles are dropped.
-                if (fontsize == 1 && f >= 20.25)
+                if (step == 1 && f >= 20.25)
                 {
                     return;
                 }
-                else if (fontsize == -1 && f <= 08.25)
+                else if (step == -1 && f <= 08.25)
                 {
                     return;
                 }
 
-                f = f + fontsize;
+                f = f + step;
                 if (dgvTimenSales.Font.Style == FontStyle.Bold)
                 {
                     objFont = new System.Drawing.Font(dgvTimenSales.Font.Name, f, FontStyle.Bold);
