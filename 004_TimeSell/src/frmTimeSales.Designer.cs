@@ -38,8 +38,8 @@ namespace TimeSell
             this.MenuVisualSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuFont = new System.Windows.Forms.ToolStripMenuItem();
             this.grpTimeSales = new System.Windows.Forms.GroupBox();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dtpToDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.btnExcel = new System.Windows.Forms.Button();
             this.CBLive = new System.Windows.Forms.CheckBox();
@@ -62,19 +62,19 @@ namespace TimeSell
             this.SaveFile = new System.Windows.Forms.SaveFileDialog();
             this.timer_Con = new System.Windows.Forms.Timer(this.components);
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picLoading = new System.Windows.Forms.PictureBox();
             this.dgvTimenSales = new System.Windows.Forms.DataGridView();
             this.myLabel4 = new Exchange.MyLabel();
             this.myLabel5 = new Exchange.MyLabel();
             this.myLabel2 = new Exchange.MyLabel();
             this.myLabel3 = new Exchange.MyLabel();
-            this.btnDecrease = new Exchange.MyButton();
             this.btnIncrease = new Exchange.MyButton();
+            this.btnDecrease = new Exchange.MyButton();
             this.myLabel1 = new Exchange.MyLabel();
             this.MyContextMenu.SuspendLayout();
             this.grpTimeSales.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).BeginInit();
             this.SuspendLayout();
             // 
@@ -104,8 +104,8 @@ namespace TimeSell
             // grpTimeSales
             // 
             this.grpTimeSales.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.grpTimeSales.Controls.Add(this.dateTimePicker2);
-            this.grpTimeSales.Controls.Add(this.dateTimePicker1);
+            this.grpTimeSales.Controls.Add(this.dtpToDate);
+            this.grpTimeSales.Controls.Add(this.dtpFromDate);
             this.grpTimeSales.Controls.Add(this.progressBar1);
             this.grpTimeSales.Controls.Add(this.btnExcel);
             this.grpTimeSales.Controls.Add(this.CBLive);
@@ -120,9 +120,9 @@ namespace TimeSell
             this.grpTimeSales.Controls.Add(this.RBCLose);
             this.grpTimeSales.Controls.Add(this.myLabel3);
             this.grpTimeSales.Controls.Add(this.RBLow);
-            this.grpTimeSales.Controls.Add(this.btnDecrease);
-            this.grpTimeSales.Controls.Add(this.RBHigh);
             this.grpTimeSales.Controls.Add(this.btnIncrease);
+            this.grpTimeSales.Controls.Add(this.RBHigh);
+            this.grpTimeSales.Controls.Add(this.btnDecrease);
             this.grpTimeSales.Controls.Add(this.RBOpen);
             this.grpTimeSales.Controls.Add(this.myLabel1);
             this.grpTimeSales.Controls.Add(this.RBAsk);
@@ -137,23 +137,23 @@ namespace TimeSell
             this.grpTimeSales.TabStop = false;
             this.grpTimeSales.Enter += new System.EventHandler(this.grpTimeSales_Enter);
             // 
-            // dateTimePicker2
+            // dtpToDate
             // 
-            this.dateTimePicker2.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker2.Location = new System.Drawing.Point(62, 38);
-            this.dateTimePicker2.Name = "dateTimePicker2";
-            this.dateTimePicker2.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker2.TabIndex = 5;
+            this.dtpToDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpToDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpToDate.Location = new System.Drawing.Point(62, 38);
+            this.dtpToDate.Name = "dtpToDate";
+            this.dtpToDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpToDate.TabIndex = 5;
             // 
-            // dateTimePicker1
+            // dtpFromDate
             // 
-            this.dateTimePicker1.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker1.Location = new System.Drawing.Point(62, 12);
-            this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker1.TabIndex = 3;
+            this.dtpFromDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpFromDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpFromDate.Location = new System.Drawing.Point(62, 12);
+            this.dtpFromDate.Name = "dtpFromDate";
+            this.dtpFromDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpFromDate.TabIndex = 3;
             // 
             // progressBar1
             // 
@@ -365,7 +365,7 @@ namespace TimeSell
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.pictureBox1);
+            this.groupBox1.Controls.Add(this.picLoading);
             this.groupBox1.Controls.Add(this.dgvTimenSales);
             this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBox1.Location = new System.Drawing.Point(0, 136);
@@ -374,16 +374,16 @@ namespace TimeSell
             this.groupBox1.TabIndex = 36;
             this.groupBox1.TabStop = false;
             // 
-            // pictureBox1
+            // picLoading
             // 
-            this.pictureBox1.Image = global::TimeSell.Properties.Resources.giphy;
-            this.pictureBox1.Location = new System.Drawing.Point(424, 77);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(290, 282);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureBox1.TabIndex = 45;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.Visible = false;
+            this.picLoading.Image = global::TimeSell.Properties.Resources.giphy;
+            this.picLoading.Location = new System.Drawing.Point(424, 77);
+            this.picLoading.Name = "picLoading";
+            this.picLoading.Size = new System.Drawing.Size(290, 282);
+            this.picLoading.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.picLoading.TabIndex = 45;
+            this.picLoading.TabStop = false;
+            this.picLoading.Visible = false;
             // 
             // dgvTimenSales
             // 
@@ -482,35 +482,35 @@ namespace TimeSell
             this.myLabel3.TabIndex = 3;
             this.myLabel3.Text = "End Time";
             // 
-            // btnDecrease
-            // 
-            this.btnDecrease.BackColor = System.Drawing.Color.White;
-            this.btnDecrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.btnDecrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnDecrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnDecrease.Image = global::TimeSell.Properties.Resources._241;
-            this.btnDecrease.Location = new System.Drawing.Point(434, 8);
-            this.btnDecrease.Name = "btnDecrease";
-            this.btnDecrease.Size = new System.Drawing.Size(28, 24);
-            this.btnDecrease.TabIndex = 17;
-            this.toolTip1.SetToolTip(this.btnDecrease, "Increase Font Size");
-            this.btnDecrease.UseVisualStyleBackColor = false;
-            this.btnDecrease.Click += new System.EventHandler(this.btnIncrease_Click);
-            // 
             // btnIncrease
             // 
             this.btnIncrease.BackColor = System.Drawing.Color.White;
             this.btnIncrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnIncrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnIncrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnIncrease.Image = global::TimeSell.Properties.Resources._161;
-            this.btnIncrease.Location = new System.Drawing.Point(404, 8);
+            this.btnIncrease.Image = global::TimeSell.Properties.Resources._241;
+            this.btnIncrease.Location = new System.Drawing.Point(434, 8);
             this.btnIncrease.Name = "btnIncrease";
             this.btnIncrease.Size = new System.Drawing.Size(28, 24);
-            this.btnIncrease.TabIndex = 16;
-            this.toolTip1.SetToolTip(this.btnIncrease, "Decrease Font Size");
+            this.btnIncrease.TabIndex = 17;
+            this.toolTip1.SetToolTip(this.btnIncrease, "Increase Font Size");
             this.btnIncrease.UseVisualStyleBackColor = false;
-            this.btnIncrease.Click += new System.EventHandler(this.btnDecrease_Click);
+            this.btnIncrease.Click += new System.EventHandler(this.btnIncrease_Click);
+            // 
+            // btnDecrease
+            // 
+            this.btnDecrease.BackColor = System.Drawing.Color.White;
+            this.btnDecrease.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.btnDecrease.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnDecrease.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnDecrease.Image = global::TimeSell.Properties.Resources._161;
+            this.btnDecrease.Location = new System.Drawing.Point(404, 8);
+            this.btnDecrease.Name = "btnDecrease";
+            this.btnDecrease.Size = new System.Drawing.Size(28, 24);
+            this.btnDecrease.TabIndex = 16;
+            this.toolTip1.SetToolTip(this.btnDecrease, "Decrease Font Size");
+            this.btnDecrease.UseVisualStyleBackColor = false;
+            this.btnDecrease.Click += new System.EventHandler(this.btnDecrease_Click);
             // 
             // myLabel1
             // 
@@ -549,7 +549,7 @@ namespace TimeSell
             this.grpTimeSales.ResumeLayout(false);
             this.grpTimeSales.PerformLayout();
             this.groupBox1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -569,8 +569,8 @@ namespace TimeSell
         private System.Windows.Forms.MaskedTextBox totime;
         private System.Windows.Forms.MaskedTextBox fromtime;
         private System.Windows.Forms.ToolTip toolTip1;
-        private Exchange.MyButton btnIncrease;
         private Exchange.MyButton btnDecrease;
+        private Exchange.MyButton btnIncrease;
 
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.Button btnClose;
@@ -592,10 +592,10 @@ namespace TimeSell
         private System.Windows.Forms.TextBox toValueRange;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.SaveFileDialog SaveFile;
-        private System.Windows.Forms.DateTimePicker dateTimePicker1;
-        private System.Windows.Forms.DateTimePicker dateTimePicker2;
+        private System.Windows.Forms.DateTimePicker dtpFromDate;
+        private System.Windows.Forms.DateTimePicker dtpToDate;
         private System.Windows.Forms.Timer timer_Con;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picLoading;
     }
 }

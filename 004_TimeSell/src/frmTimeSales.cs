@@ -42,7 +42,7 @@ namespace TimeSell
         /// <summary>
         /// Matches LiveData so ticks can be marshalled to the UI thread.
         /// </summary>
-        private delegate void frm_TSlivedata(string Symbolid, string ColumnName, string Value);
+        private delegate void LiveDataHandler(string Symbolid, string ColumnName, string Value);
         DataTable dtAllHeaders = new DataTable();
         bool bind = true;
         /// <summary>
@@ -54,7 +54,6 @@ namespace TimeSell
         /// adds to the search started after it.
         /// </summary>
         int LoadNumber = 0;
-        private delegate void delegate_BindData(string Fromdt, string Todt, int index);
 
         #endregion
          
@@ -78,7 +77,7 @@ namespace TimeSell
                 if (args[2] != null)
                 {
 
-                    ClientServerIpAddress = (args[2]).ToString();
+                    ClientServerIpAddress = args[2];
                 }
 
                 
@@ -121,7 +120,7 @@ namespace TimeSell
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            pictureBox1.Visible = false;
+            picLoading.Visible = false;
             btnClose.Text = "Close";
         }
 
@@ -176,8 +175,7 @@ namespace TimeSell
                             // Ticks arrive on a SignalR thread. Invoke runs LiveData on the UI
                             // thread and holds this callback until the row is added.
                             if (this.InvokeRequired)
-                            { this.Invoke(new frm_TSlivedata(LiveData), DataItem[1], DataItem[2], DataItem[3]); }
-                            DataItem = null;
+                            { this.Invoke(new LiveDataHandler(LiveData), DataItem[1], DataItem[2], DataItem[3]); }
                         }
                         finally
                         {
@@ -242,15 +240,15 @@ namespace TimeSell
                 GenerateLog(ex.ToString(), "Connection_StateChanged");
             }
         }
-        private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void frmTimeSales_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             try
             {
-                if (e.KeyValue == 27)//escape
+                if (e.KeyValue == (int)Keys.Escape)//escape
                 {
                     this.Close();
                 }
-                else if (e.KeyValue == 13)//enter
+                else if (e.KeyValue == (int)Keys.Enter)//enter
                 {
                     // Search is disabled while a load runs, so Enter cannot start a second loader
                     // over the first.
@@ -284,7 +282,7 @@ namespace TimeSell
                 this.Focus();
                 // KeyPreview lets the form see Esc and Enter before the focused control does.
                 this.KeyPreview = true;
-                this.KeyDown += new KeyEventHandler(Form1_KeyDown);
+                this.KeyDown += new KeyEventHandler(frmTimeSales_KeyDown);
 
                 if (dt_Timesell.Rows.Count > 0)
                 {
@@ -337,14 +335,13 @@ namespace TimeSell
         {
             try
             {
-                System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
                 // Convert.ToDateTime below parses month-first text, which needs a culture with
                 // month-first dates.
                 System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-us");
                 // The pickers show dd/MM/yyyy; ConvertMdy reorders that to MM/dd/yyyy, and the
                 // masked box adds HH:mm:ss.
-                DateTime frm_dt = Convert.ToDateTime(ConvertMdy(dateTimePicker1.Text) + " " + fromtime.Text);
-                DateTime to_dt = Convert.ToDateTime(ConvertMdy(dateTimePicker2.Text) + " " + totime.Text);
+                DateTime frm_dt = Convert.ToDateTime(ConvertMdy(dtpFromDate.Text) + " " + fromtime.Text);
+                DateTime to_dt = Convert.ToDateTime(ConvertMdy(dtpToDate.Text) + " " + totime.Text);
                 // Convert.ToInt32 rounds TotalDays to the nearest integer, with ties going to
                 // even. So 2.46 days and exactly 2.5 days both give 2 and pass, while 2 days 13
                 // hours (2.54) gives 3 and is rejected.
@@ -361,7 +358,7 @@ namespace TimeSell
                 }
                 // The bounds are sent as yyyy-MM-ddTHH:mm:ssZ. The Z suffix makes ISODate read the
                 // entered time as UTC.
-                BindTimeSell(ConvertYMD(dateTimePicker1.Text) + "T" + fromtime.Text + "Z", ConvertYMD(dateTimePicker2.Text) + "T" + totime.Text + "Z", 0);
+                BindTimeSell(ConvertYMD(dtpFromDate.Text) + "T" + fromtime.Text + "Z", ConvertYMD(dtpToDate.Text) + "T" + totime.Text + "Z", 0);
             }
             catch (Exception ex)
             {
@@ -388,7 +385,7 @@ namespace TimeSell
             }
             try
             {
-                string strTermLTP = "", strterm = "";
+                string strFieldTerm = "", strterm = "";
                 string fromValue = EscapeFilterValue(fromValueRange.Text), toValue = EscapeFilterValue(toValueRange.Text);
                 // With All selected, no field filter is added; only the date range and symbol
                 // apply. Each other branch requires the chosen field to be non-empty. Field names
@@ -397,7 +394,7 @@ namespace TimeSell
                 {
                     if (RBLTP.Checked)
                     {
-                        strTermLTP += " ,LTP: {    $ne: '' ";
+                        strFieldTerm += " ,LTP: {    $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             // A From value alone gives an exact match, e.g. " , $eq: '100' ".
@@ -411,11 +408,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBBid.Checked)
                     {
-                        strTermLTP += " ,bid:{   $ne: '' ";
+                        strFieldTerm += " ,bid:{   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " , $eq: '" + fromValue + "' ";
@@ -425,11 +422,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBAsk.Checked)
                     {
-                        strTermLTP += "  ,Ask : {   $ne: '' ";
+                        strFieldTerm += "  ,Ask : {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " , $eq: '" + fromValue + "' ";
@@ -439,11 +436,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBOpen.Checked)
                     {
-                        strTermLTP += "  , 'Open ': {   $ne: '' ";
+                        strFieldTerm += "  , 'Open ': {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -453,11 +450,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBHigh.Checked)
                     {
-                        strTermLTP += " ,High: {   $ne: '' ";
+                        strFieldTerm += " ,High: {   $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -467,11 +464,11 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
                     }
                     else if (RBLow.Checked)
                     {
-                        strTermLTP += "  ,Low: {   $ne: ''  ";
+                        strFieldTerm += "  ,Low: {   $ne: ''  ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "' ";
@@ -481,12 +478,12 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
 
                     }
                     else if (RBCLose.Checked)
                     {
-                        strTermLTP += " ,Close: {  $ne: '' ";
+                        strFieldTerm += " ,Close: {  $ne: '' ";
                         if (!string.IsNullOrEmpty(fromValueRange.Text))
                         {
                             strterm = " ,  $eq: '" + fromValue + "'";
@@ -496,7 +493,7 @@ namespace TimeSell
                             strterm = " , $gte: '" + fromValue + "' , $lte: '" + toValue + "' ";
                         }
 
-                        strTermLTP += strterm + "}";
+                        strFieldTerm += strterm + "}";
 
                     }
                 }
@@ -507,11 +504,10 @@ namespace TimeSell
                 var client = new MongoClient(connStr);
                 var db = client.GetDatabase("ETradeServer_TimeSell");
                 var tbl = db.GetCollection<BsonDocument>("trade_log");
-                ItemId = ItemId;
                 // The filter fragment begins with a comma so it can follow Symbol_id directly.
                 // Both date bounds are inclusive, and Symbol_id is matched as a quoted string,
                 // such as "12".
-                string MongoString = "{ Log_date: { $gte: ISODate(\"" + fromDate + "\"),$lte: ISODate(\"" + toDate + "\") }, Symbol_id:\"" + ItemId + "\"" + strTermLTP + "}";
+                string MongoString = "{ Log_date: { $gte: ISODate(\"" + fromDate + "\"),$lte: ISODate(\"" + toDate + "\") }, Symbol_id:\"" + ItemId + "\"" + strFieldTerm + "}";
 
                 // The grid takes its columns from dt's names in this order. dt is only a column
                 // list and never receives rows.
@@ -665,12 +661,6 @@ namespace TimeSell
         {
             try
             {
-                CancellationTokenSource cts = new CancellationTokenSource();
-                CancellationToken ct = cts.Token;
-                if (ct.CanBeCanceled)
-                {
-                    ct.ThrowIfCancellationRequested();
-                }
                 // The button text doubles as state: "Stop" while a load runs (set in
                 // BindTimeSell), "Close" otherwise.
                 if (btnClose.Text == "Close")
@@ -685,7 +675,7 @@ namespace TimeSell
                     // BindTimeSell.
                     bind = false;
                     btnSearch.Enabled = true;
-                    pictureBox1.Visible = false;
+                    picLoading.Visible = false;
                 }
                
             }
@@ -937,15 +927,13 @@ namespace TimeSell
                             dt.Rows.Add(dRow);
                         }
 
-                        string path2Save = sfd.FileName;
-
                         using (XLWorkbook wb = new XLWorkbook())
                         {
                             // The sheet name comes from this window's title: "Time & Sales -ABC"
                             // becomes "TAS -ABC". "/" is stripped because Excel sheet names cannot
                             // contain it.
-                            wb.Worksheets.Add(dt, this.Text.ToString().Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
-                            wb.SaveAs(path2Save);
+                            wb.Worksheets.Add(dt, this.Text.Trim().Replace("Time & Sales", "TAS").Replace("/", ""));
+                            wb.SaveAs(sfd.FileName);
                             DisplayMessage("File saved");
                         }
                     }
@@ -1015,9 +1003,8 @@ namespace TimeSell
         {
             // Visible row count is the grid height divided by the first visible row's height,
             // using integer division: 398 px / 22 px gives 18.
-            int datagridheight = dgvTimenSales.Rows[dgvTimenSales.FirstDisplayedScrollingRowIndex].Height;
-            datagridheight = dgvTimenSales.Height / datagridheight;
-            return datagridheight;
+            int rowHeight = dgvTimenSales.Rows[dgvTimenSales.FirstDisplayedScrollingRowIndex].Height;
+            return dgvTimenSales.Height / rowHeight;
         }
         private void dgvTimenSales_SelectionChanged(object sender, EventArgs e)
         {
@@ -1036,13 +1023,12 @@ namespace TimeSell
                     return;
                 }
                 //Save on excel
-                string filename = SaveFile.FileName;
                 using (XLWorkbook wb = new XLWorkbook())
                 {
                     // Writes dt_Timesell, which holds only live rows, not the searched rows shown
                     // in the grid. ".xlsx" is always appended to the chosen name.
                     wb.Worksheets.Add(dt_Timesell, "Time&Sell");
-                    wb.SaveAs(filename + ".xlsx"); DisplayMessage("File saved");
+                    wb.SaveAs(SaveFile.FileName + ".xlsx"); DisplayMessage("File saved");
                 }
             }
             catch (Exception ex)
@@ -1084,7 +1070,7 @@ namespace TimeSell
             {
             }
         }
-        public void ChangeFontSize(int fontsize)
+        public void ChangeFontSize(int step)
         {
             _ = Task.Run(() =>
             {
@@ -1097,23 +1083,23 @@ namespace TimeSell
                 float f = dgvTimenSales.DefaultCellStyle.Font.Size;
                 // Sizes move in 1 pt steps between 8.25 and 20.25: from 19.25, one increase gives
                 // 20.25, and later increases are ignored. Bold is kept; other styles are dropped.
-                if (fontsize == 1 && f >= 20.25)
+                if (step == 1 && f >= 20.25)
                 {
                     return;
                 }
-                else if (fontsize == -1 && f <= 08.25)
+                else if (step == -1 && f <= 08.25)
                 {
                     return;
                 }
 
-                f = f + fontsize;
+                f = f + step;
                 if (dgvTimenSales.Font.Style == FontStyle.Bold)
                 {
-                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name.ToString(), f, FontStyle.Bold);
+                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name, f, FontStyle.Bold);
                 }
                 else
                 {
-                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name.ToString(), f);
+                    objFont = new System.Drawing.Font(dgvTimenSales.Font.Name, f);
                 }
 
                 dgvTimenSales.Invoke((MethodInvoker)delegate ()
@@ -1146,11 +1132,11 @@ namespace TimeSell
                 {
 
                     //Log_date
-                    var stier1 = sDateTime.Split('T');
-                    string sdate = stier1[0];
-                    string stime = stier1[1].Replace("Z", "");
-                    var str = sdate.Split('-');
-                    return str[2] + "/" + str[1] + "/" + str[0] + " " + stime;
+                    var dateAndTime = sDateTime.Split('T');
+                    string sdate = dateAndTime[0];
+                    string stime = dateAndTime[1].Replace("Z", "");
+                    var dateParts = sdate.Split('-');
+                    return dateParts[2] + "/" + dateParts[1] + "/" + dateParts[0] + " " + stime;
                 }
                 return "";
             }
@@ -1221,7 +1207,7 @@ namespace TimeSell
         {
             dataTable = new DataTable();
             // Supplies the deadlock wait; Next's upper bound is exclusive.
-            Random RetryCount = new Random();
+            Random RetryWait = new Random();
 
             try
             {
@@ -1257,7 +1243,7 @@ namespace TimeSell
                 //deadlock victim: wait before returning
                 if (sqlex.Number == 1205)
                 {
-                    System.Threading.Thread.Sleep(RetryCount.Next(1000, 5000));
+                    System.Threading.Thread.Sleep(RetryWait.Next(1000, 5000));
                 }
                 else
                 {
