@@ -78,7 +78,7 @@ namespace Exchange
                         rowindex = objMainForm.dtOnlineData.Rows.IndexOf(rowToCreate[0]);
                         // The column name comes from the payload, so it must match a column of
                         // dtOnlineData.
-                        objMainForm.dtOnlineData.Rows[rowindex][splitResult[2]] = splitResult[3].ToString();
+                        objMainForm.dtOnlineData.Rows[rowindex][splitResult[2]] = splitResult[3];
                         // Pushes arrive off the UI thread, so the grid is changed through Invoke.
                         // When no invoke is required, only the table is updated, not the grid.
                         if (this.InvokeRequired)
@@ -158,10 +158,9 @@ namespace Exchange
         {
             try
             {
-                ReoGridControl reoGridControl1 = GridExcel;
-                reoGridControl1.CurrentWorksheet.SetSettings((WorksheetSettings)0x30000, true);
+                GridExcel.CurrentWorksheet.SetSettings((WorksheetSettings)0x30000, true);
                 // Set data to cell
-                reoGridControl1.CurrentWorksheet.SetCellData(new CellPosition(row, col), value);
+                GridExcel.CurrentWorksheet.SetCellData(new CellPosition(row, col), value);
             }
             catch (Exception ex)
             {
@@ -177,9 +176,8 @@ namespace Exchange
                 // Same key format as the stored cell mappings, e.g. symbol "42" and column "Bid"
                 // give "Row42_Bid".
                 string gridKey = "Row" + Symbolid + "_" + ColumnName;
-                ReoGridControl reoGridControl1 = GridExcel;
-                reoGridControl1.CurrentWorksheet.SetSettings((WorksheetSettings)0x30000, true);
-                var workSheet = reoGridControl1.CurrentWorksheet;
+                GridExcel.CurrentWorksheet.SetSettings((WorksheetSettings)0x30000, true);
+                var workSheet = GridExcel.CurrentWorksheet;
                 // Set data to cell
                 if (Program.UpdateExcelModel_List != null)
                 {
