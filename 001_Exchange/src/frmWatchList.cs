@@ -126,16 +126,16 @@ namespace Exchange
 
                         // Maps the numeric header row to the column name that the grid cells use
                         // in their names.
-                        DataTable dt1 = objMainForm.dtAllHeaders.Select("RowNo='" + results[1] + "'").CopyToDataTable();
+                        DataTable dtHeader = objMainForm.dtAllHeaders.Select("RowNo='" + results[1] + "'").CopyToDataTable();
                         // Message sent to the spreadsheet bridge, fields separated by "!!": the
                         // literal "t", the symbol id, the column name, then the value.
-                        string exceldata = "t!!" + results[0] + "!!" + dt1.Rows[0]["Header"].ToString() + "!!" + results[2];
+                        string exceldata = "t!!" + results[0] + "!!" + dtHeader.Rows[0]["Header"].ToString() + "!!" + results[2];
 
                         // The grid is updated only when called from a non-UI thread, which is how
                         // hub callbacks arrive. On the UI thread the cell update is skipped.
                         if (this.InvokeRequired)
                         {
-                            this.Invoke(new livedata(ProcessServerData), new object[] { Index, dt1.Rows[0]["Header"], results[2], results[0] });
+                            this.Invoke(new livedata(ProcessServerData), new object[] { Index, dtHeader.Rows[0]["Header"], results[2], results[0] });
                         }
 
                         // The spreadsheet push runs off the hub thread so a slow bridge cannot
@@ -792,7 +792,7 @@ namespace Exchange
             try
             {
                 string[] CName;
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -824,16 +824,16 @@ namespace Exchange
                             var symbol_name = activeGrid1.Items[j].Name;
                             // Row names are "Row<id>" or "New<n>"; a blank row is saved as "0", as
                             // OpenSaveWorkSpace does.
-                            CName1 += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
+                            symbolIds += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
                         }
                         // The trailing commas are cut off only when there is at least one column.
-                        // With no rows, CName1 is "" and Substring(0, -1) throws.
+                        // With no rows, symbolIds is "" and Substring(0, -1) throws.
                         if (!string.IsNullOrEmpty(Header_Name) && !string.IsNullOrEmpty(position) && !String.IsNullOrEmpty(width))
                         {
                             position = position.Substring(0, position.Length - 1);
                             Header_Name = Header_Name.Substring(0, Header_Name.Length - 1);
                             width = width.Substring(0, width.Length - 1);
-                            CName1 = CName1.Substring(0, CName1.Length - 1);
+                            symbolIds = symbolIds.Substring(0, symbolIds.Length - 1);
 
                             string query = " DECLARE @WatchList_id int=0; "
                                        + "SELECT @WatchList_id=Watchlist FROM WatchList_Master WHERE WatchList_name='" + SqlText(MYFormName) + "' AND USER_ID='" + objMainForm.userId + "'; update WatchList_Master set isopen='1' WHERE WatchList_name='" + SqlText(MYFormName) + "' AND USER_ID='" + objMainForm.userId + "';\r\n"
@@ -841,12 +841,12 @@ namespace Exchange
                                        + "                                    BEGIN\r\n"
                                        + "                                            IF EXISTS(SELECT 1 FROM workspace WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "')\r\n"
                                        + "                                            BEGIN\r\n"
-                                       + "                                                UPDATE workspace SET symbol_name='" + CName1 + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
+                                       + "                                                UPDATE workspace SET symbol_name='" + symbolIds + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
                                        + "                                            END\r\n"
                                        + "                                            ELSE\r\n"
                                        + "                                            BEGIN\r\n"
                                        + "                                                INSERT INTO workspace (symbol_name,Symbol_Width,Symbol_Position,header_name,WatchList_ID,Created_By,Created_On,W_Visible,W_Header,W_Left,W_Top,W_Width,W_Height)\r\n"
-                                       + "                                                    VALUES ('" + CName1 + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
+                                       + "                                                    VALUES ('" + symbolIds + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
                                        + "                                            END\r\n"
                                        + "                                    END ";
                             query += "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WatchList_id)\r\n" +
@@ -859,13 +859,13 @@ namespace Exchange
                             // The symbol list is rebuilt by delete and re-insert. Each symbol gets
                             // its position as its display order.
                             query += "Delete from User_Onlinedata where WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';";
-                            CName = CName1.Split(',');
+                            CName = symbolIds.Split(',');
 
                             if (CName.Length > 0)
                             {
-                                for (int i2 = 0; i2 < CName.Length; i2++)
+                                for (int showOrder = 0; showOrder < CName.Length; showOrder++)
                                 {
-                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[i2] + "','" + (i2).ToString() + "');";
+                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[showOrder] + "','" + showOrder.ToString() + "');";
                                 }
                             }
                             objDataClass.ExecuteInsertQuery("", null, query);
@@ -909,7 +909,7 @@ namespace Exchange
             try
             {
                 string[] CName;
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -940,13 +940,13 @@ namespace Exchange
                             var Commodity = activeGrid1.Items[j].Text;
                             if (!string.IsNullOrEmpty(symbol_name) && !string.IsNullOrEmpty(Commodity))
                             {
-                                CName1 += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
+                                symbolIds += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
                             }
                             else
                             {
                                 // A "0" entry stands for a blank row. On reload, Show_order gaps
                                 // are filled with blank rows again.
-                                CName1 += "0" + ",";
+                                symbolIds += "0" + ",";
                             }
                         }
                         if (!string.IsNullOrEmpty(Header_Name) && !string.IsNullOrEmpty(position) && !String.IsNullOrEmpty(width))
@@ -954,7 +954,7 @@ namespace Exchange
                             position = position.Substring(0, position.Length - 1);
                             Header_Name = Header_Name.Substring(0, Header_Name.Length - 1);
                             width = width.Substring(0, width.Length - 1);
-                            CName1 = CName1.Substring(0, CName1.Length - 1);
+                            symbolIds = symbolIds.Substring(0, symbolIds.Length - 1);
                             
                             // This batch does not set isopen, unlike SaveWorkSpace.
                             string query = " DECLARE @WatchList_id int=0; "
@@ -963,12 +963,12 @@ namespace Exchange
                                        + "                                    BEGIN\r\n"
                                        + "                                            IF EXISTS(SELECT 1 FROM workspace WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "')\r\n"
                                        + "                                            BEGIN\r\n"
-                                       + "                                                UPDATE workspace SET symbol_name='" + CName1 + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
+                                       + "                                                UPDATE workspace SET symbol_name='" + symbolIds + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
                                        + "                                            END\r\n"
                                        + "                                            ELSE\r\n"
                                        + "                                            BEGIN\r\n"
                                        + "                                                INSERT INTO workspace (symbol_name,Symbol_Width,Symbol_Position,header_name,WatchList_ID,Created_By,Created_On,W_Visible,W_Header,W_Left,W_Top,W_Width,W_Height)\r\n"
-                                       + "                                                    VALUES ('" + CName1 + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
+                                       + "                                                    VALUES ('" + symbolIds + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
                                        + "                                            END\r\n"
                                        + "                                    END ";
                             query += "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WatchList_id)\r\n" +
@@ -979,13 +979,13 @@ namespace Exchange
                                 "  UPDATE font_master SET FontBold='" + (objMainForm.dtWatchList.Rows[i]["FontBold"].ToString() == "Yes" ? "1" : "0") + "',FontSize='" + (objMainForm.dtWatchList.Rows[i]["FontSize"].ToString()) + "',FontName='" + SqlText(objMainForm.dtWatchList.Rows[i]["FontName"].ToString()) + "' WHERE WatchList_ID=@WatchList_id ";
 
                             query += "Delete from User_Onlinedata where WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';";
-                            CName = CName1.Split(',');
+                            CName = symbolIds.Split(',');
                             
                             if (CName.Length > 0)
                             {
-                                for (int i2 = 0; i2 < CName.Length; i2++)
+                                for (int showOrder = 0; showOrder < CName.Length; showOrder++)
                                 {
-                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[i2] + "','" + (i2).ToString() + "');";
+                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[showOrder] + "','" + showOrder.ToString() + "');";
                                 }
                             }
                             objDataClass.ExecuteInsertQuery("", null, query);
@@ -1026,7 +1026,7 @@ namespace Exchange
         {
             try
             {
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -1046,7 +1046,7 @@ namespace Exchange
                         for (int j = 0; j < activeGrid1.Items.Count; j++)
                         {
                             var symbol_name = activeGrid1.Items[j].Name;
-                            CName1 += symbol_name.Substring(3, symbol_name.Length - 3) + ",";
+                            symbolIds += symbol_name.Substring(3, symbol_name.Length - 3) + ",";
                             objMainForm.RemoveGroup(symbol_name.Substring(3, symbol_name.Length - 3));
                         }
                     }
@@ -1669,10 +1669,10 @@ namespace Exchange
             {
                 // Hiding the control box can change the window height, so the height is saved
                 // first and restored afterwards.
-                int savedHeight1 = this.Height;
+                int savedHeight = this.Height;
                 this.Text = "";
                 this.ControlBox = false;
-                this.Height = savedHeight1;
+                this.Height = savedHeight;
             }
         }
 
@@ -2237,15 +2237,15 @@ namespace Exchange
                         {
                             // Each cell is disposed when this using block ends, and the block is
                             // entered for every cell of the row.
-                            using (ActiveRow.ActiveCell cell1 = (ActiveRow.ActiveCell)subitem)
+                            using (ActiveRow.ActiveCell cell = (ActiveRow.ActiveCell)subitem)
                             {
-                                if (cell1.Name.Contains("Symbol"))
+                                if (cell.Name.Contains("Symbol"))
                                 {
-                                    Symbol = Symbol + cell1.Text + " ";
+                                    Symbol = Symbol + cell.Text + " ";
                                 }
-                                else if (cell1.Name.Contains("Expire"))
+                                else if (cell.Name.Contains("Expire"))
                                 {
-                                    Symbol = Symbol + cell1.Text + " ";
+                                    Symbol = Symbol + cell.Text + " ";
                                     break;
                                 }
                             }
