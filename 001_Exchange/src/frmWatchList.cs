@@ -141,9 +141,6 @@ namespace Exchange
                         // The spreadsheet push runs off the hub thread so a slow bridge cannot
                         // hold up the next update.
                         Task.Run(() => AlertInExcel(exceldata));
-                        results = null;
-                        dr = null;
-                        Index = 0;
 
                     }
                     catch (Exception)
@@ -168,9 +165,7 @@ namespace Exchange
                         {
                             if (this.InvokeRequired)
                             {
-                                livedata_json c = new livedata_json(ProcessServerData_FillJson);
-
-                                this.Invoke(c, new object[] { res.Name.ToString(), res.Value.ToString(), results["SymbolId"].ToString() });
+                                this.Invoke(new livedata_json(ProcessServerData_FillJson), new object[] { res.Name.ToString(), res.Value.ToString(), results["SymbolId"].ToString() });
                             }
                         }
                         return;
@@ -637,8 +632,8 @@ namespace Exchange
                                 drWatchListSetup["UnchangedColor"] = Convert.ToInt32(rkdefault.GetValue("UnchangedColor").ToString());
                                 drWatchListSetup["ForeColor"] = Convert.ToInt32(rkdefault.GetValue("ForeColor").ToString());
                                 drWatchListSetup["btnGridColor"] = Convert.ToInt32(rkdefault.GetValue("btnGridColor").ToString());
-                                drWatchListSetup["AllowSort"] = Convert.ToString(rkdefault.GetValue("AllowSort").ToString());
-                                drWatchListSetup["ShowGrid"] = Convert.ToString(rkdefault.GetValue("ShowGrid").ToString());
+                                drWatchListSetup["AllowSort"] = rkdefault.GetValue("AllowSort").ToString();
+                                drWatchListSetup["ShowGrid"] = rkdefault.GetValue("ShowGrid").ToString();
                             }
                         }
                     }
@@ -1172,10 +1167,10 @@ namespace Exchange
                             f.objMainForm = (MainForm)this.MdiParent;
 
                             DataTable dt = new DataTable();
-                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3).ToString();                    
+                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3);                    
                             objDataClass.ExecuteSelectQueryWithDataTable("", null, "select Symbol_name,Expire from symbol_master where symbol_id='" + SqlText(symbols) + "'", out dt);
                             f.Text = "Pivot Point " + activeGrid1.SelectedItems[0].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
-                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             // The pivot dialog needs the Close, PD_High and PD_LOW cells. Their
                             // names must match the grid column names exactly, case included.
                             ActiveRow.ActiveCell ClosePrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_Close"];
@@ -1298,7 +1293,7 @@ namespace Exchange
                         {
                             if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == MYFormName)
                             {
-                                objMainForm.dtWatchList.Rows[i]["FontName"] = dlgFont.Font.Name.ToString();
+                                objMainForm.dtWatchList.Rows[i]["FontName"] = dlgFont.Font.Name;
                                 if (dlgFont.Font.Bold == true)
                                 {
                                     objMainForm.dtWatchList.Rows[i]["FontBold"] = "Yes";
@@ -1318,9 +1313,9 @@ namespace Exchange
                                 "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WHATCLIST)\r\n" +
                                 "BEGIN\r\n" +
                                 "INSERT INTO font_master(FontBold,FontSize,FontName,WatchList_ID,Create_By) \r\n" +
-                                "VALUES('" + (dlgFont.Font.Bold.ToString()) + "','" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "','" + SqlText(dlgFont.Font.Name.ToString()) + "',@WHATCLIST,'" + objMainForm.userId + "')" +
+                                "VALUES('" + (dlgFont.Font.Bold.ToString()) + "','" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "','" + SqlText(dlgFont.Font.Name) + "',@WHATCLIST,'" + objMainForm.userId + "')" +
                                 "  END ELSE" +
-                                "  UPDATE font_master SET FontBold='" + (dlgFont.Font.Bold.ToString()) + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "',FontName='" + SqlText(dlgFont.Font.Name.ToString()) + "' WHERE WatchList_ID=@WHATCLIST ";
+                                "  UPDATE font_master SET FontBold='" + (dlgFont.Font.Bold.ToString()) + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "',FontName='" + SqlText(dlgFont.Font.Name) + "' WHERE WatchList_ID=@WHATCLIST ";
 
                                 objDataClass.ExecuteInsertQuery("", null, query); break;
                             }
@@ -1409,7 +1404,7 @@ namespace Exchange
                             {
                                 // The connection string is passed on the command line with spaces
                                 // replaced by "##", so it stays a single argument.
-                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3).ToString() 
+                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3) 
                                     + " " + reptdata.ConnectionString().Replace(" ", "##") + " " + objMainForm.ClientServerIpAddress);
                                 
                             }
@@ -1466,20 +1461,20 @@ namespace Exchange
                                 if (frm.Name == "frmQueueTrack")
                                 {
                                     ((frmQueueTrack)frm).ItemName = activeGrid1.SelectedItems[0].Text;
-                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                                     ((frmQueueTrack)frm).objMainForm = (MainForm)this.MdiParent;
                                     ((frmQueueTrack)frm).ChangeItemValuesInQueueTrack();
                                     frm.Focus();
                                     // Re-parents the existing queue-track window into the main
                                     // form so it stays inside it.
-                                    MainForm.SetParent((int)((frmQueueTrack)frm).Handle, (int)objMainForm.Handle);
+                                    MainForm.SetParent((int)frm.Handle, (int)objMainForm.Handle);
                                     return;
                                 }
                             }
                             frmQueueTrack ftrack = new frmQueueTrack();
                             ftrack.ItemName = activeGrid1.SelectedItems[0].Text;
                             objMainForm.dtQueueTrack.Clear();
-                            ftrack.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            ftrack.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             ftrack.objMainForm = (MainForm)this.MdiParent;
                             ftrack.Show();
                             MainForm.SetParent((int)ftrack.Handle, (int)objMainForm.Handle);
@@ -1499,9 +1494,9 @@ namespace Exchange
                             {
                                 b = 1;
                                 ((frmAlert)frm).objMainform = objMainForm;
-                                ((frmAlert)frm).MdiParent = (Form)objMainForm;
+                                frm.MdiParent = objMainForm;
                                 ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                                ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                                ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                                 frm.Focus();
                                 break;
                             }
@@ -1510,9 +1505,9 @@ namespace Exchange
                         {
                             frmAlert alert = new frmAlert();
                             alert.objMainform = objMainForm;
-                            alert.MdiParent = (Form)objMainForm;
+                            alert.MdiParent = objMainForm;
                             alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                            alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             objAddAlert.objWatchList = this;
                             alert.Show();
                         }
@@ -1636,8 +1631,7 @@ namespace Exchange
         {
             try
             {
-                string Str = e.Item.ToString();
-                DoDragDrop(Str, DragDropEffects.Copy | DragDropEffects.Move);
+                DoDragDrop(e.Item.ToString(), DragDropEffects.Copy | DragDropEffects.Move);
             }
             catch (Exception ex)
             {
@@ -1784,8 +1778,7 @@ namespace Exchange
                     e.Cancel = true;
                     HeaderMenu.Items.Clear();
 
-                    ColumnHeader[] arrColumnHeader = new ColumnHeader[activeGrid1.Columns.Count];
-                    arrColumnHeader = GetOrderedHeaders(activeGrid1);
+                    ColumnHeader[] arrColumnHeader = GetOrderedHeaders(activeGrid1);
                     for (int j = 0; j < arrColumnHeader.Length; j++)
                     {
                         HeaderMenu.Items.Add(arrColumnHeader[j].Text, null, mnuColumnHeaderRight_Click);
@@ -2090,8 +2083,7 @@ namespace Exchange
         {
             try
             {
-                string a = Symbol.Substring(3);
-                objMainForm.RemoveGroup(a);
+                objMainForm.RemoveGroup(Symbol.Substring(3));
                 activeGrid1.RemoveRow(Symbol);
                 if (activeGrid1.Items.Count == 0)
                     InsertBlankRow();
@@ -2165,9 +2157,9 @@ namespace Exchange
                     {
                         b = 1;
                         ((frmAlert)frm).objMainform = objMainForm;
-                        ((frmAlert)frm).MdiParent = (Form)objMainForm;
+                        frm.MdiParent = objMainForm;
                         ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                        ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                        ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                         frm.Focus();
                         break;
                     }
@@ -2176,9 +2168,9 @@ namespace Exchange
                 {
                     frmAlert alert = new frmAlert();
                     alert.objMainform = objMainForm;
-                    alert.MdiParent = (Form)objMainForm;
+                    alert.MdiParent = objMainForm;
                     alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                    alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                    alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                     alert.Show();
                 }
             }
@@ -2525,7 +2517,7 @@ namespace Exchange
                 {
                     this.Invoke(new Action(() =>
                     {
-                        using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0].ToString() + "_" + res[1].ToString()))
+                        using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
                         {
                             if (cell != null)
                             {
@@ -2537,7 +2529,7 @@ namespace Exchange
                 }
                 else
                 {
-                    using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0].ToString() + "_" + res[1].ToString()))
+                    using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
                     {
                         if (cell != null)
                         {
