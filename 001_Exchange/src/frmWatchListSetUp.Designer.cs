@@ -265,7 +265,7 @@ namespace Exchange
             this.toolTip1.SetToolTip(this.btnUp, "Move Up");
             this.btnUp.UseVisualStyleBackColor = true;
             this.btnUp.Visible = false;
-            this.btnUp.Click += new System.EventHandler(this.btnAscending_Click);
+            this.btnUp.Click += new System.EventHandler(this.btnUp_Click);
             // 
             // chkColumns
             // 
@@ -336,7 +336,7 @@ namespace Exchange
             this.toolTip1.SetToolTip(this.btnDown, "Move Down");
             this.btnDown.UseVisualStyleBackColor = true;
             this.btnDown.Visible = false;
-            this.btnDown.Click += new System.EventHandler(this.btnDescending_Click);
+            this.btnDown.Click += new System.EventHandler(this.btnDown_Click);
             // 
             // frmWatchListSetUp
             // 

@@ -18,7 +18,7 @@ namespace Exchange
         /// Symbol_Position order. The SELECT INTO #TEMP returns no result set, so it takes no table
         /// index.
         /// </summary>
-        DataSet dataTable = new DataSet();
+        DataSet dsSymbols = new DataSet();
 
         DataTable dtChildNode;
 
@@ -75,7 +75,7 @@ namespace Exchange
                     // The display name is "(" + exchange + ")" + symbol + " " + expiry.
                     // STRING_SPLIT turns the workspace's comma-separated Symbol_Name into ids that
                     // are matched against Symbol_ID.
-                    string sqlstring1 = " SELECT distinct SymbolId INTO #TEMP FROM DBO.ONLINEDATA WITH(NOLOCK) WHERE ISNULL(SymbolId,0)>0 ; SELECT A.Exchange_id,A.Exchange_Name,case when Rights=1 then 'Subscribed' else 'Not Subscribed' end 'ExchangeStatus' from Exchange_Master A JOIN ExchangeRights_Master B ON A.Exchange_Id=B.Exchange_Id WHERE B.user_id='" + EscapeSql(objWatchList.objMainForm.userId) + "' ORDER BY A.Exchange_Name; select A.Exchange_id,'('+ EM.Exchange_Name +')'+ A.Symbol_Name+' '+a.Expire Symbol_Name,A.Symbol_id,EM.Exchange_Name" +
+                    string sqlstring = " SELECT distinct SymbolId INTO #TEMP FROM DBO.ONLINEDATA WITH(NOLOCK) WHERE ISNULL(SymbolId,0)>0 ; SELECT A.Exchange_id,A.Exchange_Name,case when Rights=1 then 'Subscribed' else 'Not Subscribed' end 'ExchangeStatus' from Exchange_Master A JOIN ExchangeRights_Master B ON A.Exchange_Id=B.Exchange_Id WHERE B.user_id='" + EscapeSql(objWatchList.objMainForm.userId) + "' ORDER BY A.Exchange_Name; select A.Exchange_id,'('+ EM.Exchange_Name +')'+ A.Symbol_Name+' '+a.Expire Symbol_Name,A.Symbol_id,EM.Exchange_Name" +
                         " from Symbol_Master A JOIN Exchange_Master EM on A.Exchange_Id = Em.Exchange_Id " +
                         " JOIN ExchangeRights_Master B ON A.Exchange_Id=B.Exchange_Id JOIN #TEMP C ON C.SymbolId=A.Symbol_id" +
                         " WHERE ISNULL(B.user_id,0)='" + EscapeSql(objWatchList.objMainForm.userId) + "' AND " +
@@ -90,20 +90,20 @@ namespace Exchange
                         " AND ISNULL(B.user_id,0)='" + EscapeSql(objWatchList.objMainForm.userId) + "' AND Rights=1 " +
                         " AND D.value=A.Symbol_ID" +
                         " ORDER BY c.Symbol_Position; ";
-                    objDataClass.ExecuteSelectQueryWithDataSet("", null, sqlstring1, out dataTable);
+                    objDataClass.ExecuteSelectQueryWithDataSet("", null, sqlstring, out dsSymbols);
 
-                    if (dataTable.Tables[0].Rows.Count > 0)
+                    if (dsSymbols.Tables[0].Rows.Count > 0)
                     {
-                        for (int i = 0; i < dataTable.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < dsSymbols.Tables[0].Rows.Count; i++)
                         {
-                            trvExchanges.Nodes.Add(dataTable.Tables[0].Rows[i]["Exchange_Name"].ToString());
+                            trvExchanges.Nodes.Add(dsSymbols.Tables[0].Rows[i]["Exchange_Name"].ToString());
                         }
                     }
 
                     // With no saved symbols the list stays unbound until the first Add.
-                    if (dataTable.Tables[2].Rows.Count > 0)
+                    if (dsSymbols.Tables[2].Rows.Count > 0)
                     {
-                        lstSymbolsAdd.DataSource = dataTable.Tables[2];
+                        lstSymbolsAdd.DataSource = dsSymbols.Tables[2];
                         lstSymbolsAdd.DisplayMember = "Symbol_Name";
                         lstSymbolsAdd.ValueMember = "Symbol_id";
                     }
@@ -325,19 +325,19 @@ namespace Exchange
                         // Checked symbols belong to the selected exchange node, whose id is looked
                         // up by its name in Tables[0].
                         var selectedText = trvExchanges.SelectedNode.Text;
-                        DataRow[] objExchange = dataTable.Tables[0].Select("Exchange_name='" + selectedText + "'");
-                        DataRow[] objSymbol = dataTable.Tables[1].Select("symbol_name='" + lstSymbols.GetItemText(checkitem) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'");
+                        DataRow[] objExchange = dsSymbols.Tables[0].Select("Exchange_name='" + selectedText + "'");
+                        DataRow[] objSymbol = dsSymbols.Tables[1].Select("symbol_name='" + lstSymbols.GetItemText(checkitem) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'");
                         // A symbol already in Tables[2] for the same exchange is skipped, so the
                         // list never holds duplicates.
-                        if (dataTable.Tables[2].Select("symbol_name='" + lstSymbols.GetItemText(checkitem) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'").Length == 0)
+                        if (dsSymbols.Tables[2].Select("symbol_name='" + lstSymbols.GetItemText(checkitem) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'").Length == 0)
                         {
-                            dataTable.Tables[2].NewRow();
+                            dsSymbols.Tables[2].NewRow();
                             // Only three values are given, filling Exchange_id, Symbol_Name and
                             // Symbol_id. Exchange_Name stays null on added rows.
-                            dataTable.Tables[2].Rows.Add(objSymbol[0].ItemArray[0], objSymbol[0].ItemArray[1], objSymbol[0].ItemArray[2]);
+                            dsSymbols.Tables[2].Rows.Add(objSymbol[0].ItemArray[0], objSymbol[0].ItemArray[1], objSymbol[0].ItemArray[2]);
                             // Rebinding on every add covers the case where Load left the list
                             // unbound because the watchlist was empty.
-                            lstSymbolsAdd.DataSource = dataTable.Tables[2];
+                            lstSymbolsAdd.DataSource = dsSymbols.Tables[2];
                             lstSymbolsAdd.DisplayMember = "Symbol_Name";
                             lstSymbolsAdd.ValueMember = "Symbol_id";
 
@@ -401,11 +401,11 @@ namespace Exchange
                     LstValue = LstValue + "symbol_name='" + row.Row.ItemArray[1] + "' or ";
                 }
                 LstValue = LstValue.Substring(0, LstValue.Length - 3);
-                DataRow[] arr = dataTable.Tables[2].Select(LstValue);
+                DataRow[] arr = dsSymbols.Tables[2].Select(LstValue);
 
                 // Clone copies only the schema. The table is rebuilt on every click, so it holds
                 // the rows from the latest click.
-                dtDeletedRecord = dataTable.Tables[2].Clone();
+                dtDeletedRecord = dsSymbols.Tables[2].Clone();
                 dtDeletedRecord.TableName = "NewTable";
 
                 Deletesqlstring = Deletesqlstring + ";SET NOCOUNT ON; " +
@@ -425,7 +425,7 @@ namespace Exchange
                     row[3] = D[3];
                     dtDeletedRecord.Rows.Add(row);
                     // Removing the row from Tables[2] also removes it from the bound list box.
-                    dataTable.Tables[2].Rows.Remove(D);
+                    dsSymbols.Tables[2].Rows.Remove(D);
 
                 }
                 lblSymbolCount.Text = lstSymbolsAdd.Items.Count.ToString();
@@ -445,7 +445,7 @@ namespace Exchange
                 {
                     lstSymbols.Items.Clear();
                     string Exchange_Name = nodeSelected.ToString();
-                    dtChildNode = objDataClass.ReturnSelectedDataTable(dataTable.Tables[1], " Exchange_Name = '" + Exchange_Name + "'");
+                    dtChildNode = objDataClass.ReturnSelectedDataTable(dsSymbols.Tables[1], " Exchange_Name = '" + Exchange_Name + "'");
                     for (int i = 0; i < dtChildNode.Rows.Count; i++)
                     {
                         // Items are plain display strings. Add matches them back to Tables[1] by
@@ -472,7 +472,7 @@ namespace Exchange
             }
         }
 
-        private void btnDescending_Click(object sender, EventArgs e)
+        private void btnDown_Click(object sender, EventArgs e)
         {
             MoveSelectedItemDown(lstSymbolsAdd);
         }
@@ -499,7 +499,7 @@ namespace Exchange
             }
         }
 
-        private void btnAscending_Click(object sender, EventArgs e)
+        private void btnUp_Click(object sender, EventArgs e)
         {
             MoveSelectedItemUp(lstSymbolsAdd);
         }
@@ -545,9 +545,9 @@ namespace Exchange
 
                     }
                     LstValue = LstValue.Substring(0, LstValue.Length - 3);
-                    DataRow[] arr = dataTable.Tables[2].Select(LstValue);
+                    DataRow[] arr = dsSymbols.Tables[2].Select(LstValue);
                     foreach (DataRow D in arr)
-                        dataTable.Tables[2].Rows.Remove(D);
+                        dsSymbols.Tables[2].Rows.Remove(D);
                     lblSymbolCount.Text = lstSymbols.Items.Count.ToString();
                 }
             }
@@ -571,8 +571,8 @@ namespace Exchange
                 InsertSqlstring = InsertSqlstring + "Delete from User_Onlinedata where WatchList_ID=@WatchlistADD AND Created_By='" + EscapeSql(objWatchList.objMainForm.userId) + "';";
                 foreach (var item in lstSymbolsAdd.Items)
                 {
-                    var lstValue = (DataRowView)item;
-                    LstValue = LstValue + "symbol_name='" + lstValue.Row.ItemArray[1] + "' or ";
+                    var row = (DataRowView)item;
+                    LstValue = LstValue + "symbol_name='" + row.Row.ItemArray[1] + "' or ";
                 }
 
                 // An empty list leaves the filter empty, and no snapshot is taken.
@@ -580,12 +580,12 @@ namespace Exchange
                 {
                     LstValue = LstValue.Substring(0, LstValue.Length - 3);
 
-                    DataRow[] arr = dataTable.Tables[2].Select(LstValue);
+                    DataRow[] arr = dsSymbols.Tables[2].Select(LstValue);
 
 
                     // Snapshot of the listed rows, so that Save can remove their grouping once the
                     // table is cleared.
-                    dtDeletedRecordAll = dataTable.Tables[2].Clone();
+                    dtDeletedRecordAll = dsSymbols.Tables[2].Clone();
                     dtDeletedRecordAll.TableName = "NewTable";
 
                     foreach (DataRow D in arr)
@@ -600,7 +600,7 @@ namespace Exchange
 
                 }
 
-                dataTable.Tables[2].Rows.Clear();
+                dsSymbols.Tables[2].Rows.Clear();
                 // Unbinds the list after the table is emptied, so Items.Count reads 0.
                 lstSymbolsAdd.DataSource = null;
                 lblSymbolCount.Text = lstSymbolsAdd.Items.Count.ToString();
@@ -621,13 +621,13 @@ namespace Exchange
                     foreach (var item in lstSymbols.Items)
                     {
                         var selectedText = trvExchanges.SelectedNode.Text;
-                        DataRow[] objExchange = dataTable.Tables[0].Select("Exchange_name='" + selectedText + "'");
-                        DataRow[] objSymbol = dataTable.Tables[1].Select("symbol_name='" + lstSymbols.GetItemText(item) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'");
-                        if (dataTable.Tables[2].Select("symbol_name='" + lstSymbols.GetItemText(item) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'").Length == 0)
+                        DataRow[] objExchange = dsSymbols.Tables[0].Select("Exchange_name='" + selectedText + "'");
+                        DataRow[] objSymbol = dsSymbols.Tables[1].Select("symbol_name='" + lstSymbols.GetItemText(item) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'");
+                        if (dsSymbols.Tables[2].Select("symbol_name='" + lstSymbols.GetItemText(item) + "' and Exchange_id='" + objExchange[0].ItemArray[0] + "'").Length == 0)
                         {
-                            dataTable.Tables[2].NewRow();
-                            dataTable.Tables[2].Rows.Add(objSymbol[0].ItemArray[0], objSymbol[0].ItemArray[1], objSymbol[0].ItemArray[2]);
-                            lstSymbolsAdd.DataSource = dataTable.Tables[2];
+                            dsSymbols.Tables[2].NewRow();
+                            dsSymbols.Tables[2].Rows.Add(objSymbol[0].ItemArray[0], objSymbol[0].ItemArray[1], objSymbol[0].ItemArray[2]);
+                            lstSymbolsAdd.DataSource = dsSymbols.Tables[2];
                             lstSymbolsAdd.DisplayMember = "Symbol_Name";
                             lstSymbolsAdd.ValueMember = "Symbol_id";
 
