@@ -62,7 +62,7 @@ namespace Exchange
                         // If the grid has no columns yet, every column starts unchecked.
                         if (objWatchList.activeGrid1.Columns.Count > 0)
                         {
-                            if (objWatchList.activeGrid1.Columns[lstColumns[i].ToString().Replace(" ", "")] != null)
+                            if (objWatchList.activeGrid1.Columns[lstColumns[i].Replace(" ", "")] != null)
                                 chkColumns.Items.Add(lstColumns[i], true);
                             else
                                 chkColumns.Items.Add(lstColumns[i], false);
@@ -269,11 +269,6 @@ namespace Exchange
                     }
                 }
                 
-                if (objWatchList.activeGrid1.Columns["Exchange"] != null)
-                {
-                    int exchangeColIndex = objWatchList.activeGrid1.Columns["Exchange"].Index;
-                }
-                
                 // Grid rows whose symbol is no longer in the list are dropped, so the grid matches
                 // the saved selection.
                 foreach (ActiveGrid.ActiveRow row in objWatchList.activeGrid1.Items)
@@ -444,8 +439,7 @@ namespace Exchange
                 if (nodeSelected != null)
                 {
                     lstSymbols.Items.Clear();
-                    string Exchange_Name = nodeSelected.ToString();
-                    dtChildNode = objDataClass.ReturnSelectedDataTable(dsSymbols.Tables[1], " Exchange_Name = '" + Exchange_Name + "'");
+                    dtChildNode = objDataClass.ReturnSelectedDataTable(dsSymbols.Tables[1], " Exchange_Name = '" + nodeSelected + "'");
                     for (int i = 0; i < dtChildNode.Rows.Count; i++)
                     {
                         // Items are plain display strings. Add matches them back to Tables[1] by
