@@ -225,7 +225,7 @@ namespace Exchange
             }
         }
 
-        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtLot_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) &&
               (e.KeyChar != '.'))
@@ -412,7 +412,7 @@ namespace Exchange
             this.txtLot.Name = "txtLot";
             this.txtLot.Size = new System.Drawing.Size(139, 20);
             this.txtLot.TabIndex = 38;
-            this.txtLot.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtLot.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtLot_KeyPress);
             // 
             // myLabel4
             // 
