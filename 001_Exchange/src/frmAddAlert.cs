@@ -59,7 +59,7 @@ namespace Exchange
             {
                 DataTable itemdetails = new DataTable();
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "select Symbol_name,Expire from symbol_master where symbol_id='" + ItemId.ToString() + "'", out itemdetails);
-                ItemName = ItemName = itemdetails.Rows[0]["Symbol_Name"].ToString() + (string.IsNullOrEmpty(itemdetails.Rows[0]["Expire"].ToString()) ? "" : " - " + itemdetails.Rows[0]["Expire"].ToString());
+                ItemName = itemdetails.Rows[0]["Symbol_Name"].ToString() + (string.IsNullOrEmpty(itemdetails.Rows[0]["Expire"].ToString()) ? "" : " - " + itemdetails.Rows[0]["Expire"].ToString());
                 if (ItemName != null)
                 {
                     this.Text = "Add Alert -" + ItemName.ToUpper();
@@ -178,7 +178,7 @@ namespace Exchange
                             {
                                 this.Invoke(new Action(() =>
                                 {
-                                    using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0].ToString()))
+                                    using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
                                     {
                                         if (cell != null)
                                         {
@@ -189,7 +189,7 @@ namespace Exchange
                             }
                             else
                             {
-                                using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0].ToString()))
+                                using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
                                 {
                                     if (cell != null)
                                     {
