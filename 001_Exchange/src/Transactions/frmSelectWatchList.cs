@@ -42,7 +42,7 @@ namespace Exchange.Transactions
                     clbWatchList.Items.Clear();
                 }
 
-                string userId = Convert.ToString(objMainForm.userId).Replace("'", "''");
+                string userId = objMainForm.userId.Replace("'", "''");
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "SELECT WatchList_name,Watchlist from WatchList_Master where USER_ID='" + userId + "' AND ISNULL(Is_Mobile,0)=0; ", out objMainForm.dt_UserWatchList);
 
                 for (int i = 0; i < objMainForm.dt_UserWatchList.Rows.Count; i++)
