@@ -534,7 +534,7 @@ namespace Exchange
                                         // was opened for, not by the form found in the outer loop.
                                         if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == objWatchList.MYFormName)
                                         {
-                                            objMainForm.dtWatchList.Rows[i]["FontName"] = objFont.Font.Name.ToString();
+                                            objMainForm.dtWatchList.Rows[i]["FontName"] = objFont.Font.Name;
                                             // In memory FontBold is kept as "Yes" or "No", while
                                             // the database below receives "True" or "False" from
                                             // Font.Bold.ToString().
@@ -551,10 +551,10 @@ namespace Exchange
                                                 BEGIN
                                                 INSERT INTO font_master(FontBold,FontSize,FontName,WatchList_ID,Create_By) 
                                                 VALUES('" + objFont.Font.Bold.ToString() + "','" + Convert.ToString((Int32)Convert.ToDecimal(objFont.Font.Size))
-                                                    + "','" + SqlText(objFont.Font.Name.ToString()) + "',@WHATCLIST,'" + SqlText(Program.UserId) + "')  END ELSE "
+                                                    + "','" + SqlText(objFont.Font.Name) + "',@WHATCLIST,'" + SqlText(Program.UserId) + "')  END ELSE "
 
                                                     + " UPDATE font_master SET FontBold='" + objFont.Font.Bold.ToString() + "',FontSize='" + Convert.ToString((Int32)Convert.ToDecimal(objFont.Font.Size))
-                                                    + "',FontName='" + SqlText(objFont.Font.Name.ToString()) + "' WHERE WatchList_ID=@WHATCLIST ";
+                                                    + "',FontName='" + SqlText(objFont.Font.Name) + "' WHERE WatchList_ID=@WHATCLIST ";
                                             // The batch follows the same insert-or-update pattern
                                             // as the colour save. If the list name is not found
                                             // for Program.UserId, the id stays 0. The font is
