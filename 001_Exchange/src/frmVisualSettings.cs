@@ -392,7 +392,7 @@ namespace Exchange
         {
             // 27 is the Escape character, so Esc closes the dialog. KeyPress only reaches the form
             // when KeyPreview is on or the form itself has focus.
-            if (e.KeyChar == 27) this.Close();
+            if (e.KeyChar == (char)Keys.Escape) this.Close();
         }
         private void frmVisualSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
