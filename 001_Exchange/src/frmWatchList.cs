@@ -126,24 +126,21 @@ namespace Exchange
 
                         // Maps the numeric header row to the column name that the grid cells use
                         // in their names.
-                        DataTable dt1 = objMainForm.dtAllHeaders.Select("RowNo='" + results[1] + "'").CopyToDataTable();
+                        DataTable dtHeader = objMainForm.dtAllHeaders.Select("RowNo='" + results[1] + "'").CopyToDataTable();
                         // Message sent to the spreadsheet bridge, fields separated by "!!": the
                         // literal "t", the symbol id, the column name, then the value.
-                        string exceldata = "t!!" + results[0] + "!!" + dt1.Rows[0]["Header"].ToString() + "!!" + results[2];
+                        string exceldata = "t!!" + results[0] + "!!" + dtHeader.Rows[0]["Header"].ToString() + "!!" + results[2];
 
                         // The grid is updated only when called from a non-UI thread, which is how
                         // hub callbacks arrive. On the UI thread the cell update is skipped.
                         if (this.InvokeRequired)
                         {
-                            this.Invoke(new livedata(ProcessServerData), new object[] { Index, dt1.Rows[0]["Header"], results[2], results[0] });
+                            this.Invoke(new livedata(ProcessServerData), new object[] { Index, dtHeader.Rows[0]["Header"], results[2], results[0] });
                         }
 
                         // The spreadsheet push runs off the hub thread so a slow bridge cannot
                         // hold up the next update.
                         Task.Run(() => AlertInExcel(exceldata));
-                        results = null;
-                        dr = null;
-                        Index = 0;
 
                     }
                     catch (Exception)
@@ -168,9 +165,7 @@ namespace Exchange
                         {
                             if (this.InvokeRequired)
                             {
-                                livedata_json c = new livedata_json(ProcessServerData_FillJson);
-
-                                this.Invoke(c, new object[] { res.Name.ToString(), res.Value.ToString(), results["SymbolId"].ToString() });
+                                this.Invoke(new livedata_json(ProcessServerData_FillJson), new object[] { res.Name.ToString(), res.Value.ToString(), results["SymbolId"].ToString() });
                             }
                         }
                         return;
@@ -637,8 +632,8 @@ namespace Exchange
                                 drWatchListSetup["UnchangedColor"] = Convert.ToInt32(rkdefault.GetValue("UnchangedColor").ToString());
                                 drWatchListSetup["ForeColor"] = Convert.ToInt32(rkdefault.GetValue("ForeColor").ToString());
                                 drWatchListSetup["btnGridColor"] = Convert.ToInt32(rkdefault.GetValue("btnGridColor").ToString());
-                                drWatchListSetup["AllowSort"] = Convert.ToString(rkdefault.GetValue("AllowSort").ToString());
-                                drWatchListSetup["ShowGrid"] = Convert.ToString(rkdefault.GetValue("ShowGrid").ToString());
+                                drWatchListSetup["AllowSort"] = rkdefault.GetValue("AllowSort").ToString();
+                                drWatchListSetup["ShowGrid"] = rkdefault.GetValue("ShowGrid").ToString();
                             }
                         }
                     }
@@ -792,7 +787,7 @@ namespace Exchange
             try
             {
                 string[] CName;
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -824,16 +819,16 @@ namespace Exchange
                             var symbol_name = activeGrid1.Items[j].Name;
                             // Row names are "Row<id>" or "New<n>"; a blank row is saved as "0", as
                             // OpenSaveWorkSpace does.
-                            CName1 += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
+                            symbolIds += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
                         }
                         // The trailing commas are cut off only when there is at least one column.
-                        // With no rows, CName1 is "" and Substring(0, -1) throws.
+                        // With no rows, symbolIds is "" and Substring(0, -1) throws.
                         if (!string.IsNullOrEmpty(Header_Name) && !string.IsNullOrEmpty(position) && !String.IsNullOrEmpty(width))
                         {
                             position = position.Substring(0, position.Length - 1);
                             Header_Name = Header_Name.Substring(0, Header_Name.Length - 1);
                             width = width.Substring(0, width.Length - 1);
-                            CName1 = CName1.Substring(0, CName1.Length - 1);
+                            symbolIds = symbolIds.Substring(0, symbolIds.Length - 1);
 
                             string query = " DECLARE @WatchList_id int=0; "
                                        + "SELECT @WatchList_id=Watchlist FROM WatchList_Master WHERE WatchList_name='" + SqlText(MYFormName) + "' AND USER_ID='" + objMainForm.userId + "'; update WatchList_Master set isopen='1' WHERE WatchList_name='" + SqlText(MYFormName) + "' AND USER_ID='" + objMainForm.userId + "';\r\n"
@@ -841,12 +836,12 @@ namespace Exchange
                                        + "                                    BEGIN\r\n"
                                        + "                                            IF EXISTS(SELECT 1 FROM workspace WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "')\r\n"
                                        + "                                            BEGIN\r\n"
-                                       + "                                                UPDATE workspace SET symbol_name='" + CName1 + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
+                                       + "                                                UPDATE workspace SET symbol_name='" + symbolIds + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
                                        + "                                            END\r\n"
                                        + "                                            ELSE\r\n"
                                        + "                                            BEGIN\r\n"
                                        + "                                                INSERT INTO workspace (symbol_name,Symbol_Width,Symbol_Position,header_name,WatchList_ID,Created_By,Created_On,W_Visible,W_Header,W_Left,W_Top,W_Width,W_Height)\r\n"
-                                       + "                                                    VALUES ('" + CName1 + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
+                                       + "                                                    VALUES ('" + symbolIds + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
                                        + "                                            END\r\n"
                                        + "                                    END ";
                             query += "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WatchList_id)\r\n" +
@@ -859,13 +854,13 @@ namespace Exchange
                             // The symbol list is rebuilt by delete and re-insert. Each symbol gets
                             // its position as its display order.
                             query += "Delete from User_Onlinedata where WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';";
-                            CName = CName1.Split(',');
+                            CName = symbolIds.Split(',');
 
                             if (CName.Length > 0)
                             {
-                                for (int i2 = 0; i2 < CName.Length; i2++)
+                                for (int showOrder = 0; showOrder < CName.Length; showOrder++)
                                 {
-                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[i2] + "','" + (i2).ToString() + "');";
+                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[showOrder] + "','" + showOrder.ToString() + "');";
                                 }
                             }
                             objDataClass.ExecuteInsertQuery("", null, query);
@@ -909,7 +904,7 @@ namespace Exchange
             try
             {
                 string[] CName;
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -940,13 +935,13 @@ namespace Exchange
                             var Commodity = activeGrid1.Items[j].Text;
                             if (!string.IsNullOrEmpty(symbol_name) && !string.IsNullOrEmpty(Commodity))
                             {
-                                CName1 += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
+                                symbolIds += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
                             }
                             else
                             {
                                 // A "0" entry stands for a blank row. On reload, Show_order gaps
                                 // are filled with blank rows again.
-                                CName1 += "0" + ",";
+                                symbolIds += "0" + ",";
                             }
                         }
                         if (!string.IsNullOrEmpty(Header_Name) && !string.IsNullOrEmpty(position) && !String.IsNullOrEmpty(width))
@@ -954,7 +949,7 @@ namespace Exchange
                             position = position.Substring(0, position.Length - 1);
                             Header_Name = Header_Name.Substring(0, Header_Name.Length - 1);
                             width = width.Substring(0, width.Length - 1);
-                            CName1 = CName1.Substring(0, CName1.Length - 1);
+                            symbolIds = symbolIds.Substring(0, symbolIds.Length - 1);
                             
                             // This batch does not set isopen, unlike SaveWorkSpace.
                             string query = " DECLARE @WatchList_id int=0; "
@@ -963,12 +958,12 @@ namespace Exchange
                                        + "                                    BEGIN\r\n"
                                        + "                                            IF EXISTS(SELECT 1 FROM workspace WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "')\r\n"
                                        + "                                            BEGIN\r\n"
-                                       + "                                                UPDATE workspace SET symbol_name='" + CName1 + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
+                                       + "                                                UPDATE workspace SET symbol_name='" + symbolIds + "',W_Visible='Yes',W_Header='" + (ControlBox ? "No" : "Yes") + "',W_Left='" + this.Left.ToString() + "',W_Top='" + this.Top.ToString() + "',W_Width='" + this.Width.ToString() + "',W_Height='" + this.Height.ToString() + "',Symbol_Width='" + width + "',Symbol_Position='" + position + "',Created_On=GETDATE(),header_name='" + Header_Name + "' WHERE WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';\r\n"
                                        + "                                            END\r\n"
                                        + "                                            ELSE\r\n"
                                        + "                                            BEGIN\r\n"
                                        + "                                                INSERT INTO workspace (symbol_name,Symbol_Width,Symbol_Position,header_name,WatchList_ID,Created_By,Created_On,W_Visible,W_Header,W_Left,W_Top,W_Width,W_Height)\r\n"
-                                       + "                                                    VALUES ('" + CName1 + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
+                                       + "                                                    VALUES ('" + symbolIds + "','" + width + "','" + position + "','" + Header_Name + "',@WatchList_id,'" + objMainForm.userId + "',GETDATE(),'Yes','" + (ControlBox ? "No" : "Yes") + "','" + this.Left.ToString() + "','" + this.Top.ToString() + "','" + this.Width.ToString() + "','" + this.Height.ToString() + "');\r\n"
                                        + "                                            END\r\n"
                                        + "                                    END ";
                             query += "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WatchList_id)\r\n" +
@@ -979,13 +974,13 @@ namespace Exchange
                                 "  UPDATE font_master SET FontBold='" + (objMainForm.dtWatchList.Rows[i]["FontBold"].ToString() == "Yes" ? "1" : "0") + "',FontSize='" + (objMainForm.dtWatchList.Rows[i]["FontSize"].ToString()) + "',FontName='" + SqlText(objMainForm.dtWatchList.Rows[i]["FontName"].ToString()) + "' WHERE WatchList_ID=@WatchList_id ";
 
                             query += "Delete from User_Onlinedata where WatchList_ID=@WatchList_id AND Created_By='" + objMainForm.userId + "';";
-                            CName = CName1.Split(',');
+                            CName = symbolIds.Split(',');
                             
                             if (CName.Length > 0)
                             {
-                                for (int i2 = 0; i2 < CName.Length; i2++)
+                                for (int showOrder = 0; showOrder < CName.Length; showOrder++)
                                 {
-                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[i2] + "','" + (i2).ToString() + "');";
+                                    query += "Insert into User_Onlinedata values(@WatchList_id,'" + objMainForm.userId + "','" + CName[showOrder] + "','" + showOrder.ToString() + "');";
                                 }
                             }
                             objDataClass.ExecuteInsertQuery("", null, query);
@@ -1026,7 +1021,7 @@ namespace Exchange
         {
             try
             {
-                string CName1 = "";
+                string symbolIds = "";
                 string width = "";
                 string position = "";
                 string Header_Name = "";
@@ -1046,7 +1041,7 @@ namespace Exchange
                         for (int j = 0; j < activeGrid1.Items.Count; j++)
                         {
                             var symbol_name = activeGrid1.Items[j].Name;
-                            CName1 += symbol_name.Substring(3, symbol_name.Length - 3) + ",";
+                            symbolIds += symbol_name.Substring(3, symbol_name.Length - 3) + ",";
                             objMainForm.RemoveGroup(symbol_name.Substring(3, symbol_name.Length - 3));
                         }
                     }
@@ -1172,10 +1167,10 @@ namespace Exchange
                             f.objMainForm = (MainForm)this.MdiParent;
 
                             DataTable dt = new DataTable();
-                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3).ToString();                    
+                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3);                    
                             objDataClass.ExecuteSelectQueryWithDataTable("", null, "select Symbol_name,Expire from symbol_master where symbol_id='" + SqlText(symbols) + "'", out dt);
                             f.Text = "Pivot Point " + activeGrid1.SelectedItems[0].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
-                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             // The pivot dialog needs the Close, PD_High and PD_LOW cells. Their
                             // names must match the grid column names exactly, case included.
                             ActiveRow.ActiveCell ClosePrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_Close"];
@@ -1298,7 +1293,7 @@ namespace Exchange
                         {
                             if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == MYFormName)
                             {
-                                objMainForm.dtWatchList.Rows[i]["FontName"] = dlgFont.Font.Name.ToString();
+                                objMainForm.dtWatchList.Rows[i]["FontName"] = dlgFont.Font.Name;
                                 if (dlgFont.Font.Bold == true)
                                 {
                                     objMainForm.dtWatchList.Rows[i]["FontBold"] = "Yes";
@@ -1318,9 +1313,9 @@ namespace Exchange
                                 "IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WHATCLIST)\r\n" +
                                 "BEGIN\r\n" +
                                 "INSERT INTO font_master(FontBold,FontSize,FontName,WatchList_ID,Create_By) \r\n" +
-                                "VALUES('" + (dlgFont.Font.Bold.ToString()) + "','" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "','" + SqlText(dlgFont.Font.Name.ToString()) + "',@WHATCLIST,'" + objMainForm.userId + "')" +
+                                "VALUES('" + (dlgFont.Font.Bold.ToString()) + "','" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "','" + SqlText(dlgFont.Font.Name) + "',@WHATCLIST,'" + objMainForm.userId + "')" +
                                 "  END ELSE" +
-                                "  UPDATE font_master SET FontBold='" + (dlgFont.Font.Bold.ToString()) + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "',FontName='" + SqlText(dlgFont.Font.Name.ToString()) + "' WHERE WatchList_ID=@WHATCLIST ";
+                                "  UPDATE font_master SET FontBold='" + (dlgFont.Font.Bold.ToString()) + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(dlgFont.Font.Size)) + "',FontName='" + SqlText(dlgFont.Font.Name) + "' WHERE WatchList_ID=@WHATCLIST ";
 
                                 objDataClass.ExecuteInsertQuery("", null, query); break;
                             }
@@ -1409,7 +1404,7 @@ namespace Exchange
                             {
                                 // The connection string is passed on the command line with spaces
                                 // replaced by "##", so it stays a single argument.
-                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3).ToString() 
+                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3) 
                                     + " " + reptdata.ConnectionString().Replace(" ", "##") + " " + objMainForm.ClientServerIpAddress);
                                 
                             }
@@ -1466,20 +1461,20 @@ namespace Exchange
                                 if (frm.Name == "frmQueueTrack")
                                 {
                                     ((frmQueueTrack)frm).ItemName = activeGrid1.SelectedItems[0].Text;
-                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                                     ((frmQueueTrack)frm).objMainForm = (MainForm)this.MdiParent;
                                     ((frmQueueTrack)frm).ChangeItemValuesInQueueTrack();
                                     frm.Focus();
                                     // Re-parents the existing queue-track window into the main
                                     // form so it stays inside it.
-                                    MainForm.SetParent((int)((frmQueueTrack)frm).Handle, (int)objMainForm.Handle);
+                                    MainForm.SetParent((int)frm.Handle, (int)objMainForm.Handle);
                                     return;
                                 }
                             }
                             frmQueueTrack ftrack = new frmQueueTrack();
                             ftrack.ItemName = activeGrid1.SelectedItems[0].Text;
                             objMainForm.dtQueueTrack.Clear();
-                            ftrack.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            ftrack.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             ftrack.objMainForm = (MainForm)this.MdiParent;
                             ftrack.Show();
                             MainForm.SetParent((int)ftrack.Handle, (int)objMainForm.Handle);
@@ -1499,9 +1494,9 @@ namespace Exchange
                             {
                                 b = 1;
                                 ((frmAlert)frm).objMainform = objMainForm;
-                                ((frmAlert)frm).MdiParent = (Form)objMainForm;
+                                frm.MdiParent = objMainForm;
                                 ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                                ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                                ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                                 frm.Focus();
                                 break;
                             }
@@ -1510,9 +1505,9 @@ namespace Exchange
                         {
                             frmAlert alert = new frmAlert();
                             alert.objMainform = objMainForm;
-                            alert.MdiParent = (Form)objMainForm;
+                            alert.MdiParent = objMainForm;
                             alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                            alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                            alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                             objAddAlert.objWatchList = this;
                             alert.Show();
                         }
@@ -1636,8 +1631,7 @@ namespace Exchange
         {
             try
             {
-                string Str = e.Item.ToString();
-                DoDragDrop(Str, DragDropEffects.Copy | DragDropEffects.Move);
+                DoDragDrop(e.Item.ToString(), DragDropEffects.Copy | DragDropEffects.Move);
             }
             catch (Exception ex)
             {
@@ -1669,10 +1663,10 @@ namespace Exchange
             {
                 // Hiding the control box can change the window height, so the height is saved
                 // first and restored afterwards.
-                int savedHeight1 = this.Height;
+                int savedHeight = this.Height;
                 this.Text = "";
                 this.ControlBox = false;
-                this.Height = savedHeight1;
+                this.Height = savedHeight;
             }
         }
 
@@ -1784,8 +1778,7 @@ namespace Exchange
                     e.Cancel = true;
                     HeaderMenu.Items.Clear();
 
-                    ColumnHeader[] arrColumnHeader = new ColumnHeader[activeGrid1.Columns.Count];
-                    arrColumnHeader = GetOrderedHeaders(activeGrid1);
+                    ColumnHeader[] arrColumnHeader = GetOrderedHeaders(activeGrid1);
                     for (int j = 0; j < arrColumnHeader.Length; j++)
                     {
                         HeaderMenu.Items.Add(arrColumnHeader[j].Text, null, mnuColumnHeaderRight_Click);
@@ -2090,8 +2083,7 @@ namespace Exchange
         {
             try
             {
-                string a = Symbol.Substring(3);
-                objMainForm.RemoveGroup(a);
+                objMainForm.RemoveGroup(Symbol.Substring(3));
                 activeGrid1.RemoveRow(Symbol);
                 if (activeGrid1.Items.Count == 0)
                     InsertBlankRow();
@@ -2165,9 +2157,9 @@ namespace Exchange
                     {
                         b = 1;
                         ((frmAlert)frm).objMainform = objMainForm;
-                        ((frmAlert)frm).MdiParent = (Form)objMainForm;
+                        frm.MdiParent = objMainForm;
                         ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                        ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                        ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                         frm.Focus();
                         break;
                     }
@@ -2176,9 +2168,9 @@ namespace Exchange
                 {
                     frmAlert alert = new frmAlert();
                     alert.objMainform = objMainForm;
-                    alert.MdiParent = (Form)objMainForm;
+                    alert.MdiParent = objMainForm;
                     alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                    alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+                    alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
                     alert.Show();
                 }
             }
@@ -2237,15 +2229,15 @@ namespace Exchange
                         {
                             // Each cell is disposed when this using block ends, and the block is
                             // entered for every cell of the row.
-                            using (ActiveRow.ActiveCell cell1 = (ActiveRow.ActiveCell)subitem)
+                            using (ActiveRow.ActiveCell cell = (ActiveRow.ActiveCell)subitem)
                             {
-                                if (cell1.Name.Contains("Symbol"))
+                                if (cell.Name.Contains("Symbol"))
                                 {
-                                    Symbol = Symbol + cell1.Text + " ";
+                                    Symbol = Symbol + cell.Text + " ";
                                 }
-                                else if (cell1.Name.Contains("Expire"))
+                                else if (cell.Name.Contains("Expire"))
                                 {
-                                    Symbol = Symbol + cell1.Text + " ";
+                                    Symbol = Symbol + cell.Text + " ";
                                     break;
                                 }
                             }
@@ -2525,7 +2517,7 @@ namespace Exchange
                 {
                     this.Invoke(new Action(() =>
                     {
-                        using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0].ToString() + "_" + res[1].ToString()))
+                        using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
                         {
                             if (cell != null)
                             {
@@ -2537,7 +2529,7 @@ namespace Exchange
                 }
                 else
                 {
-                    using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0].ToString() + "_" + res[1].ToString()))
+                    using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
                     {
                         if (cell != null)
                         {
