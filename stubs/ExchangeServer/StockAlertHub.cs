@@ -1,4 +1,4 @@
-// Stands in for the exchange's SignalR hub "StockAlertHub" (MainForm.8.cs ConnectToServer) and its
+// Stands in for the exchange's SignalR hub "StockAlertHub" (MainForm.ConnectToServer.cs) and its
 // live feed, on the SignalR server replacement in stubs/. It serves http://+:<hub-port>/ (a plain
 // GET answers 200 for CheckInternetConnection's probe), the hub under /signalr. Lines of standard
 // input or of the --ticks file: "symbolId,header,value" (a tick; the header as in Header_Master, or
