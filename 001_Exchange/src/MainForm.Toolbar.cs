@@ -21,7 +21,7 @@ namespace Exchange
                 {
                     return;
                 }
-                if (((Form)ActiveMdiChild).Name == "frmWatchList")
+                if (ActiveMdiChild.Name == "frmWatchList")
                 {
                     // The default button is No, so pressing Enter by accident keeps the watch
                     // list.
@@ -46,7 +46,7 @@ namespace Exchange
                             break;
                         }
                     }
-                    ((frmWatchList)ActiveMdiChild).DelWatchList = true;
+                    frm.DelWatchList = true;
                     ActiveMdiChild.Close();
                 }
 
@@ -524,12 +524,12 @@ namespace Exchange
                         // the frame, and the form would otherwise grow or shrink.
                         var Height = frm.Height;
 
-                        if (!((frmWatchList)frm).ControlBox)
+                        if (!frm.ControlBox)
                         {
                             frm.ControlBox = true;
                             // The title is restored from MYFormName, upper-cased, because the
                             // title was cleared when the header was removed.
-                            frm.Text = ((frmWatchList)frm).MYFormName.ToString().ToUpper();
+                            frm.Text = ((frmWatchList)frm).MYFormName.ToUpper();
 
                             frm.Height = Height;
                             btnRemoveWatchListHeader.Text = "Remove Header";
@@ -693,7 +693,7 @@ namespace Exchange
                 {
                     // A null Tag means this form has no tab yet; this keeps one tab per form and
                     // one FormClosed handler per form.
-                    if (((Form)ActiveMdiChild).Name == "frmWatchList" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmWatchList" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage(((frmWatchList)ActiveMdiChild).MYFormName);
                         tabPage.Tag = ActiveMdiChild;
@@ -708,7 +708,7 @@ namespace Exchange
                         // per close.
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmCalender" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmCalender" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage("Calender");
                         tabPage.Tag = ActiveMdiChild;
@@ -720,7 +720,7 @@ namespace Exchange
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
 
-                    if (((Form)ActiveMdiChild).Name == "frmTechnicalAnalysis" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmTechnicalAnalysis" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage("T.A.");
                         tabPage.Tag = ActiveMdiChild;
@@ -731,7 +731,7 @@ namespace Exchange
                         ActiveMdiChild.Tag = tabPage;
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmNews")
+                    if (ActiveMdiChild.Name == "frmNews")
                     {
                         if (ActiveMdiChild.Tag == null || ActiveMdiChild.Tag == "")
                         {
@@ -745,7 +745,7 @@ namespace Exchange
                             ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                         }
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmAlert")
+                    if (ActiveMdiChild.Name == "frmAlert")
                     {
                         if (ActiveMdiChild.Tag == null || ActiveMdiChild.Tag == "")
                         {
