@@ -80,17 +80,12 @@ namespace Exchange
         {
             if (menuToolBar.Checked)
             {
-                Point StatusStripLocation;
-                StatusStripLocation = new Point(0, 58);
-
                 toolBarIcons.Visible = true;
                 btnExportToExcel.Visible = true;
                 Clock.Visible = true;
             }
             else
             {
-                Point StatusStripLocation;
-                StatusStripLocation = new Point(0, 28);
                 toolBarIcons.Visible = false;
                 btnExportToExcel.Visible = false;
                 Clock.Visible = false;
