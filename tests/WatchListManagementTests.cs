@@ -145,7 +145,7 @@ namespace Exchange.Tests
                 using (MainForm main = Open(login))
                 {
                     Activate(main, "METALS");
-                    Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "toolStripButton1_Click"), "Yes"));
+                    Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "btnDeletewatchlist_Click"), "Yes"));
                     Activate(main, "ENERGY");
                     Assert.Equal("Are you sure want to delete", Answer(() => Click(main, "Menudelete_Click"), "Yes"));
                     Assert.Empty(Lists(main));

@@ -389,7 +389,7 @@ namespace Exchange
             btnDeletewatchlist.Text = "&Delete WL";
             btnDeletewatchlist.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             btnDeletewatchlist.ToolTipText = "Delete WatchList";
-            btnDeletewatchlist.Click += new System.EventHandler(toolStripButton1_Click);
+            btnDeletewatchlist.Click += new System.EventHandler(btnDeletewatchlist_Click);
             // 
             // toolStripSeparator10
             // 
@@ -427,7 +427,7 @@ namespace Exchange
             btnProperties.Size = new System.Drawing.Size(48, 44);
             btnProperties.Text = "Setting";
             btnProperties.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            btnProperties.Click += new System.EventHandler(toolStripButton3_Click);
+            btnProperties.Click += new System.EventHandler(btnProperties_Click);
             // 
             // toolStripSeparator11
             // 

@@ -1109,7 +1109,7 @@ namespace Exchange
 			frm.objWatchList = (frmWatchList)this.ActiveMdiChild;
 			frm.ShowDialog();
 		}
-		private void toolStripButton3_Click(object sender, EventArgs e)
+		private void btnProperties_Click(object sender, EventArgs e)
 		{
 			frmProperties frm = new frmProperties();
 			frm.MdiParent = this;

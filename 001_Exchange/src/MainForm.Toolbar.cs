@@ -11,7 +11,7 @@ namespace Exchange
 {
     public partial class MainForm : Form
     {
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void btnDeletewatchlist_Click(object sender, EventArgs e)
         {
             try
             {
@@ -55,7 +55,7 @@ namespace Exchange
             {
                 // Any failure in the delete is logged, not shown, so the user gets no message if
                 // the query or the close throws.
-                GenerateLog(ex.ToString(), "toolStripButton1_Click");
+                GenerateLog(ex.ToString(), "btnDeletewatchlist_Click");
             }
         }
 
