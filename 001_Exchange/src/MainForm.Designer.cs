@@ -74,7 +74,7 @@ namespace Exchange
             toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             btnAlert = new System.Windows.Forms.ToolStripButton();
             btnAddChart = new System.Windows.Forms.ToolStripButton();
-            toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            btnExcel = new System.Windows.Forms.ToolStripButton();
             toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             btnClientClient = new System.Windows.Forms.ToolStripButton();
             btnRemoveWatchListHeader = new System.Windows.Forms.ToolStripButton();
@@ -281,7 +281,7 @@ namespace Exchange
             toolBarIcons.BackColor = System.Drawing.Color.White;
             toolBarIcons.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             toolBarIcons.ImageScalingSize = new System.Drawing.Size(20, 20);
-            toolBarIcons.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { BtnLogin, btnLogout, btnReconnect, toolStripSeparator6, btnNewWatchlist, btnSaveWorkspace, btnSetDefault, btnRename, btnDeletewatchlist, toolStripSeparator10, btnVisualSetting, btnWatchlistSetup, btnProperties, toolStripSeparator11, btnRemoteSupport, toolStripLabel2, toolStripLabel3, toolStripLabel1, btnAlert, btnAddChart, toolStripButton2, toolStripSeparator8, btnClientClient, btnRemoveWatchListHeader, btnMaximise, toolStripButton1 });
+            toolBarIcons.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { BtnLogin, btnLogout, btnReconnect, toolStripSeparator6, btnNewWatchlist, btnSaveWorkspace, btnSetDefault, btnRename, btnDeletewatchlist, toolStripSeparator10, btnVisualSetting, btnWatchlistSetup, btnProperties, toolStripSeparator11, btnRemoteSupport, toolStripLabel2, toolStripLabel3, toolStripLabel1, btnAlert, btnAddChart, btnExcel, toolStripSeparator8, btnClientClient, btnRemoveWatchListHeader, btnMaximise, toolStripButton1 });
             toolBarIcons.Location = new System.Drawing.Point(0, 34);
             toolBarIcons.Name = "toolBarIcons";
             toolBarIcons.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -485,17 +485,17 @@ namespace Exchange
             btnAddChart.ToolTipText = "Add Chart";
             btnAddChart.Click += new System.EventHandler(btnAddChart_Click);
             // 
-            // toolStripButton2
+            // btnExcel
             // 
-            toolStripButton2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            toolStripButton2.Font = new System.Drawing.Font("Segoe UI", 7F);
-            toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
-            toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            toolStripButton2.Name = "toolStripButton2";
-            toolStripButton2.Size = new System.Drawing.Size(44, 44);
-            toolStripButton2.Text = "EXCEL";
-            toolStripButton2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            toolStripButton2.Click += new System.EventHandler(toolStripButton2_Click);
+            btnExcel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            btnExcel.Font = new System.Drawing.Font("Segoe UI", 7F);
+            btnExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExcel.Image")));
+            btnExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            btnExcel.Name = "btnExcel";
+            btnExcel.Size = new System.Drawing.Size(44, 44);
+            btnExcel.Text = "EXCEL";
+            btnExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            btnExcel.Click += new System.EventHandler(btnExcel_Click);
             // 
             // toolStripSeparator8
             // 
@@ -1599,7 +1599,7 @@ namespace Exchange
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
         private ToolStripButton btnAlert;
         private ToolStripButton btnAddChart;
-        private ToolStripButton toolStripButton2;
+        private ToolStripButton btnExcel;
         private ToolStripSeparator toolStripSeparator8;
         private ToolTip toolTip1;
         /// <summary>

@@ -853,7 +853,7 @@ namespace Exchange
 			frm.Show();
 		}
 
-		private void toolStripButton2_Click(object sender, EventArgs e)
+		private void btnExcel_Click(object sender, EventArgs e)
 		{
 			try
 			{
