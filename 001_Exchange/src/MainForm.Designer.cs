@@ -47,7 +47,7 @@ namespace Exchange
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle18 = new System.Windows.Forms.DataGridViewCellStyle();
             statusStrip = new System.Windows.Forms.StatusStrip();
             toolStripStatusImage = new System.Windows.Forms.ToolStripStatusLabel();
-            toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            lblExpireOn = new System.Windows.Forms.ToolStripStatusLabel();
             lblConnectedTime = new System.Windows.Forms.ToolStripStatusLabel();
             lblMsg = new System.Windows.Forms.ToolStripStatusLabel();
             lblDisc = new System.Windows.Forms.ToolStripStatusLabel();
@@ -195,7 +195,7 @@ namespace Exchange
             statusStrip.BackColor = System.Drawing.Color.White;
             statusStrip.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             statusStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
-            statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripStatusImage, toolStripStatusLabel1, lblConnectedTime, lblMsg, lblDisc, lblConnected });
+            statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripStatusImage, lblExpireOn, lblConnectedTime, lblMsg, lblDisc, lblConnected });
             statusStrip.Location = new System.Drawing.Point(0, 841);
             statusStrip.Name = "statusStrip";
             statusStrip.Padding = new System.Windows.Forms.Padding(1, 0, 19, 0);
@@ -222,13 +222,13 @@ namespace Exchange
             toolStripStatusImage.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
             toolStripStatusImage.ToolTipText = "Properties      ";
             // 
-            // toolStripStatusLabel1
+            // lblExpireOn
             // 
-            toolStripStatusLabel1.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
-            toolStripStatusLabel1.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
-            toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            toolStripStatusLabel1.Size = new System.Drawing.Size(1232, 28);
-            toolStripStatusLabel1.Spring = true;
+            lblExpireOn.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
+            lblExpireOn.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
+            lblExpireOn.Name = "lblExpireOn";
+            lblExpireOn.Size = new System.Drawing.Size(1232, 28);
+            lblExpireOn.Spring = true;
             // 
             // lblConnectedTime
             // 
@@ -1560,7 +1560,7 @@ namespace Exchange
         /// </summary>
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.StatusStrip statusStrip;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+        private System.Windows.Forms.ToolStripStatusLabel lblExpireOn;
         private System.Windows.Forms.ToolStripStatusLabel lblConnectedTime;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusImage;
         private System.Windows.Forms.ToolStripStatusLabel lblMsg;

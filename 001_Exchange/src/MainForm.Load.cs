@@ -87,7 +87,7 @@ namespace Exchange
                 {
                     ExpireOn = LicenseExpireOn;
                 }
-                toolStripStatusLabel1.Text = "Expire On :-" + ExpireOn;
+                lblExpireOn.Text = "Expire On :-" + ExpireOn;
                 dtExchangeMaster.Columns.Add(new DataColumn("ExchangeId", typeof(int)));
                 dtExchangeMaster.Columns.Add(new DataColumn("ExchangeName", typeof(string)));
                 dtExchangeMaster.Columns.Add(new DataColumn("Curr", typeof(string)));
