@@ -106,7 +106,7 @@ namespace Exchange
             tabForms = new FlatTabControl.FlatTabControl();
             MainMenu = new System.Windows.Forms.MenuStrip();
             MenuFile = new System.Windows.Forms.ToolStripMenuItem();
-            MenuWatchList12 = new System.Windows.Forms.ToolStripMenuItem();
+            MenuFileWatchList = new System.Windows.Forms.ToolStripMenuItem();
             MenuNewWatchList = new System.Windows.Forms.ToolStripMenuItem();
             MenuRename = new System.Windows.Forms.ToolStripMenuItem();
             Menudelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -966,7 +966,7 @@ namespace Exchange
             // MenuFile
             // 
             MenuFile.CheckOnClick = true;
-            MenuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuWatchList12, toolStripSeparator12, MenuSaveWorkspace, menuDeleteAll, toolStripSeparator13, MenuStyle, toolStripSeparator1, loginToolStripMenuItem, reConnectToolStripMenuItem, logOutToolStripMenuItem, setAsDefaultToolStripMenuItem, MenuExit });
+            MenuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuFileWatchList, toolStripSeparator12, MenuSaveWorkspace, menuDeleteAll, toolStripSeparator13, MenuStyle, toolStripSeparator1, loginToolStripMenuItem, reConnectToolStripMenuItem, logOutToolStripMenuItem, setAsDefaultToolStripMenuItem, MenuExit });
             MenuFile.ForeColor = System.Drawing.Color.White;
             MenuFile.Name = "MenuFile";
             MenuFile.ShortcutKeyDisplayString = "Alt+F4";
@@ -974,12 +974,12 @@ namespace Exchange
             MenuFile.Size = new System.Drawing.Size(46, 30);
             MenuFile.Text = "&File";
             // 
-            // MenuWatchList12
+            // MenuFileWatchList
             // 
-            MenuWatchList12.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuNewWatchList, MenuRename, Menudelete });
-            MenuWatchList12.Name = "MenuWatchList12";
-            MenuWatchList12.Size = new System.Drawing.Size(201, 26);
-            MenuWatchList12.Text = "&WatchList";
+            MenuFileWatchList.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuNewWatchList, MenuRename, Menudelete });
+            MenuFileWatchList.Name = "MenuFileWatchList";
+            MenuFileWatchList.Size = new System.Drawing.Size(201, 26);
+            MenuFileWatchList.Text = "&WatchList";
             // 
             // MenuNewWatchList
             // 
@@ -1650,7 +1650,7 @@ namespace Exchange
         /// </summary>
         public MenuStrip MainMenu;
         public ToolStripMenuItem MenuFile;
-        public ToolStripMenuItem MenuWatchList12;
+        public ToolStripMenuItem MenuFileWatchList;
         public ToolStripMenuItem MenuNewWatchList;
         public ToolStripMenuItem MenuRename;
         public ToolStripMenuItem Menudelete;

@@ -199,7 +199,7 @@ namespace Exchange
             {
                 MenuView.Enabled = Flag; MenuTools.Enabled = Flag; MenuReports.Enabled = Flag;
                 MenuWatchList.Enabled = Flag; menuWindow.Enabled = Flag; MenuHelp.Enabled = Flag;
-                MenuWatchList12.Enabled = Flag; menuDeleteAll.Enabled = Flag; btnNewWatchlist.Enabled = Flag;
+                MenuFileWatchList.Enabled = Flag; menuDeleteAll.Enabled = Flag; btnNewWatchlist.Enabled = Flag;
                 btnRename.Enabled = Flag; btnAddChart.Enabled = Flag;
                 btnAlert.Enabled = Flag; btnDeletewatchlist.Enabled = Flag; btnRemoveWatchListHeader.Enabled = Flag;
                 btnClientClient.Enabled = Flag; MenuStyle.Enabled = Flag;
