@@ -594,12 +594,12 @@ namespace Exchange
                 objDataClass.ExecuteSelectQueryWithDataTable("", null, "SELECT WatchList_name,Watchlist from WatchList_Master where (ISNULL(IsDefault,0)=1 or ISNULL(IsOpen,0)=1) AND ISNULL(Is_Mobile,0)=0 AND USER_ID='" + Convert.ToString(userId).Replace("'", "''") + "' ", out defaultWatchList);
                 if (defaultWatchList.Rows.Count > 0)
                 {
-                    for (int i1 = 0; i1 < defaultWatchList.Rows.Count; i1++)
+                    for (int i = 0; i < defaultWatchList.Rows.Count; i++)
                     {
                         // Names are upper-cased. That one string is used as the table key, the
                         // window text and MYFormName, so later lookups must also use the
                         // upper-cased form.
-                        string watchListName = defaultWatchList.Rows[i1]["WatchList_name"].ToString().ToUpper();
+                        string watchListName = defaultWatchList.Rows[i]["WatchList_name"].ToString().ToUpper();
                         // A row is added only when the name is not already in dtWatchList, so the
                         // defaults above fill a new entry once. The quote doubling keeps a name
                         // containing ' from breaking the Select filter.
