@@ -173,9 +173,7 @@ namespace Exchange
 
         public void HandleAlertUpdate(dynamic x)
         {
-            var c = x;
-
-            string AlertNo = c["alert_no"];
+            string AlertNo = x["alert_no"];
 
             // The box is shown on a pool thread so the hub callback is not blocked; both branches
             // behave the same.
@@ -199,9 +197,7 @@ namespace Exchange
 
         public void Handle_LastTickTime(dynamic x)
         {
-            var c = x;
-
-            LastUpdate = DateTime.Now; ;
+            LastUpdate = DateTime.Now;
         }
 
         public async void CloseConnection()
@@ -232,7 +228,6 @@ namespace Exchange
 
         public void HandleReconnect(dynamic x)
         {
-            var c = x;
             Task.Run(() =>
             {
                 ToggleEnable(true);
@@ -241,8 +236,6 @@ namespace Exchange
 
         public void ReceiveDisconnectedMessage(dynamic x)
         {
-            var c = x;
-
             UpdateStatusBar("Disconnected");
         }
 
