@@ -25,7 +25,7 @@ namespace Exchange
         {
             try
             {
-                string company = "DATA Wire V" + App_Version + " [" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss tt")+ "]"+" - Username : "+ Program.UserName;
+                string title = "DATA Wire V" + App_Version + " [" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss tt")+ "]"+" - Username : "+ Program.UserName;
 
 
                 // Invoke marshals to the UI thread and blocks until the clock is updated; it
@@ -39,31 +39,31 @@ namespace Exchange
                 {
                     this.Invoke((Action)(() =>
                     {
-                        this.Text = company;
+                        this.Text = title;
                     }));
                 }
                 else
                 {
-                    this.Text = company;
+                    this.Text = title;
                 }
 
 
                 if (CheckInternetConnection() == true)
                 {
-                    Ping PingIPPBX = new Ping();
+                    Ping serverPing = new Ping();
                     // Ping.Send blocks the calling thread until a reply or its default timeout.
-                    PingReply IPPBXReply = PingIPPBX.Send(ClientServerIpAddress);
+                    PingReply serverReply = serverPing.Send(ClientServerIpAddress);
 
                     if (CallTime.InvokeRequired)
                     {
                         this.CallTime.Invoke((Action)(() =>
                         {
-                            CallTime.Text = " Call Time : " + IPPBXReply.RoundtripTime.ToString();
+                            CallTime.Text = " Call Time : " + serverReply.RoundtripTime.ToString();
                         }));
                     }
                     else
                     {
-                        CallTime.Text = " Call Time : " + IPPBXReply.RoundtripTime.ToString();
+                        CallTime.Text = " Call Time : " + serverReply.RoundtripTime.ToString();
                     }
 
 
