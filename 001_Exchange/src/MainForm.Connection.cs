@@ -84,9 +84,8 @@ namespace Exchange
                     // windows read the new dtOnlineData.
                     FillData(); 
                     {
-                        foreach (var f in MdiChildren)
+                        foreach (Form frm in MdiChildren)
                         {
-                            Form frm = f as Form;
                             // Windows are matched by Name, and the cast to frmWatchList relies on
                             // that name belonging only to that type.
                             if (frm.Name == "frmWatchList")
