@@ -173,7 +173,7 @@ namespace Exchange
 							objMainform = this,
 							Exchange = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
 							MdiParent = this,
-							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString())
+							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
 						};
 						objfrmAddAlert.Show();
 					}
@@ -438,7 +438,7 @@ namespace Exchange
 					{
 						using (DataClass _objDataClass = new DataClass())
 						{
-							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
+							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
 						}
 					}));
 				}
@@ -472,15 +472,15 @@ namespace Exchange
 						if (var.Name == "frmQueueTrack")
 						{
 							((frmQueueTrack)var).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
-							((frmQueueTrack)var).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
-							((frmQueueTrack)var).Focus();
+							((frmQueueTrack)var).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+							var.Focus();
 							return;
 						}
 					}
 					frmQueueTrack objfrmQueueTrack = new frmQueueTrack
 					{
 						ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
-						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString())
+						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
 					};
 					// Clears the shared queue table only when a new window opens, not when an
 					// existing one is reused.
@@ -666,15 +666,15 @@ namespace Exchange
 									// another child shares that caption.
 									if (var.Text == OrderType)
 									{
-										((frmOrders)var)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
+										((frmOrders)var)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
 										((frmOrders)var).PopulateDatagrid();
-										((frmOrders)var).Focus();
+										var.Focus();
 										return;
 									}
 								}
 								frmOrders obj = new frmOrders
 								{
-									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()),
+									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)),
 									OrderType = OrderType,
 									objMainForm = this,
 									MdiParent = this
@@ -771,7 +771,7 @@ namespace Exchange
 
 								// The in-memory row and font_master are updated together, so the
 								// grid and the database agree.
-								dtWatchList.Rows[i]["FontName"] = objFontDilog.Font.Name.ToString();
+								dtWatchList.Rows[i]["FontName"] = objFontDilog.Font.Name;
 								if (objFontDilog.Font.Bold == true)
 								{
 									dtWatchList.Rows[i]["FontBold"] = "Yes";
@@ -791,10 +791,10 @@ namespace Exchange
 									"IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WHATCLIST)\r\n" +
 									"BEGIN\r\n" +
 									"INSERT INTO font_master(FontBold,FontSize,FontName,WatchList_ID,Create_By) \r\n" +
-									"VALUES('" + objFontDilog.Font.Bold.ToString() + "','" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "','" + SqlText(objFontDilog.Font.Name.ToString()) + "',@WHATCLIST,'" + SqlText(this.userId) + "') " +
+									"VALUES('" + objFontDilog.Font.Bold.ToString() + "','" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "','" + SqlText(objFontDilog.Font.Name) + "',@WHATCLIST,'" + SqlText(this.userId) + "') " +
 									" END " +
 									" ELSE " +
-									" UPDATE font_master SET FontBold='" + objFontDilog.Font.Bold.ToString() + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "',FontName='" + SqlText(objFontDilog.Font.Name.ToString()) + "' WHERE WatchList_ID=@WHATCLIST ";
+									" UPDATE font_master SET FontBold='" + objFontDilog.Font.Bold.ToString() + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "',FontName='" + SqlText(objFontDilog.Font.Name) + "' WHERE WatchList_ID=@WHATCLIST ";
 								objDataClass.ExecuteInsertQuery(DataBase.Arab_DB, null, str);
 								break;
 							}
