@@ -782,7 +782,6 @@ namespace Exchange
 								}
 								// Font size is cut to a whole number, so 9.75 is saved as "9".
 								dtWatchList.Rows[i]["FontSize"] = Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size));
-								dtWatchList.Rows[i]["FontSize"] = Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size));
 								// The watchlist id is resolved by name and user. Then font_master
 								// is upserted: inserted when no row exists for that id, updated
 								// otherwise. FontBold holds "True"/"False" here, but "Yes"/"No" in
