@@ -90,12 +90,12 @@ namespace Exchange
 				}
 				if (menuMaximiseAll.Checked == true)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
 
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.Dock = DockStyle.Fill;
+							childForm.Dock = DockStyle.Fill;
 
 						}
 					}
@@ -106,28 +106,28 @@ namespace Exchange
 				// around it.
 				if (btnRemoveWatchListHeader.Text == "D")
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
 
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							int height = var.Height;
-							var.ControlBox = false;
-							var.Height = height;
+							int height = childForm.Height;
+							childForm.ControlBox = false;
+							childForm.Height = height;
 						}
 					}
 				}
 				// Order windows are pinned 170 pixels above the bottom, plus the panel height when
 				// it shows. For example, with Height 900, a 300-high order form and a 200-high
 				// panel, Top = 900 - (300 + 170 + 200) = 230.
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
-					if (var.Name == "frmOrder" || var.Name == "frmDirectOrder")
+					if (childForm.Name == "frmOrder" || childForm.Name == "frmDirectOrder")
 					{
 						if (pnlMsgWindows.Visible)
-							var.Top = this.Height - (var.Height + 170 + pnlMsgWindows.Height);
+							childForm.Top = this.Height - (childForm.Height + 170 + pnlMsgWindows.Height);
 						else
-							var.Top = this.Height - (var.Height + 170);
+							childForm.Top = this.Height - (childForm.Height + 170);
 					}
 				}
 			}
@@ -157,13 +157,13 @@ namespace Exchange
 					// Convert.ToInt32.
 					if (this.ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 							// Only one frmAddAlert is kept. An open one reads its item only in Load,
 							// so it is closed and one is opened for the new item.
-							if (var.Name == "frmAddAlert")
+							if (childForm.Name == "frmAddAlert")
 							{
-								var.Close();
+								childForm.Close();
 								break;
 							}
 						}
@@ -205,15 +205,15 @@ namespace Exchange
 					pnlMsgWindows.Visible = true;
 					// Watchlists get their control box back, and every other child is undocked
 					// before the layout is reapplied.
-					foreach (Form var in MdiChildren)
+					foreach (Form childForm in MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
+							childForm.ControlBox = true;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					if (MenuCascade.Checked == true)
@@ -230,35 +230,35 @@ namespace Exchange
 					}
 					if (menuMaximiseAll.Checked == true)
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								var.Dock = DockStyle.Fill;
+								childForm.Dock = DockStyle.Fill;
 							}
 						}
 					}
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmOrder" || var.Name == "frmDirectOrder")
+						if (childForm.Name == "frmOrder" || childForm.Name == "frmDirectOrder")
 						{
 							if (pnlMsgWindows.Visible)
-								var.Top = this.Height - (var.Height + 170 + pnlMsgWindows.Height);
+								childForm.Top = this.Height - (childForm.Height + 170 + pnlMsgWindows.Height);
 							else
-								var.Top = this.Height - (var.Height + 170);
+								childForm.Top = this.Height - (childForm.Height + 170);
 						}
 					}
 					// Tab 0 is taken to be the message tab.
@@ -397,12 +397,12 @@ namespace Exchange
 						return;
 					// Closing a child while iterating is fine, because MdiChildren returns an
 					// array copy.
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							((frmWatchList)var).DelWatchList = true;
-							var.Close();
+							((frmWatchList)childForm).DelWatchList = true;
+							childForm.Close();
 						}
 					}
 					MenuWatchList.DropDownItems.Clear();
@@ -467,13 +467,13 @@ namespace Exchange
 					return;
 				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems != null && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmQueueTrack")
+						if (childForm.Name == "frmQueueTrack")
 						{
-							((frmQueueTrack)var).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
-							((frmQueueTrack)var).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
-							var.Focus();
+							((frmQueueTrack)childForm).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
+							((frmQueueTrack)childForm).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+							childForm.Focus();
 							return;
 						}
 					}
@@ -659,16 +659,16 @@ namespace Exchange
 							// back to the unfiltered view.
 							if (((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1 && !((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.StartsWith("New"))
 							{
-								foreach (Form var in this.MdiChildren)
+								foreach (Form childForm in this.MdiChildren)
 								{
 									// Order windows are matched on their caption, so each
 									// frmOrders Text must equal its OrderType. The cast throws if
 									// another child shares that caption.
-									if (var.Text == OrderType)
+									if (childForm.Text == OrderType)
 									{
-										((frmOrders)var)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
-										((frmOrders)var).PopulateDatagrid();
-										var.Focus();
+										((frmOrders)childForm)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+										((frmOrders)childForm).PopulateDatagrid();
+										childForm.Focus();
 										return;
 									}
 								}
@@ -702,13 +702,13 @@ namespace Exchange
 				}
 				if (call_all)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Text == OrderType)
+						if (childForm.Text == OrderType)
 						{
-							((frmOrders)var).OrderType = OrderType;
-							((frmOrders)var).PopulateDatagrid();
-							var.Focus();
+							((frmOrders)childForm).OrderType = OrderType;
+							((frmOrders)childForm).PopulateDatagrid();
+							childForm.Focus();
 							return;
 						}
 					}
@@ -905,30 +905,30 @@ namespace Exchange
 				}
 				else
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 
 					this.LayoutMdi(MdiLayout.Cascade);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -956,29 +956,29 @@ namespace Exchange
 				}
 				else
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					this.LayoutMdi(MdiLayout.TileVertical);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -1007,29 +1007,29 @@ namespace Exchange
 				else
 				{
 
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					this.LayoutMdi(MdiLayout.TileHorizontal);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -1129,12 +1129,12 @@ namespace Exchange
 		{
 			try
 			{
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
 
-					if (var.Name == "frmWatchList")
+					if (childForm.Name == "frmWatchList")
 					{
-						var.Dock = DockStyle.Fill;
+						childForm.Dock = DockStyle.Fill;
 
 					}
 				}
@@ -1153,9 +1153,9 @@ namespace Exchange
 		{
 			try
 			{
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
-					var.Close();
+					childForm.Close();
 				}
 
 				MenuMsgWindow.Checked = false;
