@@ -117,9 +117,9 @@ namespace Exchange
                 this.MenuTileHorizontal.Checked = false; this.MenuTileVertical.Checked = false;
                 this.menuMaximiseAll.Checked = false; this.MenuCascade.Checked = false;
             }
-            catch (Exception p)
+            catch (Exception ex)
             {
-                GenerateLog(p.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
 
@@ -227,9 +227,9 @@ namespace Exchange
                     lblDisc.Visible = true;
                 }
             }
-            catch (Exception o)
+            catch (Exception ex)
             {
-                GenerateLog(o.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
         private void UpdateStatusBar(string msg)
@@ -245,9 +245,9 @@ namespace Exchange
                 if (dtMessage.Rows.Count >= 25) { dtMessage.Rows.RemoveAt(24); }
                 dtMessage.Rows.InsertAt(r, 0);
             }
-            catch (Exception g)
+            catch (Exception ex)
             {
-                GenerateLog(g.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
         /// <summary>
@@ -672,9 +672,9 @@ namespace Exchange
                 KeyMDIValue.SetValue("MainMdi_Top", this.Top.ToString());
                 #endregion
             }
-            catch (Exception n)
+            catch (Exception ex)
             {
-                GenerateLog(n.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
     }
