@@ -181,8 +181,7 @@ namespace Exchange
                 }
                 // Every process with this name is killed, so this must stay the last step of
                 // shutdown.
-                Process[] pName = Process.GetProcessesByName("MelsaTix");
-                foreach (Process p in pName)
+                foreach (Process p in Process.GetProcessesByName("MelsaTix"))
                 {
                     p.Kill();
                     p.WaitForExit();
@@ -357,8 +356,7 @@ namespace Exchange
                 {
                     CloseAllConnection();
                 });                
-                Process[] pName = Process.GetProcessesByName("TimeSell");
-                foreach (Process p in pName)
+                foreach (Process p in Process.GetProcessesByName("TimeSell"))
                 {
                     p.Kill();
                     p.WaitForExit();
