@@ -117,7 +117,7 @@ namespace Exchange
                         string[] arr = Header_Position[j].Split(',');
                         // Every check runs even after a match. The keys are distinct, so at most
                         // one column moves per entry.
-                        if (arr[0].ToString().ToLower() == "symbol")
+                        if (arr[0].ToLower() == "symbol")
                         {
                             // SetOrdinal shifts the other columns to make room. Later entries see
                             // the positions the earlier entries produced, so entry order matters
@@ -126,190 +126,190 @@ namespace Exchange
                         }
                         // The key spelling here differs from the column name it moves. It must
                         // match the header text exactly as stored.
-                        if (arr[0].ToString().ToLower() == "lskie")
+                        if (arr[0].ToLower() == "lskie")
                         {
                             dt.Columns["LastSize"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "last")
+                        if (arr[0].ToLower() == "last")
                         {
                             dt.Columns["Last"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "bidsize")
+                        if (arr[0].ToLower() == "bidsize")
                         {
                             dt.Columns["BidSize"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "bid")
+                        if (arr[0].ToLower() == "bid")
                         {
                             dt.Columns["Bid"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "ask")
+                        if (arr[0].ToLower() == "ask")
                         {
                             dt.Columns["Ask"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "asksize")
+                        if (arr[0].ToLower() == "asksize")
                         {
                             dt.Columns["AskSize"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "high")
+                        if (arr[0].ToLower() == "high")
                         {
                             dt.Columns["High"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "low")
+                        if (arr[0].ToLower() == "low")
                         {
                             dt.Columns["Low"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "open")
+                        if (arr[0].ToLower() == "open")
                         {
                             dt.Columns["Open"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "netchange")
+                        if (arr[0].ToLower() == "netchange")
                         {
                             dt.Columns["NetChange"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "settlement")
+                        if (arr[0].ToLower() == "settlement")
                         {
                             dt.Columns["Settlement"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "volume")
+                        if (arr[0].ToLower() == "volume")
                         {
                             dt.Columns["Volume"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // The key "perchange" moves the column "PercChange". The spellings differ
                         // and both must stay as they are.
-                        if (arr[0].ToString().ToLower() == "perchange")
+                        if (arr[0].ToLower() == "perchange")
                         {
                             dt.Columns["PercChange"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // The key "openint" is the short header text for the "OpenInterest"
                         // column.
-                        if (arr[0].ToString().ToLower() == "openint")
+                        if (arr[0].ToLower() == "openint")
                         {
                             dt.Columns["OpenInterest"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "prevsettlement")
+                        if (arr[0].ToLower() == "prevsettlement")
                         {
                             dt.Columns["PrevSettlement"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "prevhigh")
+                        if (arr[0].ToLower() == "prevhigh")
                         {
                             dt.Columns["PrevHigh"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "prevlow")
+                        if (arr[0].ToLower() == "prevlow")
                         {
                             dt.Columns["PrevLow"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "ltq")
+                        if (arr[0].ToLower() == "ltq")
                         {
                             dt.Columns["Ltq"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "trade")
+                        if (arr[0].ToLower() == "trade")
                         {
                             dt.Columns["Trade"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "ltt")
+                        if (arr[0].ToLower() == "ltt")
                         {
                             dt.Columns["Ltt"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "tradetime")
+                        if (arr[0].ToLower() == "tradetime")
                         {
                             dt.Columns["TradeTime"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "close")
+                        if (arr[0].ToLower() == "close")
                         {
                             dt.Columns["Close"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "commodity")
+                        if (arr[0].ToLower() == "commodity")
                         {
                             dt.Columns["Commodity"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "expire")
+                        if (arr[0].ToLower() == "expire")
                         {
                             dt.Columns["Expire"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "strike")
+                        if (arr[0].ToLower() == "strike")
                         {
                             dt.Columns["Strike"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "pdt")
+                        if (arr[0].ToLower() == "pdt")
                         {
                             dt.Columns["PDT"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "putcall")
+                        if (arr[0].ToLower() == "putcall")
                         {
                             dt.Columns["PutCall"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // Dotted keys are compared after ToLower, so the stored header text must
                         // keep its dots to match.
-                        if (arr[0].ToString().ToLower() == "pre.settlement")
+                        if (arr[0].ToLower() == "pre.settlement")
                         {
                             dt.Columns["Pre.Settlement"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "pre.high")
+                        if (arr[0].ToLower() == "pre.high")
                         {
                             dt.Columns["Pre.High"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "pre.low")
+                        if (arr[0].ToLower() == "pre.low")
                         {
                             dt.Columns["Pre.Low"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "irr")
+                        if (arr[0].ToLower() == "irr")
                         {
                             dt.Columns["Irr"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "settlementmethod")
+                        if (arr[0].ToLower() == "settlementmethod")
                         {
                             dt.Columns["SettlementMethod"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "notes")
+                        if (arr[0].ToLower() == "notes")
                         {
                             dt.Columns["Notes"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "open.interestchg")
+                        if (arr[0].ToLower() == "open.interestchg")
                         {
                             dt.Columns["Open.InterestChg"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // The parentheses are literal here because this is a string compare, not a
                         // pattern.
-                        if (arr[0].ToString().ToLower() == "volume(oi)")
+                        if (arr[0].ToLower() == "volume(oi)")
                         {
                             dt.Columns["Volume(OI)"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "est.cash.menu")
+                        if (arr[0].ToLower() == "est.cash.menu")
                         {
                             dt.Columns["Est.Cash.Menu"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "est.carry")
+                        if (arr[0].ToLower() == "est.carry")
                         {
                             dt.Columns["Est.Carry"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // The key is fully dotted but the column name has a space before "Value".
                         // Both spellings must stay in step with the data.
-                        if (arr[0].ToString().ToLower() == "est.fair.value")
+                        if (arr[0].ToLower() == "est.fair.value")
                         {
                             dt.Columns["Est.Fair Value"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "est.fair.value.chg")
+                        if (arr[0].ToLower() == "est.fair.value.chg")
                         {
                             dt.Columns["Est.Fair.ValueChg"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "basis")
+                        if (arr[0].ToLower() == "basis")
                         {
                             dt.Columns["Basis"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
                         // The key has no slash, but the column name "Bid/Ask.Spread" does.
-                        if (arr[0].ToString().ToLower() == "bidask.spread")
+                        if (arr[0].ToLower() == "bidask.spread")
                         {
                             dt.Columns["Bid/Ask.Spread"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "exchrate")
+                        if (arr[0].ToLower() == "exchrate")
                         {
                             dt.Columns["ExchRate"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "noof.days")
+                        if (arr[0].ToLower() == "noof.days")
                         {
                             dt.Columns["Noof.Days"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
-                        if (arr[0].ToString().ToLower() == "exchange")
+                        if (arr[0].ToLower() == "exchange")
                         {
                             dt.Columns["Exchange"].SetOrdinal(Convert.ToInt32(arr[1]));
                         }
