@@ -74,7 +74,7 @@ namespace Exchange
                         // Only the part before the first space is parsed, so "25/03/2024 00:00:00"
                         // becomes 25 March 2024. Any other shape throws, and the catch then
                         // returns the original unsorted rows.
-                        Dt.Rows[i]["NewExpire"] = DateTime.ParseExact(Dt.Rows[i]["Expire"].ToString().Split(' ')[0], "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture); ;
+                        Dt.Rows[i]["NewExpire"] = DateTime.ParseExact(Dt.Rows[i]["Expire"].ToString().Split(' ')[0], "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     }                    
                 }
                 // Drops the marker rows, which still have NewExpire null, before the sort.
