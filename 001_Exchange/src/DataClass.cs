@@ -31,7 +31,7 @@ namespace Exchange
         {
             if (ctrl.GetType() == typeof(MyTextBox))
             {
-                if (((MyTextBox)ctrl).Text.Trim().ToString() == "")
+                if (((MyTextBox)ctrl).Text.Trim() == "")
                 {
                     DisplayMessage(((MyTextBox)ctrl).Tag?.ToString() + " can't be left blank");
                     if (focus)
@@ -157,16 +157,16 @@ namespace Exchange
             {
                 return decimal.TryParse(Value, out decimal d) ? d : decimal.Zero;
             }
-            string str1 = "";
-            string str2 = Value.Substring(Value.IndexOf(".") + 1);
-            for (int i = str2.Length; i > 0; i--)
+            string trimmedFraction = "";
+            string fraction = Value.Substring(Value.IndexOf(".") + 1);
+            for (int i = fraction.Length; i > 0; i--)
             {
-                if (str1 != "" || !(str2.Substring(i - 1, 1) == "0"))
+                if (trimmedFraction != "" || !(fraction.Substring(i - 1, 1) == "0"))
                 {
-                    str1 = str2.Substring(i - 1, 1) + str1;
+                    trimmedFraction = fraction.Substring(i - 1, 1) + trimmedFraction;
                 }
             }
-            Value = !(str1 != "") ? Value.Substring(0, Value.IndexOf(".")) : Value.Substring(0, Value.IndexOf(".") + 1) + str1;
+            Value = !(trimmedFraction != "") ? Value.Substring(0, Value.IndexOf(".")) : Value.Substring(0, Value.IndexOf(".") + 1) + trimmedFraction;
             return decimal.TryParse(Value, out decimal result) ? result : decimal.Zero;
         }
 
