@@ -90,12 +90,12 @@ namespace Exchange
 				}
 				if (menuMaximiseAll.Checked == true)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
 
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.Dock = DockStyle.Fill;
+							childForm.Dock = DockStyle.Fill;
 
 						}
 					}
@@ -106,28 +106,28 @@ namespace Exchange
 				// around it.
 				if (btnRemoveWatchListHeader.Text == "D")
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
 
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							int height = var.Height;
-							var.ControlBox = false;
-							var.Height = height;
+							int height = childForm.Height;
+							childForm.ControlBox = false;
+							childForm.Height = height;
 						}
 					}
 				}
 				// Order windows are pinned 170 pixels above the bottom, plus the panel height when
 				// it shows. For example, with Height 900, a 300-high order form and a 200-high
 				// panel, Top = 900 - (300 + 170 + 200) = 230.
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
-					if (var.Name == "frmOrder" || var.Name == "frmDirectOrder")
+					if (childForm.Name == "frmOrder" || childForm.Name == "frmDirectOrder")
 					{
 						if (pnlMsgWindows.Visible)
-							var.Top = this.Height - (var.Height + 170 + pnlMsgWindows.Height);
+							childForm.Top = this.Height - (childForm.Height + 170 + pnlMsgWindows.Height);
 						else
-							var.Top = this.Height - (var.Height + 170);
+							childForm.Top = this.Height - (childForm.Height + 170);
 					}
 				}
 			}
@@ -157,13 +157,13 @@ namespace Exchange
 					// Convert.ToInt32.
 					if (this.ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 							// Only one frmAddAlert is kept. An open one reads its item only in Load,
 							// so it is closed and one is opened for the new item.
-							if (var.Name == "frmAddAlert")
+							if (childForm.Name == "frmAddAlert")
 							{
-								var.Close();
+								childForm.Close();
 								break;
 							}
 						}
@@ -173,7 +173,7 @@ namespace Exchange
 							objMainform = this,
 							Exchange = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
 							MdiParent = this,
-							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString())
+							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
 						};
 						objfrmAddAlert.Show();
 					}
@@ -205,15 +205,15 @@ namespace Exchange
 					pnlMsgWindows.Visible = true;
 					// Watchlists get their control box back, and every other child is undocked
 					// before the layout is reapplied.
-					foreach (Form var in MdiChildren)
+					foreach (Form childForm in MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
+							childForm.ControlBox = true;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					if (MenuCascade.Checked == true)
@@ -230,35 +230,35 @@ namespace Exchange
 					}
 					if (menuMaximiseAll.Checked == true)
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								var.Dock = DockStyle.Fill;
+								childForm.Dock = DockStyle.Fill;
 							}
 						}
 					}
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmOrder" || var.Name == "frmDirectOrder")
+						if (childForm.Name == "frmOrder" || childForm.Name == "frmDirectOrder")
 						{
 							if (pnlMsgWindows.Visible)
-								var.Top = this.Height - (var.Height + 170 + pnlMsgWindows.Height);
+								childForm.Top = this.Height - (childForm.Height + 170 + pnlMsgWindows.Height);
 							else
-								var.Top = this.Height - (var.Height + 170);
+								childForm.Top = this.Height - (childForm.Height + 170);
 						}
 					}
 					// Tab 0 is taken to be the message tab.
@@ -397,12 +397,12 @@ namespace Exchange
 						return;
 					// Closing a child while iterating is fine, because MdiChildren returns an
 					// array copy.
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							((frmWatchList)var).DelWatchList = true;
-							var.Close();
+							((frmWatchList)childForm).DelWatchList = true;
+							childForm.Close();
 						}
 					}
 					MenuWatchList.DropDownItems.Clear();
@@ -438,7 +438,7 @@ namespace Exchange
 					{
 						using (DataClass _objDataClass = new DataClass())
 						{
-							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
+							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
 						}
 					}));
 				}
@@ -467,20 +467,20 @@ namespace Exchange
 					return;
 				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems != null && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmQueueTrack")
+						if (childForm.Name == "frmQueueTrack")
 						{
-							((frmQueueTrack)var).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
-							((frmQueueTrack)var).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
-							((frmQueueTrack)var).Focus();
+							((frmQueueTrack)childForm).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
+							((frmQueueTrack)childForm).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+							childForm.Focus();
 							return;
 						}
 					}
 					frmQueueTrack objfrmQueueTrack = new frmQueueTrack
 					{
 						ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
-						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString())
+						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
 					};
 					// Clears the shared queue table only when a new window opens, not when an
 					// existing one is reused.
@@ -659,22 +659,22 @@ namespace Exchange
 							// back to the unfiltered view.
 							if (((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1 && !((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.StartsWith("New"))
 							{
-								foreach (Form var in this.MdiChildren)
+								foreach (Form childForm in this.MdiChildren)
 								{
 									// Order windows are matched on their caption, so each
 									// frmOrders Text must equal its OrderType. The cast throws if
 									// another child shares that caption.
-									if (var.Text == OrderType)
+									if (childForm.Text == OrderType)
 									{
-										((frmOrders)var)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString());
-										((frmOrders)var).PopulateDatagrid();
-										((frmOrders)var).Focus();
+										((frmOrders)childForm)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+										((frmOrders)childForm).PopulateDatagrid();
+										childForm.Focus();
 										return;
 									}
 								}
 								frmOrders obj = new frmOrders
 								{
-									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3).ToString()),
+									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)),
 									OrderType = OrderType,
 									objMainForm = this,
 									MdiParent = this
@@ -702,13 +702,13 @@ namespace Exchange
 				}
 				if (call_all)
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Text == OrderType)
+						if (childForm.Text == OrderType)
 						{
-							((frmOrders)var).OrderType = OrderType;
-							((frmOrders)var).PopulateDatagrid();
-							var.Focus();
+							((frmOrders)childForm).OrderType = OrderType;
+							((frmOrders)childForm).PopulateDatagrid();
+							childForm.Focus();
 							return;
 						}
 					}
@@ -771,7 +771,7 @@ namespace Exchange
 
 								// The in-memory row and font_master are updated together, so the
 								// grid and the database agree.
-								dtWatchList.Rows[i]["FontName"] = objFontDilog.Font.Name.ToString();
+								dtWatchList.Rows[i]["FontName"] = objFontDilog.Font.Name;
 								if (objFontDilog.Font.Bold == true)
 								{
 									dtWatchList.Rows[i]["FontBold"] = "Yes";
@@ -782,7 +782,6 @@ namespace Exchange
 								}
 								// Font size is cut to a whole number, so 9.75 is saved as "9".
 								dtWatchList.Rows[i]["FontSize"] = Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size));
-								dtWatchList.Rows[i]["FontSize"] = Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size));
 								// The watchlist id is resolved by name and user. Then font_master
 								// is upserted: inserted when no row exists for that id, updated
 								// otherwise. FontBold holds "True"/"False" here, but "Yes"/"No" in
@@ -791,10 +790,10 @@ namespace Exchange
 									"IF NOT EXISTS(SELECT 1 FROM font_master WHERE WatchList_ID=@WHATCLIST)\r\n" +
 									"BEGIN\r\n" +
 									"INSERT INTO font_master(FontBold,FontSize,FontName,WatchList_ID,Create_By) \r\n" +
-									"VALUES('" + objFontDilog.Font.Bold.ToString() + "','" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "','" + SqlText(objFontDilog.Font.Name.ToString()) + "',@WHATCLIST,'" + SqlText(this.userId) + "') " +
+									"VALUES('" + objFontDilog.Font.Bold.ToString() + "','" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "','" + SqlText(objFontDilog.Font.Name) + "',@WHATCLIST,'" + SqlText(this.userId) + "') " +
 									" END " +
 									" ELSE " +
-									" UPDATE font_master SET FontBold='" + objFontDilog.Font.Bold.ToString() + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "',FontName='" + SqlText(objFontDilog.Font.Name.ToString()) + "' WHERE WatchList_ID=@WHATCLIST ";
+									" UPDATE font_master SET FontBold='" + objFontDilog.Font.Bold.ToString() + "',FontSize='" + Convert.ToString((int)Convert.ToDecimal(objFontDilog.Font.Size)) + "',FontName='" + SqlText(objFontDilog.Font.Name) + "' WHERE WatchList_ID=@WHATCLIST ";
 								objDataClass.ExecuteInsertQuery(DataBase.Arab_DB, null, str);
 								break;
 							}
@@ -853,7 +852,7 @@ namespace Exchange
 			frm.Show();
 		}
 
-		private void toolStripButton2_Click(object sender, EventArgs e)
+		private void btnExcel_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -906,30 +905,30 @@ namespace Exchange
 				}
 				else
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 
 					this.LayoutMdi(MdiLayout.Cascade);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -957,29 +956,29 @@ namespace Exchange
 				}
 				else
 				{
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					this.LayoutMdi(MdiLayout.TileVertical);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -1008,29 +1007,29 @@ namespace Exchange
 				else
 				{
 
-					foreach (Form var in this.MdiChildren)
+					foreach (Form childForm in this.MdiChildren)
 					{
-						if (var.Name == "frmWatchList")
+						if (childForm.Name == "frmWatchList")
 						{
-							var.ControlBox = true;
-							var.Dock = DockStyle.None;
+							childForm.ControlBox = true;
+							childForm.Dock = DockStyle.None;
 						}
 						else
 						{
-							var.Dock = DockStyle.None;
+							childForm.Dock = DockStyle.None;
 						}
 					}
 					this.LayoutMdi(MdiLayout.TileHorizontal);
 					if (btnRemoveWatchListHeader.Text == "D")
 					{
-						foreach (Form var in this.MdiChildren)
+						foreach (Form childForm in this.MdiChildren)
 						{
 
-							if (var.Name == "frmWatchList")
+							if (childForm.Name == "frmWatchList")
 							{
-								int height = var.Height;
-								var.ControlBox = false;
-								var.Height = height;
+								int height = childForm.Height;
+								childForm.ControlBox = false;
+								childForm.Height = height;
 							}
 						}
 					}
@@ -1109,7 +1108,7 @@ namespace Exchange
 			frm.objWatchList = (frmWatchList)this.ActiveMdiChild;
 			frm.ShowDialog();
 		}
-		private void toolStripButton3_Click(object sender, EventArgs e)
+		private void btnProperties_Click(object sender, EventArgs e)
 		{
 			frmProperties frm = new frmProperties();
 			frm.MdiParent = this;
@@ -1130,12 +1129,12 @@ namespace Exchange
 		{
 			try
 			{
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
 
-					if (var.Name == "frmWatchList")
+					if (childForm.Name == "frmWatchList")
 					{
-						var.Dock = DockStyle.Fill;
+						childForm.Dock = DockStyle.Fill;
 
 					}
 				}
@@ -1154,9 +1153,9 @@ namespace Exchange
 		{
 			try
 			{
-				foreach (Form var in this.MdiChildren)
+				foreach (Form childForm in this.MdiChildren)
 				{
-					var.Close();
+					childForm.Close();
 				}
 
 				MenuMsgWindow.Checked = false;

@@ -47,7 +47,7 @@ namespace Exchange
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle18 = new System.Windows.Forms.DataGridViewCellStyle();
             statusStrip = new System.Windows.Forms.StatusStrip();
             toolStripStatusImage = new System.Windows.Forms.ToolStripStatusLabel();
-            toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            lblExpireOn = new System.Windows.Forms.ToolStripStatusLabel();
             lblConnectedTime = new System.Windows.Forms.ToolStripStatusLabel();
             lblMsg = new System.Windows.Forms.ToolStripStatusLabel();
             lblDisc = new System.Windows.Forms.ToolStripStatusLabel();
@@ -74,7 +74,7 @@ namespace Exchange
             toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             btnAlert = new System.Windows.Forms.ToolStripButton();
             btnAddChart = new System.Windows.Forms.ToolStripButton();
-            toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            btnExcel = new System.Windows.Forms.ToolStripButton();
             toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             btnClientClient = new System.Windows.Forms.ToolStripButton();
             btnRemoveWatchListHeader = new System.Windows.Forms.ToolStripButton();
@@ -106,7 +106,7 @@ namespace Exchange
             tabForms = new FlatTabControl.FlatTabControl();
             MainMenu = new System.Windows.Forms.MenuStrip();
             MenuFile = new System.Windows.Forms.ToolStripMenuItem();
-            MenuWatchList12 = new System.Windows.Forms.ToolStripMenuItem();
+            MenuFileWatchList = new System.Windows.Forms.ToolStripMenuItem();
             MenuNewWatchList = new System.Windows.Forms.ToolStripMenuItem();
             MenuRename = new System.Windows.Forms.ToolStripMenuItem();
             Menudelete = new System.Windows.Forms.ToolStripMenuItem();
@@ -195,7 +195,7 @@ namespace Exchange
             statusStrip.BackColor = System.Drawing.Color.White;
             statusStrip.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             statusStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
-            statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripStatusImage, toolStripStatusLabel1, lblConnectedTime, lblMsg, lblDisc, lblConnected });
+            statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolStripStatusImage, lblExpireOn, lblConnectedTime, lblMsg, lblDisc, lblConnected });
             statusStrip.Location = new System.Drawing.Point(0, 841);
             statusStrip.Name = "statusStrip";
             statusStrip.Padding = new System.Windows.Forms.Padding(1, 0, 19, 0);
@@ -222,13 +222,13 @@ namespace Exchange
             toolStripStatusImage.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
             toolStripStatusImage.ToolTipText = "Properties      ";
             // 
-            // toolStripStatusLabel1
+            // lblExpireOn
             // 
-            toolStripStatusLabel1.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
-            toolStripStatusLabel1.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
-            toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            toolStripStatusLabel1.Size = new System.Drawing.Size(1232, 28);
-            toolStripStatusLabel1.Spring = true;
+            lblExpireOn.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
+            lblExpireOn.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
+            lblExpireOn.Name = "lblExpireOn";
+            lblExpireOn.Size = new System.Drawing.Size(1232, 28);
+            lblExpireOn.Spring = true;
             // 
             // lblConnectedTime
             // 
@@ -281,7 +281,7 @@ namespace Exchange
             toolBarIcons.BackColor = System.Drawing.Color.White;
             toolBarIcons.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             toolBarIcons.ImageScalingSize = new System.Drawing.Size(20, 20);
-            toolBarIcons.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { BtnLogin, btnLogout, btnReconnect, toolStripSeparator6, btnNewWatchlist, btnSaveWorkspace, btnSetDefault, btnRename, btnDeletewatchlist, toolStripSeparator10, btnVisualSetting, btnWatchlistSetup, btnProperties, toolStripSeparator11, btnRemoteSupport, toolStripLabel2, toolStripLabel3, toolStripLabel1, btnAlert, btnAddChart, toolStripButton2, toolStripSeparator8, btnClientClient, btnRemoveWatchListHeader, btnMaximise, toolStripButton1 });
+            toolBarIcons.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { BtnLogin, btnLogout, btnReconnect, toolStripSeparator6, btnNewWatchlist, btnSaveWorkspace, btnSetDefault, btnRename, btnDeletewatchlist, toolStripSeparator10, btnVisualSetting, btnWatchlistSetup, btnProperties, toolStripSeparator11, btnRemoteSupport, toolStripLabel2, toolStripLabel3, toolStripLabel1, btnAlert, btnAddChart, btnExcel, toolStripSeparator8, btnClientClient, btnRemoveWatchListHeader, btnMaximise, toolStripButton1 });
             toolBarIcons.Location = new System.Drawing.Point(0, 34);
             toolBarIcons.Name = "toolBarIcons";
             toolBarIcons.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -389,7 +389,7 @@ namespace Exchange
             btnDeletewatchlist.Text = "&Delete WL";
             btnDeletewatchlist.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             btnDeletewatchlist.ToolTipText = "Delete WatchList";
-            btnDeletewatchlist.Click += new System.EventHandler(toolStripButton1_Click);
+            btnDeletewatchlist.Click += new System.EventHandler(btnDeletewatchlist_Click);
             // 
             // toolStripSeparator10
             // 
@@ -427,7 +427,7 @@ namespace Exchange
             btnProperties.Size = new System.Drawing.Size(48, 44);
             btnProperties.Text = "Setting";
             btnProperties.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            btnProperties.Click += new System.EventHandler(toolStripButton3_Click);
+            btnProperties.Click += new System.EventHandler(btnProperties_Click);
             // 
             // toolStripSeparator11
             // 
@@ -485,17 +485,17 @@ namespace Exchange
             btnAddChart.ToolTipText = "Add Chart";
             btnAddChart.Click += new System.EventHandler(btnAddChart_Click);
             // 
-            // toolStripButton2
+            // btnExcel
             // 
-            toolStripButton2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            toolStripButton2.Font = new System.Drawing.Font("Segoe UI", 7F);
-            toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
-            toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            toolStripButton2.Name = "toolStripButton2";
-            toolStripButton2.Size = new System.Drawing.Size(44, 44);
-            toolStripButton2.Text = "EXCEL";
-            toolStripButton2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            toolStripButton2.Click += new System.EventHandler(toolStripButton2_Click);
+            btnExcel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            btnExcel.Font = new System.Drawing.Font("Segoe UI", 7F);
+            btnExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExcel.Image")));
+            btnExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
+            btnExcel.Name = "btnExcel";
+            btnExcel.Size = new System.Drawing.Size(44, 44);
+            btnExcel.Text = "EXCEL";
+            btnExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            btnExcel.Click += new System.EventHandler(btnExcel_Click);
             // 
             // toolStripSeparator8
             // 
@@ -966,7 +966,7 @@ namespace Exchange
             // MenuFile
             // 
             MenuFile.CheckOnClick = true;
-            MenuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuWatchList12, toolStripSeparator12, MenuSaveWorkspace, menuDeleteAll, toolStripSeparator13, MenuStyle, toolStripSeparator1, loginToolStripMenuItem, reConnectToolStripMenuItem, logOutToolStripMenuItem, setAsDefaultToolStripMenuItem, MenuExit });
+            MenuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuFileWatchList, toolStripSeparator12, MenuSaveWorkspace, menuDeleteAll, toolStripSeparator13, MenuStyle, toolStripSeparator1, loginToolStripMenuItem, reConnectToolStripMenuItem, logOutToolStripMenuItem, setAsDefaultToolStripMenuItem, MenuExit });
             MenuFile.ForeColor = System.Drawing.Color.White;
             MenuFile.Name = "MenuFile";
             MenuFile.ShortcutKeyDisplayString = "Alt+F4";
@@ -974,12 +974,12 @@ namespace Exchange
             MenuFile.Size = new System.Drawing.Size(46, 30);
             MenuFile.Text = "&File";
             // 
-            // MenuWatchList12
+            // MenuFileWatchList
             // 
-            MenuWatchList12.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuNewWatchList, MenuRename, Menudelete });
-            MenuWatchList12.Name = "MenuWatchList12";
-            MenuWatchList12.Size = new System.Drawing.Size(201, 26);
-            MenuWatchList12.Text = "&WatchList";
+            MenuFileWatchList.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { MenuNewWatchList, MenuRename, Menudelete });
+            MenuFileWatchList.Name = "MenuFileWatchList";
+            MenuFileWatchList.Size = new System.Drawing.Size(201, 26);
+            MenuFileWatchList.Text = "&WatchList";
             // 
             // MenuNewWatchList
             // 
@@ -1560,7 +1560,7 @@ namespace Exchange
         /// </summary>
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.StatusStrip statusStrip;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+        private System.Windows.Forms.ToolStripStatusLabel lblExpireOn;
         private System.Windows.Forms.ToolStripStatusLabel lblConnectedTime;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusImage;
         private System.Windows.Forms.ToolStripStatusLabel lblMsg;
@@ -1599,7 +1599,7 @@ namespace Exchange
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
         private ToolStripButton btnAlert;
         private ToolStripButton btnAddChart;
-        private ToolStripButton toolStripButton2;
+        private ToolStripButton btnExcel;
         private ToolStripSeparator toolStripSeparator8;
         private ToolTip toolTip1;
         /// <summary>
@@ -1650,7 +1650,7 @@ namespace Exchange
         /// </summary>
         public MenuStrip MainMenu;
         public ToolStripMenuItem MenuFile;
-        public ToolStripMenuItem MenuWatchList12;
+        public ToolStripMenuItem MenuFileWatchList;
         public ToolStripMenuItem MenuNewWatchList;
         public ToolStripMenuItem MenuRename;
         public ToolStripMenuItem Menudelete;

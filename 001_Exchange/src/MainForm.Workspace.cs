@@ -117,9 +117,9 @@ namespace Exchange
                 this.MenuTileHorizontal.Checked = false; this.MenuTileVertical.Checked = false;
                 this.menuMaximiseAll.Checked = false; this.MenuCascade.Checked = false;
             }
-            catch (Exception p)
+            catch (Exception ex)
             {
-                GenerateLog(p.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
 
@@ -181,8 +181,7 @@ namespace Exchange
                 }
                 // Every process with this name is killed, so this must stay the last step of
                 // shutdown.
-                Process[] pName = Process.GetProcessesByName("MelsaTix");
-                foreach (Process p in pName)
+                foreach (Process p in Process.GetProcessesByName("MelsaTix"))
                 {
                     p.Kill();
                     p.WaitForExit();
@@ -199,7 +198,7 @@ namespace Exchange
             {
                 MenuView.Enabled = Flag; MenuTools.Enabled = Flag; MenuReports.Enabled = Flag;
                 MenuWatchList.Enabled = Flag; menuWindow.Enabled = Flag; MenuHelp.Enabled = Flag;
-                MenuWatchList12.Enabled = Flag; menuDeleteAll.Enabled = Flag; btnNewWatchlist.Enabled = Flag;
+                MenuFileWatchList.Enabled = Flag; menuDeleteAll.Enabled = Flag; btnNewWatchlist.Enabled = Flag;
                 btnRename.Enabled = Flag; btnAddChart.Enabled = Flag;
                 btnAlert.Enabled = Flag; btnDeletewatchlist.Enabled = Flag; btnRemoveWatchListHeader.Enabled = Flag;
                 btnClientClient.Enabled = Flag; MenuStyle.Enabled = Flag;
@@ -227,9 +226,9 @@ namespace Exchange
                     lblDisc.Visible = true;
                 }
             }
-            catch (Exception o)
+            catch (Exception ex)
             {
-                GenerateLog(o.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
         private void UpdateStatusBar(string msg)
@@ -245,9 +244,9 @@ namespace Exchange
                 if (dtMessage.Rows.Count >= 25) { dtMessage.Rows.RemoveAt(24); }
                 dtMessage.Rows.InsertAt(r, 0);
             }
-            catch (Exception g)
+            catch (Exception ex)
             {
-                GenerateLog(g.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
         /// <summary>
@@ -357,8 +356,7 @@ namespace Exchange
                 {
                     CloseAllConnection();
                 });                
-                Process[] pName = Process.GetProcessesByName("TimeSell");
-                foreach (Process p in pName)
+                foreach (Process p in Process.GetProcessesByName("TimeSell"))
                 {
                     p.Kill();
                     p.WaitForExit();
@@ -672,9 +670,9 @@ namespace Exchange
                 KeyMDIValue.SetValue("MainMdi_Top", this.Top.ToString());
                 #endregion
             }
-            catch (Exception n)
+            catch (Exception ex)
             {
-                GenerateLog(n.ToString(), "MainForm");
+                GenerateLog(ex.ToString(), "MainForm");
             }
         }
     }

@@ -11,7 +11,7 @@ namespace Exchange
 {
     public partial class MainForm : Form
     {
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void btnDeletewatchlist_Click(object sender, EventArgs e)
         {
             try
             {
@@ -21,7 +21,7 @@ namespace Exchange
                 {
                     return;
                 }
-                if (((Form)ActiveMdiChild).Name == "frmWatchList")
+                if (ActiveMdiChild.Name == "frmWatchList")
                 {
                     // The default button is No, so pressing Enter by accident keeps the watch
                     // list.
@@ -46,7 +46,7 @@ namespace Exchange
                             break;
                         }
                     }
-                    ((frmWatchList)ActiveMdiChild).DelWatchList = true;
+                    frm.DelWatchList = true;
                     ActiveMdiChild.Close();
                 }
 
@@ -55,7 +55,7 @@ namespace Exchange
             {
                 // Any failure in the delete is logged, not shown, so the user gets no message if
                 // the query or the close throws.
-                GenerateLog(ex.ToString(), "toolStripButton1_Click");
+                GenerateLog(ex.ToString(), "btnDeletewatchlist_Click");
             }
         }
 
@@ -80,17 +80,12 @@ namespace Exchange
         {
             if (menuToolBar.Checked)
             {
-                Point StatusStripLocation;
-                StatusStripLocation = new Point(0, 58);
-
                 toolBarIcons.Visible = true;
                 btnExportToExcel.Visible = true;
                 Clock.Visible = true;
             }
             else
             {
-                Point StatusStripLocation;
-                StatusStripLocation = new Point(0, 28);
                 toolBarIcons.Visible = false;
                 btnExportToExcel.Visible = false;
                 Clock.Visible = false;
@@ -524,12 +519,12 @@ namespace Exchange
                         // the frame, and the form would otherwise grow or shrink.
                         var Height = frm.Height;
 
-                        if (!((frmWatchList)frm).ControlBox)
+                        if (!frm.ControlBox)
                         {
                             frm.ControlBox = true;
                             // The title is restored from MYFormName, upper-cased, because the
                             // title was cleared when the header was removed.
-                            frm.Text = ((frmWatchList)frm).MYFormName.ToString().ToUpper();
+                            frm.Text = ((frmWatchList)frm).MYFormName.ToUpper();
 
                             frm.Height = Height;
                             btnRemoveWatchListHeader.Text = "Remove Header";
@@ -693,7 +688,7 @@ namespace Exchange
                 {
                     // A null Tag means this form has no tab yet; this keeps one tab per form and
                     // one FormClosed handler per form.
-                    if (((Form)ActiveMdiChild).Name == "frmWatchList" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmWatchList" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage(((frmWatchList)ActiveMdiChild).MYFormName);
                         tabPage.Tag = ActiveMdiChild;
@@ -708,7 +703,7 @@ namespace Exchange
                         // per close.
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmCalender" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmCalender" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage("Calender");
                         tabPage.Tag = ActiveMdiChild;
@@ -720,7 +715,7 @@ namespace Exchange
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
 
-                    if (((Form)ActiveMdiChild).Name == "frmTechnicalAnalysis" && ActiveMdiChild.Tag == null)
+                    if (ActiveMdiChild.Name == "frmTechnicalAnalysis" && ActiveMdiChild.Tag == null)
                     {
                         TabPage tabPage = new TabPage("T.A.");
                         tabPage.Tag = ActiveMdiChild;
@@ -731,7 +726,7 @@ namespace Exchange
                         ActiveMdiChild.Tag = tabPage;
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmNews")
+                    if (ActiveMdiChild.Name == "frmNews")
                     {
                         if (ActiveMdiChild.Tag == null || ActiveMdiChild.Tag == "")
                         {
@@ -745,7 +740,7 @@ namespace Exchange
                             ActiveMdiChild.FormClosed += new FormClosedEventHandler(ActiveMdiChild_FormClosed);
                         }
                     }
-                    if (((Form)ActiveMdiChild).Name == "frmAlert")
+                    if (ActiveMdiChild.Name == "frmAlert")
                     {
                         if (ActiveMdiChild.Tag == null || ActiveMdiChild.Tag == "")
                         {

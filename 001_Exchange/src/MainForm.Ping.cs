@@ -25,7 +25,7 @@ namespace Exchange
         {
             try
             {
-                string company = "DATA Wire V" + App_Version + " [" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss tt")+ "]"+" - Username : "+ Program.UserName;
+                string title = "DATA Wire V" + App_Version + " [" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss tt")+ "]"+" - Username : "+ Program.UserName;
 
 
                 // Invoke marshals to the UI thread and blocks until the clock is updated; it
@@ -39,31 +39,31 @@ namespace Exchange
                 {
                     this.Invoke((Action)(() =>
                     {
-                        this.Text = company;
+                        this.Text = title;
                     }));
                 }
                 else
                 {
-                    this.Text = company;
+                    this.Text = title;
                 }
 
 
                 if (CheckInternetConnection() == true)
                 {
-                    Ping PingIPPBX = new Ping();
+                    Ping serverPing = new Ping();
                     // Ping.Send blocks the calling thread until a reply or its default timeout.
-                    PingReply IPPBXReply = PingIPPBX.Send(ClientServerIpAddress);
+                    PingReply serverReply = serverPing.Send(ClientServerIpAddress);
 
                     if (CallTime.InvokeRequired)
                     {
                         this.CallTime.Invoke((Action)(() =>
                         {
-                            CallTime.Text = " Call Time : " + IPPBXReply.RoundtripTime.ToString();
+                            CallTime.Text = " Call Time : " + serverReply.RoundtripTime.ToString();
                         }));
                     }
                     else
                     {
-                        CallTime.Text = " Call Time : " + IPPBXReply.RoundtripTime.ToString();
+                        CallTime.Text = " Call Time : " + serverReply.RoundtripTime.ToString();
                     }
 
 
@@ -173,9 +173,7 @@ namespace Exchange
 
         public void HandleAlertUpdate(dynamic x)
         {
-            var c = x;
-
-            string AlertNo = c["alert_no"];
+            string AlertNo = x["alert_no"];
 
             // The box is shown on a pool thread so the hub callback is not blocked; both branches
             // behave the same.
@@ -199,9 +197,7 @@ namespace Exchange
 
         public void Handle_LastTickTime(dynamic x)
         {
-            var c = x;
-
-            LastUpdate = DateTime.Now; ;
+            LastUpdate = DateTime.Now;
         }
 
         public async void CloseConnection()
@@ -232,7 +228,6 @@ namespace Exchange
 
         public void HandleReconnect(dynamic x)
         {
-            var c = x;
             Task.Run(() =>
             {
                 ToggleEnable(true);
@@ -241,8 +236,6 @@ namespace Exchange
 
         public void ReceiveDisconnectedMessage(dynamic x)
         {
-            var c = x;
-
             UpdateStatusBar("Disconnected");
         }
 
