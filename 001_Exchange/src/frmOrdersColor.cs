@@ -204,31 +204,31 @@ namespace Exchange
 
             // Each colour cell must hold an integer. An empty or DBNull cell gives an empty
             // string, and Convert.ToInt32 then throws FormatException.
-            btnBuyColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["BuyColor"].ToString());
+            btnBuyColor.Text = objMainForm.dtOrdersSetting.Rows[0]["BuyColor"].ToString();
             btnBuyColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnBuyColor.Text));
             btnBuyColor.ForeColor = btnBuyColor.BackColor;
 
-            btnSellColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["SellColor"].ToString());
+            btnSellColor.Text = objMainForm.dtOrdersSetting.Rows[0]["SellColor"].ToString();
             btnSellColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnSellColor.Text));
             btnSellColor.ForeColor = btnSellColor.BackColor;
 
-            btnBackColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["BackColor"].ToString());
+            btnBackColor.Text = objMainForm.dtOrdersSetting.Rows[0]["BackColor"].ToString();
             btnBackColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnBackColor.Text));
             btnBackColor.ForeColor = btnBackColor.BackColor;
 
-            btnCancelColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["CancelColor"].ToString());
+            btnCancelColor.Text = objMainForm.dtOrdersSetting.Rows[0]["CancelColor"].ToString();
             btnCancelColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnCancelColor.Text));
             btnCancelColor.ForeColor = btnCancelColor.BackColor;
 
-            btnHighlightColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["HighlightColor"].ToString());
+            btnHighlightColor.Text = objMainForm.dtOrdersSetting.Rows[0]["HighlightColor"].ToString();
             btnHighlightColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnHighlightColor.Text));
             btnHighlightColor.ForeColor = btnHighlightColor.BackColor;
 
-            btnGridColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["GridColor"].ToString());
+            btnGridColor.Text = objMainForm.dtOrdersSetting.Rows[0]["GridColor"].ToString();
             btnGridColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnGridColor.Text));
             btnGridColor.ForeColor = btnGridColor.BackColor;
 
-            btnForeColor.Text = Convert.ToString(objMainForm.dtOrdersSetting.Rows[0]["ForeColor"].ToString());
+            btnForeColor.Text = objMainForm.dtOrdersSetting.Rows[0]["ForeColor"].ToString();
             btnForeColor.BackColor = System.Drawing.ColorTranslator.FromWin32(Convert.ToInt32(btnForeColor.Text));
             btnForeColor.ForeColor = btnForeColor.BackColor;
         }
