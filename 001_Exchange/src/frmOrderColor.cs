@@ -95,10 +95,7 @@ namespace Exchange
             }
 		}
 
-		/// <summary>
-		/// Wired to btnBuyForeColor despite its name.
-		/// </summary>
-		private void btnLabelColor_Click(object sender, System.EventArgs e)
+		private void btnBuyForeColor_Click(object sender, System.EventArgs e)
 		{
             if (objColorDialog.ShowDialog() == DialogResult.OK)
             {
@@ -278,7 +275,7 @@ namespace Exchange
             this.btnBuyForeColor.Size = new System.Drawing.Size(53, 22);
             this.btnBuyForeColor.TabIndex = 23;
             this.btnBuyForeColor.UseVisualStyleBackColor = true;
-            this.btnBuyForeColor.Click += new System.EventHandler(this.btnLabelColor_Click);
+            this.btnBuyForeColor.Click += new System.EventHandler(this.btnBuyForeColor_Click);
             // 
             // myLabel2
             // 
