@@ -93,13 +93,13 @@ namespace Exchange
                         // Rows whose name starts with "New" have no id yet and are left out.
                         if (!ar.Name.StartsWith("New"))
                         {
-                            DataRow dr1 = dtItem_Order.NewRow();
+                            DataRow drItem = dtItem_Order.NewRow();
                             // Row names carry a three-character prefix before the numeric id, so
                             // "Itm42" becomes 42. A non-numeric remainder throws, which leaves the
                             // table holding only the rows added so far.
-                            dr1["ItemId"] = Convert.ToInt32(ar.Name.Substring(3).Trim());
-                            dr1["ItemName"] = ar.Text.Trim();
-                            dtItem_Order.Rows.Add(dr1);
+                            drItem["ItemId"] = Convert.ToInt32(ar.Name.Substring(3).Trim());
+                            drItem["ItemName"] = ar.Text.Trim();
+                            dtItem_Order.Rows.Add(drItem);
                         }
                     }
                 }
