@@ -233,7 +233,7 @@ namespace Exchange
                     {
                         if (c is MyLabel)
                         {
-                            ((MyLabel)c).ForeColor = Color.White;
+                            c.ForeColor = Color.White;
                         }
                     }
                 }
@@ -253,7 +253,7 @@ namespace Exchange
                     {
                         if (c is MyLabel)
                         {
-                            ((MyLabel)c).ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
+                            c.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
                         }
                     }
                     rgt.Close();
