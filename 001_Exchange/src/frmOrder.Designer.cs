@@ -263,7 +263,7 @@ namespace Exchange
             this.MyContextMenu.Name = "MyContextMenu";
             this.MyContextMenu.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             this.MyContextMenu.Size = new System.Drawing.Size(115, 28);
-            this.MyContextMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.contextMenuStrip1_ItemClicked);
+            this.MyContextMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.MyContextMenu_ItemClicked);
             // 
             // MenuColor
             // 

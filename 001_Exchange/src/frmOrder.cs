@@ -265,7 +265,7 @@ namespace Exchange
             }
         }
 
-        private void contextMenuStrip1_ItemClicked(System.Object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
+        private void MyContextMenu_ItemClicked(System.Object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
             try
             {
