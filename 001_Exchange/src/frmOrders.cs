@@ -97,14 +97,14 @@ namespace Exchange
                 // Colours are stored as Win32 integers and read back with
                 // ColorTranslator.FromWin32 in LayoutSettings, so both sides must use the same
                 // encoding.
-                dr["BuyColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.LightSkyBlue));
-                dr["SellColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.LightPink));
-                dr["CancelColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.Orange));
-                dr["HighlightColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.Blue));
+                dr["BuyColor"] = ColorTranslator.ToWin32(Color.LightSkyBlue);
+                dr["SellColor"] = ColorTranslator.ToWin32(Color.LightPink);
+                dr["CancelColor"] = ColorTranslator.ToWin32(Color.Orange);
+                dr["HighlightColor"] = ColorTranslator.ToWin32(Color.Blue);
 
-                dr["GridColor"] = Convert.ToInt32(ColorTranslator.ToWin32(System.Drawing.SystemColors.Control));
-                dr["BackColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.White));
-                dr["ForeColor"] = Convert.ToInt32(ColorTranslator.ToWin32(Color.Black));
+                dr["GridColor"] = ColorTranslator.ToWin32(System.Drawing.SystemColors.Control);
+                dr["BackColor"] = ColorTranslator.ToWin32(Color.White);
+                dr["ForeColor"] = ColorTranslator.ToWin32(Color.Black);
                 // This value is overwritten below, so a new settings row starts with ShowGrid
                 // "Yes".
                 dr["ShowGrid"] = "No";
