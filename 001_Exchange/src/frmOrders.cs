@@ -1075,7 +1075,7 @@ namespace Exchange
 
                     // The font is stored, not set directly, and then reapplied through
                     // LayoutSettings so colours and columns stay consistent with the settings row.
-                    objMainForm.dtOrdersSetting.Rows[0]["FontName"] = fd.Font.Name.ToString();
+                    objMainForm.dtOrdersSetting.Rows[0]["FontName"] = fd.Font.Name;
                     objMainForm.dtOrdersSetting.Rows[0]["FontSize"] = (Int32)Convert.ToDecimal(fd.Font.Size);
                     objMainForm.dtOrdersSetting.Rows[0]["FontBold"] = fd.Font.Bold;
                     LayoutSettings();
