@@ -30,18 +30,18 @@ namespace Exchange
         Microsoft.Win32.RegistryKey keyColor;
         Microsoft.Win32.RegistryKey KeyFont;
         Color ColorBuy, ColorSell, ColorEvenRow, ColoroddRow, ColorGrid;
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.ComponentModel.BackgroundWorker bgwSearch;
         private int increment;
         private IDisposable liveSubscription;
 
         public frmTimeSales()
         {
             InitializeComponent();
-            backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
-            backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
-            backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
-            backgroundWorker1.WorkerSupportsCancellation = true;
+            bgwSearch = new System.ComponentModel.BackgroundWorker();
+            bgwSearch.DoWork += new DoWorkEventHandler(bgwSearch_DoWork);
+            bgwSearch.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwSearch_RunWorkerCompleted);
+            bgwSearch.ProgressChanged += new ProgressChangedEventHandler(bgwSearch_ProgressChanged);
+            bgwSearch.WorkerSupportsCancellation = true;
             dt_Timesell.Columns.Add(new DataColumn("DATE", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("TIME", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("LTP", typeof(string)));
@@ -56,16 +56,16 @@ namespace Exchange
         }
 
 
-        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void bgwSearch_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
-        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void bgwSearch_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSearch.Enabled = true;
             pictureBox1.Visible = false;
             btnClose.Text = "Close";
         }
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void bgwSearch_DoWork(object sender, DoWorkEventArgs e)
         {
             SearchTimeAndSell();
         }
@@ -288,11 +288,11 @@ namespace Exchange
                 bind = true;
                 btnSearch.Enabled = false;
                 dgvTimenSales.DataSource = null;
-                if (!backgroundWorker1.IsBusy)
+                if (!bgwSearch.IsBusy)
                 {
                     pictureBox1.Visible = true;
-                    backgroundWorker1.WorkerReportsProgress = true;
-                    backgroundWorker1.RunWorkerAsync();
+                    bgwSearch.WorkerReportsProgress = true;
+                    bgwSearch.RunWorkerAsync();
                     btnClose.Text = "Stop";
                 }
             }
@@ -509,7 +509,7 @@ namespace Exchange
                             itr = 0;
                             if (progress <= 100)
                             {
-                                backgroundWorker1.ReportProgress(progress++);
+                                bgwSearch.ReportProgress(progress++);
                             }
                         }
                     }
@@ -520,7 +520,7 @@ namespace Exchange
                 }
                 if (rowcount > 0)
                 {
-                    backgroundWorker1.ReportProgress(100);
+                    bgwSearch.ReportProgress(100);
                 }
             }
             catch (Exception ex)
@@ -541,7 +541,7 @@ namespace Exchange
                 {
                     bind = false;
                     btnSearch.Enabled = true;
-                    backgroundWorker1.CancelAsync();
+                    bgwSearch.CancelAsync();
                     dgvTimenSales.SuspendLayout();
                     pictureBox1.Visible = false;
                 }
