@@ -25,7 +25,7 @@ namespace Exchange
             this.MenuVisualSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.MenuFont = new System.Windows.Forms.ToolStripMenuItem();
             this.grpTimeSales = new System.Windows.Forms.GroupBox();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picLoading = new System.Windows.Forms.PictureBox();
             this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
@@ -58,7 +58,7 @@ namespace Exchange
             this.dgvTimenSales = new System.Windows.Forms.DataGridView();
             this.MyContextMenu.SuspendLayout();
             this.grpTimeSales.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).BeginInit();
             this.SuspendLayout();
             this.MyContextMenu.ImageScalingSize = new System.Drawing.Size(20, 20);
@@ -76,7 +76,7 @@ namespace Exchange
             this.MenuFont.Size = new System.Drawing.Size(103, 22);
             this.MenuFont.Text = "Font";
             this.grpTimeSales.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.grpTimeSales.Controls.Add(this.pictureBox1);
+            this.grpTimeSales.Controls.Add(this.picLoading);
             this.grpTimeSales.Controls.Add(this.dateTimePicker2);
             this.grpTimeSales.Controls.Add(this.dateTimePicker1);
             this.grpTimeSales.Controls.Add(this.progressBar1);
@@ -108,14 +108,14 @@ namespace Exchange
             this.grpTimeSales.TabIndex = 0;
             this.grpTimeSales.TabStop = false;
             this.grpTimeSales.Enter += new System.EventHandler(this.grpTimeSales_Enter);
-            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-            this.pictureBox1.Location = new System.Drawing.Point(142, 244);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(193, 200);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureBox1.TabIndex = 43;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.Visible = false;
+            this.picLoading.Image = ((System.Drawing.Image)(resources.GetObject("picLoading.Image")));
+            this.picLoading.Location = new System.Drawing.Point(142, 244);
+            this.picLoading.Name = "picLoading";
+            this.picLoading.Size = new System.Drawing.Size(193, 200);
+            this.picLoading.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.picLoading.TabIndex = 43;
+            this.picLoading.TabStop = false;
+            this.picLoading.Visible = false;
             this.dateTimePicker2.CustomFormat = "dd/MM/yyyy";
             this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker2.Location = new System.Drawing.Point(62, 38);
@@ -412,7 +412,7 @@ namespace Exchange
             this.MyContextMenu.ResumeLayout(false);
             this.grpTimeSales.ResumeLayout(false);
             this.grpTimeSales.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picLoading)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvTimenSales)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -451,6 +451,6 @@ namespace Exchange
         private System.Windows.Forms.SaveFileDialog SaveFile;
         private System.Windows.Forms.DateTimePicker dateTimePicker1;
         private System.Windows.Forms.DateTimePicker dateTimePicker2;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picLoading;
     }
 }

@@ -62,7 +62,7 @@ namespace Exchange
         private void bgwSearch_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSearch.Enabled = true;
-            pictureBox1.Visible = false;
+            picLoading.Visible = false;
             btnClose.Text = "Close";
         }
         private void bgwSearch_DoWork(object sender, DoWorkEventArgs e)
@@ -290,7 +290,7 @@ namespace Exchange
                 dgvTimenSales.DataSource = null;
                 if (!bgwSearch.IsBusy)
                 {
-                    pictureBox1.Visible = true;
+                    picLoading.Visible = true;
                     bgwSearch.WorkerReportsProgress = true;
                     bgwSearch.RunWorkerAsync();
                     btnClose.Text = "Stop";
@@ -543,7 +543,7 @@ namespace Exchange
                     btnSearch.Enabled = true;
                     bgwSearch.CancelAsync();
                     dgvTimenSales.SuspendLayout();
-                    pictureBox1.Visible = false;
+                    picLoading.Visible = false;
                 }
             }
             catch (Exception ex)
