@@ -26,8 +26,8 @@ namespace Exchange
             this.MenuFont = new System.Windows.Forms.ToolStripMenuItem();
             this.grpTimeSales = new System.Windows.Forms.GroupBox();
             this.picLoading = new System.Windows.Forms.PictureBox();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dtpToDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFromDate = new System.Windows.Forms.DateTimePicker();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.btnExcel = new System.Windows.Forms.Button();
             this.CBLive = new System.Windows.Forms.CheckBox();
@@ -77,8 +77,8 @@ namespace Exchange
             this.MenuFont.Text = "Font";
             this.grpTimeSales.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.grpTimeSales.Controls.Add(this.picLoading);
-            this.grpTimeSales.Controls.Add(this.dateTimePicker2);
-            this.grpTimeSales.Controls.Add(this.dateTimePicker1);
+            this.grpTimeSales.Controls.Add(this.dtpToDate);
+            this.grpTimeSales.Controls.Add(this.dtpFromDate);
             this.grpTimeSales.Controls.Add(this.progressBar1);
             this.grpTimeSales.Controls.Add(this.btnExcel);
             this.grpTimeSales.Controls.Add(this.CBLive);
@@ -116,18 +116,18 @@ namespace Exchange
             this.picLoading.TabIndex = 43;
             this.picLoading.TabStop = false;
             this.picLoading.Visible = false;
-            this.dateTimePicker2.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker2.Location = new System.Drawing.Point(62, 38);
-            this.dateTimePicker2.Name = "dateTimePicker2";
-            this.dateTimePicker2.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker2.TabIndex = 42;
-            this.dateTimePicker1.CustomFormat = "dd/MM/yyyy";
-            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker1.Location = new System.Drawing.Point(62, 12);
-            this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.Size = new System.Drawing.Size(105, 20);
-            this.dateTimePicker1.TabIndex = 41;
+            this.dtpToDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpToDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpToDate.Location = new System.Drawing.Point(62, 38);
+            this.dtpToDate.Name = "dtpToDate";
+            this.dtpToDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpToDate.TabIndex = 42;
+            this.dtpFromDate.CustomFormat = "dd/MM/yyyy";
+            this.dtpFromDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpFromDate.Location = new System.Drawing.Point(62, 12);
+            this.dtpFromDate.Name = "dtpFromDate";
+            this.dtpFromDate.Size = new System.Drawing.Size(105, 20);
+            this.dtpFromDate.TabIndex = 41;
             this.progressBar1.Location = new System.Drawing.Point(6, 111);
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new System.Drawing.Size(633, 15);
@@ -449,8 +449,8 @@ namespace Exchange
         private System.Windows.Forms.TextBox toValueRange;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.SaveFileDialog SaveFile;
-        private System.Windows.Forms.DateTimePicker dateTimePicker1;
-        private System.Windows.Forms.DateTimePicker dateTimePicker2;
+        private System.Windows.Forms.DateTimePicker dtpFromDate;
+        private System.Windows.Forms.DateTimePicker dtpToDate;
         private System.Windows.Forms.PictureBox picLoading;
     }
 }

@@ -305,8 +305,8 @@ namespace Exchange
         {
             try
             {
-                DateTime StartDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dateTimePicker1.Text) + " " + fromtime.Text);
-                DateTime ToDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dateTimePicker2.Text) + " " + totime.Text);
+                DateTime StartDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dtpFromDate.Text) + " " + fromtime.Text);
+                DateTime ToDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dtpToDate.Text) + " " + totime.Text);
                 int noofdays = Convert.ToInt32((ToDateTime - StartDateTime).TotalDays);
                 if (ToDateTime < StartDateTime)
                 {
