@@ -83,7 +83,7 @@ namespace Exchange
                         LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
-                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
+                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3];
 
                         if (this.InvokeRequired)
                         {
@@ -564,7 +564,7 @@ namespace Exchange
                         LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
-                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
+                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3];
                         if (this.InvokeRequired)
                         {
                             this.Invoke(new frm_TSlivedata(this.LiveData), new object[] { LiveData[1], LiveData[2], LiveData[3] });
@@ -618,7 +618,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBBid.Checked == true)
                         {
                             isvalidate = true;
-                            row["BSZ"] = value.ToString();
+                            row["BSZ"] = value;
                         }
                     }
 
@@ -628,7 +628,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBBid.Checked == true)
                         {
                             isvalidate = true;
-                            row["BID"] = value.ToString(); ;
+                            row["BID"] = value;
                         }
                     }
 
@@ -637,7 +637,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBAsk.Checked == true)
                         {
                             isvalidate = true;
-                            row["ASK"] = value.ToString();
+                            row["ASK"] = value;
                         }
                     }
 
@@ -646,7 +646,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBAsk.Checked == true)
                         {
                             isvalidate = true;
-                            row["ASZ"] = value.ToString();
+                            row["ASZ"] = value;
                         }
                     }
 
@@ -655,7 +655,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBOpen.Checked == true)
                         {
                             isvalidate = true;
-                            row["OPEN"] = value.ToString();
+                            row["OPEN"] = value;
                         }
                     }
 
@@ -664,7 +664,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBHigh.Checked == true)
                         {
                             isvalidate = true;
-                            row["HIGH"] = value.ToString();
+                            row["HIGH"] = value;
                         }
                     }
                     if (ColumnName == "low")
@@ -672,7 +672,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBLow.Checked == true)
                         {
                             isvalidate = true;
-                            row["LOW"] = value.ToString();
+                            row["LOW"] = value;
                         }
                     }
                     if (ColumnName == "close")
@@ -680,7 +680,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBCLose.Checked == true)
                         {
                             isvalidate = true;
-                            row["CLOSE"] = value.ToString();
+                            row["CLOSE"] = value;
                         }
                     }
                     if (isvalidate == true)
@@ -868,11 +868,11 @@ namespace Exchange
             x = x + increment;
             if (dgvTimenSales.Font.Style == FontStyle.Bold)
             {
-                objFont = new Font(dgvTimenSales.Font.Name.ToString(), x, FontStyle.Bold);
+                objFont = new Font(dgvTimenSales.Font.Name, x, FontStyle.Bold);
             }
             else
             {
-                objFont = new Font(dgvTimenSales.Font.Name.ToString(), x);
+                objFont = new Font(dgvTimenSales.Font.Name, x);
             }
             dgvTimenSales.Invoke((MethodInvoker)delegate ()
             {
