@@ -240,14 +240,14 @@ namespace Exchange
                 }
                 else if (e.ClickedItem.Name == "MenuFont")
                 {
-                    FontDialog objFont = new FontDialog();
-                    objFont.Font = dgvTimenSales.Font;
-                    if (objFont.ShowDialog() == DialogResult.OK)
+                    FontDialog objFontDialog = new FontDialog();
+                    objFontDialog.Font = dgvTimenSales.Font;
+                    if (objFontDialog.ShowDialog() == DialogResult.OK)
                     {
                         if (KeyFont.GetValue("FontBold") != null)
                         {
-                            KeyFont.SetValue("Font", objFont.Font.Name);
-                            if (objFont.Font.Bold)
+                            KeyFont.SetValue("Font", objFontDialog.Font.Name);
+                            if (objFontDialog.Font.Bold)
                             {
                                 KeyFont.SetValue("FontBold", "Yes");
                             }
@@ -255,14 +255,14 @@ namespace Exchange
                             {
                                 KeyFont.SetValue("FontBold", "No");
                             }
-                            KeyFont.SetValue("FontSize", objFont.Font.Size.ToString());
+                            KeyFont.SetValue("FontSize", objFontDialog.Font.Size.ToString());
                             if (KeyFont.GetValue("FontBold").ToString() == "Yes")
                             {
-                                this.objFont = new Font(objFont.Font.Name, (int)Convert.ToDecimal(objFont.Font.Size), FontStyle.Bold);
+                                this.objFont = new Font(objFontDialog.Font.Name, (int)Convert.ToDecimal(objFontDialog.Font.Size), FontStyle.Bold);
                             }
                             else
                             {
-                                this.objFont = new Font(objFont.Font.Name, (int)Convert.ToDecimal(objFont.Font.Size));
+                                this.objFont = new Font(objFontDialog.Font.Name, (int)Convert.ToDecimal(objFontDialog.Font.Size));
                             }
                             dgvTimenSales.Font = this.objFont;
                         }
