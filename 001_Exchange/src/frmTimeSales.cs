@@ -21,11 +21,9 @@ namespace Exchange
         public int ItemId_Old;
         DataTable dt_Timesell = new DataTable();
         delegate void delegate_BindData(string Fromdt, string Todt, int index);
-        DataTable dt1 = new DataTable();
         public DataGridView dgvTimenSales;
         int GlobalPageSizeInc = 100;
         Font objFont;
-        BindingSource bi = new BindingSource();
         bool bind = true;
         Microsoft.Win32.RegistryKey keyColor;
         Microsoft.Win32.RegistryKey KeyFont;
