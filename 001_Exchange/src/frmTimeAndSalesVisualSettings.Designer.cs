@@ -247,7 +247,7 @@ namespace Exchange
             this.Name = "frmTimeAndSalesVisualSettings";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Color";
-            this.Load += new System.EventHandler(this.frmOrderVisualSettings_Load);
+            this.Load += new System.EventHandler(this.frmTimeAndSalesVisualSettings_Load);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.ResumeLayout(false);

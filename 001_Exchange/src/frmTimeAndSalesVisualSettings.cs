@@ -25,7 +25,7 @@ namespace Exchange
         #endregion
 
         #region FORM-EVENTS
-        private void frmOrderVisualSettings_Load(object sender, EventArgs e)
+        private void frmTimeAndSalesVisualSettings_Load(object sender, EventArgs e)
         {
             KeyColor = Registry.LocalMachine.OpenSubKey("software\\MelsaTix\\TimeandSales\\Users\\" + Program.UserId + "\\Color", true);
 
