@@ -81,20 +81,20 @@ namespace Exchange
             // preview then treats empty Text as "no exchange filter". It goes into this form's
             // copy of MainForm's shared table, so a second load adds no second blank row.
             DataTable dtExchangeCombo = ObjMainForm.dtExchangeMaster.Copy();
-            DataRow tblrow = dtExchangeCombo.NewRow();
-            tblrow["ExchangeName"] = "";
-            tblrow["ExchangeId"] = 0;
+            DataRow drBlankExchange = dtExchangeCombo.NewRow();
+            drBlankExchange["ExchangeName"] = "";
+            drBlankExchange["ExchangeId"] = 0;
             cmbExchange.DataSource = dtExchangeCombo;
-            dtExchangeCombo.Rows.InsertAt(tblrow, 0);
+            dtExchangeCombo.Rows.InsertAt(drBlankExchange, 0);
             cmbExchange.DisplayMember = "ExchangeName";
             cmbExchange.ValueMember = "ExchangeId";
             // Same blank first entry for the symbol group combo, meaning "all groups".
             DataTable dtGroupCombo = ObjMainForm.dtItemGroup.Copy();
-            DataRow tblrow1 = dtGroupCombo.NewRow();
-            tblrow1["GroupName"] = "";
-            tblrow1["GroupId"] = 0;
+            DataRow drBlankGroup = dtGroupCombo.NewRow();
+            drBlankGroup["GroupName"] = "";
+            drBlankGroup["GroupId"] = 0;
             cmbSymbolGroups.DataSource = dtGroupCombo;
-            dtGroupCombo.Rows.InsertAt(tblrow1, 0);
+            dtGroupCombo.Rows.InsertAt(drBlankGroup, 0);
             cmbSymbolGroups.DisplayMember = "GroupName";
             cmbSymbolGroups.ValueMember = "GroupId";
             cmbExchange.SelectedIndex = 0;
