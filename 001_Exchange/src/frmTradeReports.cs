@@ -210,12 +210,12 @@ namespace Exchange
             {
                 // DateToMDY turns the picker text into month-day-year order for the FoxPro {} date
                 // literal. An empty picker adds no date bound.
-                Condition = Condition + " and Order_dt >= {" + objDataClass.DateToMDY(dtpFromDate.Value.ToString()) + "}";
+                Condition = Condition + " and Order_dt >= {" + objDataClass.DateToMDY(dtpFromDate.Value) + "}";
             }
 
             if (dtpTodate.Value != "")
             {
-                Condition = Condition + " and Order_dt <= {" + objDataClass.DateToMDY(dtpTodate.Value.ToString()) + "}";
+                Condition = Condition + " and Order_dt <= {" + objDataClass.DateToMDY(dtpTodate.Value) + "}";
             }
           
             // The blank first entry gives empty Text, so only a real selection adds an exchange
