@@ -70,7 +70,7 @@ namespace Exchange
             this.Close();
         }
 
-        private void frmReports_Load(object sender, EventArgs e)
+        private void frmTradeReports_Load(object sender, EventArgs e)
         {
             // The form must be opened as an MDI child of MainForm; the cast throws if the parent
             // is any other form, and the shared exchange, group, item and trade tables are all
@@ -802,7 +802,7 @@ namespace Exchange
             this.Name = "frmTradeReports";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Trade Report";
-            this.Load += new System.EventHandler(this.frmReports_Load);
+            this.Load += new System.EventHandler(this.frmTradeReports_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
