@@ -93,13 +93,13 @@ namespace Exchange
                         // Rows whose name starts with "New" have no id yet and are left out.
                         if (!ar.Name.StartsWith("New"))
                         {
-                            DataRow dr1 = dtItem_Order.NewRow();
+                            DataRow drItem = dtItem_Order.NewRow();
                             // Row names carry a three-character prefix before the numeric id, so
                             // "Itm42" becomes 42. A non-numeric remainder throws, which leaves the
                             // table holding only the rows added so far.
-                            dr1["ItemId"] = Convert.ToInt32(ar.Name.Substring(3).Trim());
-                            dr1["ItemName"] = ar.Text.Trim();
-                            dtItem_Order.Rows.Add(dr1);
+                            drItem["ItemId"] = Convert.ToInt32(ar.Name.Substring(3).Trim());
+                            drItem["ItemName"] = ar.Text.Trim();
+                            dtItem_Order.Rows.Add(drItem);
                         }
                     }
                 }
@@ -233,7 +233,7 @@ namespace Exchange
                     {
                         if (c is MyLabel)
                         {
-                            ((MyLabel)c).ForeColor = Color.White;
+                            c.ForeColor = Color.White;
                         }
                     }
                 }
@@ -253,7 +253,7 @@ namespace Exchange
                     {
                         if (c is MyLabel)
                         {
-                            ((MyLabel)c).ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
+                            c.ForeColor = ColorTranslator.FromWin32(Convert.ToInt32(rgt.GetValue(side + "ForeColor")));
                         }
                     }
                     rgt.Close();
@@ -265,7 +265,7 @@ namespace Exchange
             }
         }
 
-        private void contextMenuStrip1_ItemClicked(System.Object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
+        private void MyContextMenu_ItemClicked(System.Object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
             try
             {

@@ -21,27 +21,25 @@ namespace Exchange
         public int ItemId_Old;
         DataTable dt_Timesell = new DataTable();
         delegate void delegate_BindData(string Fromdt, string Todt, int index);
-        DataTable dt1 = new DataTable();
         public DataGridView dgvTimenSales;
         int GlobalPageSizeInc = 100;
         Font objFont;
-        BindingSource bi = new BindingSource();
         bool bind = true;
         Microsoft.Win32.RegistryKey keyColor;
         Microsoft.Win32.RegistryKey KeyFont;
         Color ColorBuy, ColorSell, ColorEvenRow, ColoroddRow, ColorGrid;
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private System.ComponentModel.BackgroundWorker bgwSearch;
         private int increment;
         private IDisposable liveSubscription;
 
         public frmTimeSales()
         {
             InitializeComponent();
-            backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
-            backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
-            backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
-            backgroundWorker1.WorkerSupportsCancellation = true;
+            bgwSearch = new System.ComponentModel.BackgroundWorker();
+            bgwSearch.DoWork += new DoWorkEventHandler(bgwSearch_DoWork);
+            bgwSearch.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwSearch_RunWorkerCompleted);
+            bgwSearch.ProgressChanged += new ProgressChangedEventHandler(bgwSearch_ProgressChanged);
+            bgwSearch.WorkerSupportsCancellation = true;
             dt_Timesell.Columns.Add(new DataColumn("DATE", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("TIME", typeof(string)));
             dt_Timesell.Columns.Add(new DataColumn("LTP", typeof(string)));
@@ -56,16 +54,16 @@ namespace Exchange
         }
 
 
-        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void bgwSearch_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
-        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void bgwSearch_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSearch.Enabled = true;
-            pictureBox1.Visible = false;
+            picLoading.Visible = false;
             btnClose.Text = "Close";
         }
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void bgwSearch_DoWork(object sender, DoWorkEventArgs e)
         {
             SearchTimeAndSell();
         }
@@ -83,7 +81,7 @@ namespace Exchange
                         LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
-                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
+                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3];
 
                         if (this.InvokeRequired)
                         {
@@ -240,14 +238,14 @@ namespace Exchange
                 }
                 else if (e.ClickedItem.Name == "MenuFont")
                 {
-                    FontDialog objFont = new FontDialog();
-                    objFont.Font = dgvTimenSales.Font;
-                    if (objFont.ShowDialog() == DialogResult.OK)
+                    FontDialog objFontDialog = new FontDialog();
+                    objFontDialog.Font = dgvTimenSales.Font;
+                    if (objFontDialog.ShowDialog() == DialogResult.OK)
                     {
                         if (KeyFont.GetValue("FontBold") != null)
                         {
-                            KeyFont.SetValue("Font", objFont.Font.Name);
-                            if (objFont.Font.Bold)
+                            KeyFont.SetValue("Font", objFontDialog.Font.Name);
+                            if (objFontDialog.Font.Bold)
                             {
                                 KeyFont.SetValue("FontBold", "Yes");
                             }
@@ -255,14 +253,14 @@ namespace Exchange
                             {
                                 KeyFont.SetValue("FontBold", "No");
                             }
-                            KeyFont.SetValue("FontSize", objFont.Font.Size.ToString());
+                            KeyFont.SetValue("FontSize", objFontDialog.Font.Size.ToString());
                             if (KeyFont.GetValue("FontBold").ToString() == "Yes")
                             {
-                                this.objFont = new Font(objFont.Font.Name, (int)Convert.ToDecimal(objFont.Font.Size), FontStyle.Bold);
+                                this.objFont = new Font(objFontDialog.Font.Name, (int)Convert.ToDecimal(objFontDialog.Font.Size), FontStyle.Bold);
                             }
                             else
                             {
-                                this.objFont = new Font(objFont.Font.Name, (int)Convert.ToDecimal(objFont.Font.Size));
+                                this.objFont = new Font(objFontDialog.Font.Name, (int)Convert.ToDecimal(objFontDialog.Font.Size));
                             }
                             dgvTimenSales.Font = this.objFont;
                         }
@@ -288,11 +286,11 @@ namespace Exchange
                 bind = true;
                 btnSearch.Enabled = false;
                 dgvTimenSales.DataSource = null;
-                if (!backgroundWorker1.IsBusy)
+                if (!bgwSearch.IsBusy)
                 {
-                    pictureBox1.Visible = true;
-                    backgroundWorker1.WorkerReportsProgress = true;
-                    backgroundWorker1.RunWorkerAsync();
+                    picLoading.Visible = true;
+                    bgwSearch.WorkerReportsProgress = true;
+                    bgwSearch.RunWorkerAsync();
                     btnClose.Text = "Stop";
                 }
             }
@@ -305,8 +303,8 @@ namespace Exchange
         {
             try
             {
-                DateTime StartDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dateTimePicker1.Text) + " " + fromtime.Text);
-                DateTime ToDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dateTimePicker2.Text) + " " + totime.Text);
+                DateTime StartDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dtpFromDate.Text) + " " + fromtime.Text);
+                DateTime ToDateTime = Convert.ToDateTime(DataClass.ConvertMdy(dtpToDate.Text) + " " + totime.Text);
                 int noofdays = Convert.ToInt32((ToDateTime - StartDateTime).TotalDays);
                 if (ToDateTime < StartDateTime)
                 {
@@ -509,7 +507,7 @@ namespace Exchange
                             itr = 0;
                             if (progress <= 100)
                             {
-                                backgroundWorker1.ReportProgress(progress++);
+                                bgwSearch.ReportProgress(progress++);
                             }
                         }
                     }
@@ -520,7 +518,7 @@ namespace Exchange
                 }
                 if (rowcount > 0)
                 {
-                    backgroundWorker1.ReportProgress(100);
+                    bgwSearch.ReportProgress(100);
                 }
             }
             catch (Exception ex)
@@ -541,9 +539,9 @@ namespace Exchange
                 {
                     bind = false;
                     btnSearch.Enabled = true;
-                    backgroundWorker1.CancelAsync();
+                    bgwSearch.CancelAsync();
                     dgvTimenSales.SuspendLayout();
-                    pictureBox1.Visible = false;
+                    picLoading.Visible = false;
                 }
             }
             catch (Exception ex)
@@ -564,7 +562,7 @@ namespace Exchange
                         LiveData = new[] { "t", LiveData[0], objMainForm.dtAllHeaders.Select("RowNo='" + LiveData[1] + "'")[0]["Header"].ToString(), LiveData[2] };
                         DataRow[] dr = objMainForm.dtOnlineData.Select("SymbolId='" + LiveData[1] + "'");
                         int index = objMainForm.dtOnlineData.Rows.IndexOf(dr[0]);
-                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3].ToString();
+                        objMainForm.dtOnlineData.Rows[index][LiveData[2]] = LiveData[3];
                         if (this.InvokeRequired)
                         {
                             this.Invoke(new frm_TSlivedata(this.LiveData), new object[] { LiveData[1], LiveData[2], LiveData[3] });
@@ -618,7 +616,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBBid.Checked == true)
                         {
                             isvalidate = true;
-                            row["BSZ"] = value.ToString();
+                            row["BSZ"] = value;
                         }
                     }
 
@@ -628,7 +626,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBBid.Checked == true)
                         {
                             isvalidate = true;
-                            row["BID"] = value.ToString(); ;
+                            row["BID"] = value;
                         }
                     }
 
@@ -637,7 +635,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBAsk.Checked == true)
                         {
                             isvalidate = true;
-                            row["ASK"] = value.ToString();
+                            row["ASK"] = value;
                         }
                     }
 
@@ -646,7 +644,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBAsk.Checked == true)
                         {
                             isvalidate = true;
-                            row["ASZ"] = value.ToString();
+                            row["ASZ"] = value;
                         }
                     }
 
@@ -655,7 +653,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBOpen.Checked == true)
                         {
                             isvalidate = true;
-                            row["OPEN"] = value.ToString();
+                            row["OPEN"] = value;
                         }
                     }
 
@@ -664,7 +662,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBHigh.Checked == true)
                         {
                             isvalidate = true;
-                            row["HIGH"] = value.ToString();
+                            row["HIGH"] = value;
                         }
                     }
                     if (ColumnName == "low")
@@ -672,7 +670,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBLow.Checked == true)
                         {
                             isvalidate = true;
-                            row["LOW"] = value.ToString();
+                            row["LOW"] = value;
                         }
                     }
                     if (ColumnName == "close")
@@ -680,7 +678,7 @@ namespace Exchange
                         if (RBAll.Checked == true || RBCLose.Checked == true)
                         {
                             isvalidate = true;
-                            row["CLOSE"] = value.ToString();
+                            row["CLOSE"] = value;
                         }
                     }
                     if (isvalidate == true)
@@ -868,11 +866,11 @@ namespace Exchange
             x = x + increment;
             if (dgvTimenSales.Font.Style == FontStyle.Bold)
             {
-                objFont = new Font(dgvTimenSales.Font.Name.ToString(), x, FontStyle.Bold);
+                objFont = new Font(dgvTimenSales.Font.Name, x, FontStyle.Bold);
             }
             else
             {
-                objFont = new Font(dgvTimenSales.Font.Name.ToString(), x);
+                objFont = new Font(dgvTimenSales.Font.Name, x);
             }
             dgvTimenSales.Invoke((MethodInvoker)delegate ()
             {

@@ -70,7 +70,7 @@ namespace Exchange
             this.Close();
         }
 
-        private void frmReports_Load(object sender, EventArgs e)
+        private void frmTradeReports_Load(object sender, EventArgs e)
         {
             // The form must be opened as an MDI child of MainForm; the cast throws if the parent
             // is any other form, and the shared exchange, group, item and trade tables are all
@@ -81,20 +81,20 @@ namespace Exchange
             // preview then treats empty Text as "no exchange filter". It goes into this form's
             // copy of MainForm's shared table, so a second load adds no second blank row.
             DataTable dtExchangeCombo = ObjMainForm.dtExchangeMaster.Copy();
-            DataRow tblrow = dtExchangeCombo.NewRow();
-            tblrow["ExchangeName"] = "";
-            tblrow["ExchangeId"] = 0;
+            DataRow drBlankExchange = dtExchangeCombo.NewRow();
+            drBlankExchange["ExchangeName"] = "";
+            drBlankExchange["ExchangeId"] = 0;
             cmbExchange.DataSource = dtExchangeCombo;
-            dtExchangeCombo.Rows.InsertAt(tblrow, 0);
+            dtExchangeCombo.Rows.InsertAt(drBlankExchange, 0);
             cmbExchange.DisplayMember = "ExchangeName";
             cmbExchange.ValueMember = "ExchangeId";
             // Same blank first entry for the symbol group combo, meaning "all groups".
             DataTable dtGroupCombo = ObjMainForm.dtItemGroup.Copy();
-            DataRow tblrow1 = dtGroupCombo.NewRow();
-            tblrow1["GroupName"] = "";
-            tblrow1["GroupId"] = 0;
+            DataRow drBlankGroup = dtGroupCombo.NewRow();
+            drBlankGroup["GroupName"] = "";
+            drBlankGroup["GroupId"] = 0;
             cmbSymbolGroups.DataSource = dtGroupCombo;
-            dtGroupCombo.Rows.InsertAt(tblrow1, 0);
+            dtGroupCombo.Rows.InsertAt(drBlankGroup, 0);
             cmbSymbolGroups.DisplayMember = "GroupName";
             cmbSymbolGroups.ValueMember = "GroupId";
             cmbExchange.SelectedIndex = 0;
@@ -210,12 +210,12 @@ namespace Exchange
             {
                 // DateToMDY turns the picker text into month-day-year order for the FoxPro {} date
                 // literal. An empty picker adds no date bound.
-                Condition = Condition + " and Order_dt >= {" + objDataClass.DateToMDY(dtpFromDate.Value.ToString()) + "}";
+                Condition = Condition + " and Order_dt >= {" + objDataClass.DateToMDY(dtpFromDate.Value) + "}";
             }
 
             if (dtpTodate.Value != "")
             {
-                Condition = Condition + " and Order_dt <= {" + objDataClass.DateToMDY(dtpTodate.Value.ToString()) + "}";
+                Condition = Condition + " and Order_dt <= {" + objDataClass.DateToMDY(dtpTodate.Value) + "}";
             }
           
             // The blank first entry gives empty Text, so only a real selection adds an exchange
@@ -802,7 +802,7 @@ namespace Exchange
             this.Name = "frmTradeReports";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Trade Report";
-            this.Load += new System.EventHandler(this.frmReports_Load);
+            this.Load += new System.EventHandler(this.frmTradeReports_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
