@@ -170,7 +170,7 @@ namespace Exchange
 
 						frmAddAlert objfrmAddAlert = new frmAddAlert
 						{
-							objMainform = this,
+							objMainForm = this,
 							Exchange = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
 							MdiParent = this,
 							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))

@@ -45,7 +45,7 @@ namespace Exchange
                 if (check_alert == 0)
                 {
                     frmAlert objAlert = new frmAlert();
-                    objAlert.objMainform = this;
+                    objAlert.objMainForm = this;
                     objAlert.MdiParent = this;
                     objAlert.Show();
                 }

@@ -936,7 +936,7 @@ namespace Exchange
                         frmAlert frmAlertForm = new frmAlert();
                         // The alert form is given this main form before Show, so that it can reach
                         // the main form while it loads.
-                        frmAlertForm.objMainform = this;
+                        frmAlertForm.objMainForm = this;
                         frmAlertForm.MdiParent = this;
                         frmAlertForm.Show();
                     }

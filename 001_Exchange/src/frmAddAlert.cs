@@ -14,7 +14,7 @@ namespace Exchange
     {
         private delegate void livedata(int RowIndex, string ColumnName, string Value, string Symbolid);
         DataSet dataTable = new DataSet();
-        public MainForm objMainform;
+        public MainForm objMainForm;
         public frmWatchList objWatchList;
         private object syncRoot = new object();
         public string AudioFilePath;
@@ -93,7 +93,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainform.GenerateLog(ex.ToString(), "AddAlert");
+                objMainForm.GenerateLog(ex.ToString(), "AddAlert");
             }
         }
 
@@ -110,7 +110,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainform.GenerateLog(ex.ToString(), "AddAlert");
+                objMainForm.GenerateLog(ex.ToString(), "AddAlert");
             }
         }
 
@@ -159,7 +159,7 @@ namespace Exchange
                     + Program.UserId + "','Sound','" + txtComments.Text.Trim().Replace("'", "") + "','" + SqlText(txtLot.Text.Trim()) + "','" + item[0] + "','" + Closer + "','" + item[1] + "','" + SqlText(this.Exchange) + "','" + SqlText(AlertId) + "','" + _ActionBit.ToString() + "'";
                 objDataClass.ExecuteInsertQuery("", null, Query);
                 // Open alert lists show the stored alert.
-                foreach (Form frm in objMainform.MdiChildren)
+                foreach (Form frm in objMainForm.MdiChildren)
                     if (frm.Name == "frmAlert")
                         ((frmAlert)frm).FillAlertList();
 
@@ -168,7 +168,7 @@ namespace Exchange
 
                 DataRow[] header = dtData.Select(" Header='" + SqlText(item[0]) + "' ");
                 string defination = header.Length > 0 ? header[0]["RowNo"].ToString() : "";
-                if (objMainform.connection != null && objMainform.connection.State == Microsoft.AspNet.SignalR.Client.ConnectionState.Connected)
+                if (objMainForm.connection != null && objMainForm.connection.State == Microsoft.AspNet.SignalR.Client.ConnectionState.Connected)
                 {
                     foreach (Form frm in Application.OpenForms)
                     {
@@ -199,7 +199,7 @@ namespace Exchange
                             }
                         }
                     }
-                    objMainform._hub.Invoke("AddAlert", new object[] { JsonConvert.SerializeObject(new { symbol_id = ItemId, alert_key = ItemId.ToString() + objMainform.Delimeter + defination + objMainform.Delimeter + CurrentValueOfItem.ToString() }) });
+                    objMainForm._hub.Invoke("AddAlert", new object[] { JsonConvert.SerializeObject(new { symbol_id = ItemId, alert_key = ItemId.ToString() + objMainForm.Delimeter + defination + objMainForm.Delimeter + CurrentValueOfItem.ToString() }) });
                 }
                 // The alert is stored above whether or not the hub is told.
                 objDataClass.DisplayMessage("Alert has been saved..");
@@ -207,7 +207,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainform.GenerateLog(ex.ToString(), "AddAlert");
+                objMainForm.GenerateLog(ex.ToString(), "AddAlert");
             }
         }
 

@@ -11,7 +11,7 @@ namespace Exchange
     /// </summary>
     public class frmAlert : MyForm
     {
-        public MainForm objMainform;
+        public MainForm objMainForm;
         public string _ItemName;
         public int _ItemId;
         DataTable dtAlertList = new DataTable();
@@ -43,7 +43,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainform.GenerateLog(ex.ToString(), "Alert");
+                objMainForm.GenerateLog(ex.ToString(), "Alert");
             }
         }
 
@@ -61,9 +61,9 @@ namespace Exchange
                 DataRow dr = ((DataRowView)dgvAlert.Rows[e.RowIndex].DataBoundItem).Row;
                 frmAddAlert objfrmAddAlert = new frmAddAlert
                 {
-                    objMainform = objMainform,
+                    objMainForm = objMainForm,
                     Exchange = dr["exchange"].ToString(),
-                    MdiParent = objMainform,
+                    MdiParent = objMainForm,
                     ItemId = Convert.ToInt32(dr["symbol_id"]),
                     AlertId = dr["alert_no"].ToString()
                 };
@@ -71,7 +71,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainform.GenerateLog(ex.ToString(), "Alert");
+                objMainForm.GenerateLog(ex.ToString(), "Alert");
             }
         }
 

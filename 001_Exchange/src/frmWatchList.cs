@@ -1493,7 +1493,7 @@ namespace Exchange
                             if (frm.Name == "frmAlert")
                             {
                                 b = 1;
-                                ((frmAlert)frm).objMainform = objMainForm;
+                                ((frmAlert)frm).objMainForm = objMainForm;
                                 frm.MdiParent = objMainForm;
                                 ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
                                 ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
@@ -1504,7 +1504,7 @@ namespace Exchange
                         if (b == 0)
                         {
                             frmAlert alert = new frmAlert();
-                            alert.objMainform = objMainForm;
+                            alert.objMainForm = objMainForm;
                             alert.MdiParent = objMainForm;
                             alert._ItemName = activeGrid1.SelectedItems[0].Text;
                             alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
@@ -2156,7 +2156,7 @@ namespace Exchange
                     if (frm.Name == "frmAlert")
                     {
                         b = 1;
-                        ((frmAlert)frm).objMainform = objMainForm;
+                        ((frmAlert)frm).objMainForm = objMainForm;
                         frm.MdiParent = objMainForm;
                         ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
                         ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
@@ -2167,7 +2167,7 @@ namespace Exchange
                 if (b == 0)
                 {
                     frmAlert alert = new frmAlert();
-                    alert.objMainform = objMainForm;
+                    alert.objMainForm = objMainForm;
                     alert.MdiParent = objMainForm;
                     alert._ItemName = activeGrid1.SelectedItems[0].Text;
                     alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
