@@ -260,18 +260,18 @@ namespace Exchange
             }
             SqlString = SqlString + Condition;
             // Every layout sorts by Order_dt first. Order-number and exchange layouts open in
-            // Form1; the others open in frmReports, each with a layout key string passed alongside
-            // the query.
+            // frmTradeReportView; the others open in frmReports, each with a layout key string
+            // passed alongside the query.
             if (rdborderNoWise.Checked == true)
             {                
                 SqlString = SqlString + " Order by Order_dt,Order_No";
-                Form1 objfrm = new Form1(SqlString, "OrderNoWise");
+                frmTradeReportView objfrm = new frmTradeReportView(SqlString, "OrderNoWise");
                 objfrm.Show();
             }
             else if (rdbExchangeWise.Checked == true)
             {
                 SqlString = SqlString + " Order by Order_dt,Ex_Name";
-                Form1 objfrm = new Form1(SqlString, "ExchangeWise");
+                frmTradeReportView objfrm = new frmTradeReportView(SqlString, "ExchangeWise");
                 objfrm.Show();
             }
             else if (rdbExchangeWiseSummary.Checked == true)

@@ -10,18 +10,18 @@ namespace Exchange
     /// select on the FoxPro Trade table through the connection frmTradeReports uses and shows the
     /// rows in a grid. Its title is the layout key.
     /// </summary>
-    public class Form1 : MyForm
+    public class frmTradeReportView : MyForm
     {
         private string SqlString;
 
-        public Form1(string selectSql, string reportName)
+        public frmTradeReportView(string selectSql, string reportName)
         {
             InitializeComponent();
             SqlString = selectSql;
             Text = reportName;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmTradeReportView_Load(object sender, EventArgs e)
         {
             try
             {
@@ -58,13 +58,13 @@ namespace Exchange
             this.dgvReport.Name = "dgvReport";
             this.dgvReport.ReadOnly = true;
             // 
-            // Form1
+            // frmTradeReportView
             // 
             this.ClientSize = new System.Drawing.Size(800, 400);
             this.Controls.Add(this.dgvReport);
-            this.Name = "Form1";
+            this.Name = "frmTradeReportView";
             this.Text = "Report";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmTradeReportView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvReport)).EndInit();
             this.ResumeLayout(false);
         }
