@@ -36,8 +36,8 @@ namespace Exchange.Tests
             frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
             metals.Activate();
             Pump(1000, () => main.ActiveMdiChild == metals);
-            metals.activeGrid1.SelectedItems.Clear();
-            metals.activeGrid1.Items[row].Selected = true;
+            metals.gridWatchList.SelectedItems.Clear();
+            metals.gridWatchList.Items[row].Selected = true;
             Raise(main, "menuAlert_Click", main, EventArgs.Empty);
             frmAddAlert add = main.MdiChildren.OfType<frmAddAlert>().Single();
             Pump(1000);
@@ -84,8 +84,8 @@ namespace Exchange.Tests
                 {
                     metals.Activate();
                     Pump(500);
-                    metals.activeGrid1.SelectedItems.Clear();
-                    metals.activeGrid1.Items[r].Selected = true;
+                    metals.gridWatchList.SelectedItems.Clear();
+                    metals.gridWatchList.Items[r].Selected = true;
                     Raise(metals, "menuOthers_Click", metals, EventArgs.Empty);
                     return Listed(main);
                 };
@@ -184,7 +184,7 @@ namespace Exchange.Tests
             using (var login = new frmServerLogin())
             using (MainForm main = WatchListTests.OpenConnected(login))
             {
-                ActiveGrid.ActiveRow.ActiveCell ask = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS").activeGrid1.FindCell("Row1_Ask");
+                ActiveGrid.ActiveRow.ActiveCell ask = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS").gridWatchList.FindCell("Row1_Ask");
                 try
                 {
                     standIn.Send("1,Ask,-");

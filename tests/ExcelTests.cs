@@ -30,9 +30,9 @@ namespace Exchange.Tests
         private static string ClickGoldLast(MainForm main)
         {
             frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
-            metals.activeGrid1.Items["Row1"].Selected = true;
-            System.Drawing.Rectangle cell = metals.activeGrid1.FindCell("Row1_Last").Bounds;
-            Raise(metals, "activeGrid1_MouseClick", metals.activeGrid1, new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top + cell.Height / 2, 0));
+            metals.gridWatchList.Items["Row1"].Selected = true;
+            System.Drawing.Rectangle cell = metals.gridWatchList.FindCell("Row1_Last").Bounds;
+            Raise(metals, "gridWatchList_MouseClick", metals.gridWatchList, new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top + cell.Height / 2, 0));
             return Clipboard.GetText();
         }
 

@@ -55,7 +55,7 @@ namespace Exchange.Tests
         private static void Connected(MainForm main)
         {
             Pump(15000, () => main.connection != null && main.connection.State == Microsoft.AspNet.SignalR.Client.ConnectionState.Connected);
-            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
+            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.gridWatchList.Items.Count >= 3));
         }
 
         private static void Menu(MainForm main, string item)

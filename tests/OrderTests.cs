@@ -80,8 +80,8 @@ namespace Exchange.Tests
             {
                 frmWatchList wl = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == list);
                 wl.Activate();
-                wl.activeGrid1.SelectedItems.Clear();
-                wl.activeGrid1.Items[row].Selected = true;
+                wl.gridWatchList.SelectedItems.Clear();
+                wl.gridWatchList.Items[row].Selected = true;
                 Pump(300);
             }
             Field<ToolStripMenuItem>(main, item).PerformClick();

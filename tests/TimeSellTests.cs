@@ -62,8 +62,8 @@ namespace Exchange.Tests
             {
                 frmWatchList metals = main.MdiChildren.OfType<frmWatchList>().Single(f => f.MYFormName.ToUpper() == "METALS");
                 metals.Activate();
-                Pump(10000, () => metals.activeGrid1.Items["Row1"] != null);
-                metals.activeGrid1.Items["Row1"].Selected = true;
+                Pump(10000, () => metals.gridWatchList.Items["Row1"] != null);
+                metals.gridWatchList.Items["Row1"].Selected = true;
                 DateTime clicked = DateTime.Now.AddSeconds(-1);
                 Click(main, "MenuTimenSales_Click");
                 Pump(5000);

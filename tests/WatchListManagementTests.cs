@@ -111,8 +111,8 @@ namespace Exchange.Tests
                     });
                     Assert.Equal("Enter Watch List Name", message);
                     frmWatchList grains = Lists(main).Single(f => f.MYFormName == "GRAINS");
-                    Assert.True(grains.activeGrid1.Items.Count > 0);
-                    Assert.All(grains.activeGrid1.Items.Cast<ActiveGrid.ActiveRow>(), r => Assert.StartsWith("New", r.Name));
+                    Assert.True(grains.gridWatchList.Items.Count > 0);
+                    Assert.All(grains.gridWatchList.Items.Cast<ActiveGrid.ActiveRow>(), r => Assert.StartsWith("New", r.Name));
                 }
             }
         }
@@ -245,12 +245,12 @@ namespace Exchange.Tests
                 {
                     frmWatchList energy = Activate(main, "ENERGY");
                     Dialog<Form>(() => Click(main, "MenuFont_Click"), d => ChooseFont(d, "DejaVu Serif", 11, System.Drawing.FontStyle.Bold));
-                    Assert.Equal("DejaVu Serif", energy.activeGrid1.Font.Name);
-                    Assert.True(energy.activeGrid1.Font.Bold);
+                    Assert.Equal("DejaVu Serif", energy.gridWatchList.Font.Name);
+                    Assert.True(energy.gridWatchList.Font.Bold);
                 }
                 using (MainForm main = Open(login))
                 {
-                    System.Drawing.Font font = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1.Font;
+                    System.Drawing.Font font = Lists(main).Single(f => f.MYFormName == "ENERGY").gridWatchList.Font;
                     Assert.Equal("DejaVu Serif", font.Name);
                     Assert.Equal(11, font.Size);
                     Assert.True(font.Bold);
@@ -278,21 +278,21 @@ namespace Exchange.Tests
                         Field<CheckBox>(d, "chkSetAsdflt").Checked = true;
                         Click(d, "btnSave_Click");
                     });
-                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), energy.activeGrid1.BackColor.ToArgb());
-                    Assert.True(energy.activeGrid1.GridLines);
-                    Assert.Equal("DejaVu Serif", energy.activeGrid1.Font.Name);
+                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), energy.gridWatchList.BackColor.ToArgb());
+                    Assert.True(energy.gridWatchList.GridLines);
+                    Assert.Equal("DejaVu Serif", energy.gridWatchList.Font.Name);
                     Dialog<frmWatchListName>(() => Click(main, "tlbNewWatchlist_Click"), d =>
                     {
                         Field<TextBox>(d, "txtName").Text = "grains";
                         Click(d, "btnOk_Click");
                     });
                     frmWatchList grains = Lists(main).Single(f => f.MYFormName == "GRAINS");
-                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grains.activeGrid1.BackColor.ToArgb());
-                    Assert.True(grains.activeGrid1.GridLines);
+                    Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grains.gridWatchList.BackColor.ToArgb());
+                    Assert.True(grains.gridWatchList.GridLines);
                 }
                 using (MainForm main = Open(login))
                 {
-                    ActiveGrid.ActiveGrid grid = Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1;
+                    ActiveGrid.ActiveGrid grid = Lists(main).Single(f => f.MYFormName == "ENERGY").gridWatchList;
                     Assert.Equal(System.Drawing.Color.Navy.ToArgb(), grid.BackColor.ToArgb());
                     Assert.True(grid.GridLines);
                     Assert.Equal("DejaVu Serif", grid.Font.Name);
@@ -331,14 +331,14 @@ namespace Exchange.Tests
                         columns.SetItemChecked(columns.Items.IndexOf("High"), true);
                         Click(d, "btnSave_Click");
                     });
-                    AssertSetUp(energy.activeGrid1);
+                    AssertSetUp(energy.gridWatchList);
                     Assert.Equal("0", new DataClass().ExecuteScalarQuery("", null, "SELECT COUNT(*) FROM User_Onlinedata WHERE WatchList_ID=2 AND SymbolId=3"));
                 }
                 using (MainForm main = Open(login))
                 {
                     Pump(10000, () => main.IsConnected);
                     Pump(4000);
-                    AssertSetUp(Lists(main).Single(f => f.MYFormName == "ENERGY").activeGrid1);
+                    AssertSetUp(Lists(main).Single(f => f.MYFormName == "ENERGY").gridWatchList);
                 }
             }
         }
@@ -358,7 +358,7 @@ namespace Exchange.Tests
                         message = Answer(() => Click(d, "btnSave_Click"), "OK");
                     });
                     Assert.Equal("Please Select Symbol ", message);
-                    Assert.Equal(new[] { "Row4", "Row5", "Row6" }, energy.activeGrid1.Items.Cast<ActiveGrid.ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
+                    Assert.Equal(new[] { "Row4", "Row5", "Row6" }, energy.gridWatchList.Items.Cast<ActiveGrid.ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
                 }
                 Assert.Equal("3", new DataClass().ExecuteScalarQuery("", null, "SELECT COUNT(*) FROM User_Onlinedata WHERE WatchList_ID=2"));
             }

@@ -33,7 +33,7 @@ namespace Exchange.Tests
             Pump(15000, () => main.connection != null && main.connection.State == ConnectionState.Connected);
             // Connecting fills each list again; that takes a moment per symbol.
             Pump(4000);
-            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.activeGrid1.Items.Count >= 3));
+            Pump(5000, () => main.MdiChildren.OfType<frmWatchList>().All(f => f.gridWatchList.Items.Count >= 3));
             return main;
         }
 
@@ -48,7 +48,7 @@ namespace Exchange.Tests
             using (var login = new frmServerLogin())
             using (MainForm main = OpenConnected(login))
             {
-                ActiveGrid.ActiveGrid metals = List(main, "METALS").activeGrid1, energy = List(main, "ENERGY").activeGrid1;
+                ActiveGrid.ActiveGrid metals = List(main, "METALS").gridWatchList, energy = List(main, "ENERGY").gridWatchList;
                 Assert.Equal(new[] { "GOLD", "SILVER", "COPPER" }, new[] { 1, 2, 3 }.Select(i => metals.FindCell("Row" + i + "_Symbol").Text));
                 Assert.Equal("2331.40", metals.FindCell("Row1_Last").Text);
                 Assert.Equal(new[] { "CRUDE", "NATGAS", "HEATOIL" }, new[] { 4, 5, 6 }.Select(i => energy.FindCell("Row" + i + "_Symbol").Text));
@@ -63,8 +63,8 @@ namespace Exchange.Tests
             using (MainForm main = OpenConnected(login))
             {
                 frmWatchList metals = List(main, "METALS");
-                ActiveRow.ActiveCell cell = metals.activeGrid1.FindCell("Row3_Last");
-                var flashing = Field<List<ActiveRow.ActiveCell>>(metals.activeGrid1, "flashing");
+                ActiveRow.ActiveCell cell = metals.gridWatchList.FindCell("Row3_Last");
+                var flashing = Field<List<ActiveRow.ActiveCell>>(metals.gridWatchList, "flashing");
 
                 standIn.Send("3,Last,9.50");
                 Pump(5000, () => cell.Text == "9.50");
@@ -89,16 +89,16 @@ namespace Exchange.Tests
                 frmWatchList energy = List(main, "ENERGY");
                 // As Visual Settings leaves it when sorting is allowed.
                 energy.GetType().GetField("AllowSort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(energy, true);
-                int columns = energy.activeGrid1.Columns.Count;
-                int last = energy.activeGrid1.Columns["Last"].Index;
+                int columns = energy.gridWatchList.Columns.Count;
+                int last = energy.gridWatchList.Columns["Last"].Index;
                 MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                Func<string[]> order = () => energy.activeGrid1.Items.Where(r => r.Name.StartsWith("Row")).Select(r => r.Name).ToArray();
+                Func<string[]> order = () => energy.gridWatchList.Items.Where(r => r.Name.StartsWith("Row")).Select(r => r.Name).ToArray();
 
-                columnClick.Invoke(energy.activeGrid1, new object[] { new ColumnClickEventArgs(last) });
+                columnClick.Invoke(energy.gridWatchList, new object[] { new ColumnClickEventArgs(last) });
                 Assert.Equal(new[] { "Row6", "Row5", "Row4" }, order());
-                columnClick.Invoke(energy.activeGrid1, new object[] { new ColumnClickEventArgs(last) });
+                columnClick.Invoke(energy.gridWatchList, new object[] { new ColumnClickEventArgs(last) });
                 Assert.Equal(new[] { "Row4", "Row5", "Row6" }, order());
-                Assert.Equal(columns, energy.activeGrid1.Columns.Count);
+                Assert.Equal(columns, energy.gridWatchList.Columns.Count);
             }
         }
     
@@ -110,30 +110,30 @@ namespace Exchange.Tests
                 using (MainForm main = OpenConnected(login))
                 {
                     frmWatchList metals = List(main, "METALS");
-                    ActiveGrid.ActiveGrid grid = metals.activeGrid1;
+                    ActiveGrid.ActiveGrid grid = metals.gridWatchList;
                     Pump(10000, () => grid.Items["Row2"] != null && grid.Items["Row3"] != null);
 
                     grid.Items["Row2"].Selected = true;
-                    Assert.Equal("Are you sure want to delete", Answer(() => Raise(metals, "activeGrid1_PreviewKeyDown", grid, new PreviewKeyDownEventArgs(Keys.Delete)), "Yes"));
+                    Assert.Equal("Are you sure want to delete", Answer(() => Raise(metals, "gridWatchList_PreviewKeyDown", grid, new PreviewKeyDownEventArgs(Keys.Delete)), "Yes"));
                     Assert.Null(grid.Items["Row2"]);
 
                     // Insert adds a blank row; a symbol typed into it comes through the label edit.
                     grid.Items["Row3"].Selected = true;
-                    Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.Insert));
+                    Raise(metals, "gridWatchList_KeyUp", grid, new KeyEventArgs(Keys.Insert));
                     ActiveRow blank = grid.Items[metals.RowName];
-                    Raise(metals, "activeGrid1_AfterLabelEdit", grid, new LabelEditEventArgs(blank.Index, "crude"));
+                    Raise(metals, "gridWatchList_AfterLabelEdit", grid, new LabelEditEventArgs(blank.Index, "crude"));
                     Assert.NotNull(grid.Items["Row4"]);
 
                     grid.Columns["Last"].Width = 150;
                     grid.Columns["Bid"].DisplayIndex = 2;
                     grid.Items["Row1"].Selected = true;
-                    Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.Control | Keys.S));
+                    Raise(metals, "gridWatchList_KeyUp", grid, new KeyEventArgs(Keys.Control | Keys.S));
                     // The program closes its connection when the window goes.
                     Stop(main.connection);
                 }
                 using (MainForm main = OpenConnected(login))
                 {
-                    ActiveGrid.ActiveGrid grid = List(main, "METALS").activeGrid1;
+                    ActiveGrid.ActiveGrid grid = List(main, "METALS").gridWatchList;
                     Pump(10000, () => grid.FindCell("Row4_Symbol") != null);
                     Assert.Equal(new[] { "Row1", "Row3", "Row4" }, grid.Items.Cast<ActiveRow>().Where(r => r.Name.StartsWith("Row")).Select(r => r.Name));
                     Assert.Equal("CRUDE", grid.FindCell("Row4_Symbol").Text);
@@ -154,7 +154,7 @@ namespace Exchange.Tests
             using (MainForm main = OpenConnected(login))
             {
                 frmWatchList energy = List(main, "ENERGY");
-                ActiveGrid.ActiveGrid grid = energy.activeGrid1;
+                ActiveGrid.ActiveGrid grid = energy.gridWatchList;
                 var headerMenu = Field<ContextMenuStrip>(energy, "HeaderMenu");
                 Action toggleBidSize = () =>
                 {
@@ -180,11 +180,11 @@ namespace Exchange.Tests
             using (MainForm main = OpenConnected(login))
             {
                 frmWatchList energy = List(main, "ENERGY");
-                ActiveGrid.ActiveGrid grid = energy.activeGrid1;
+                ActiveGrid.ActiveGrid grid = energy.gridWatchList;
                 grid.Items["Row4"].Selected = true;
                 System.Drawing.Rectangle target = grid.Items["Row6"].Bounds;
                 System.Drawing.Point drop = grid.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
-                Raise(energy, "activeGrid1_DragDrop", grid, new DragEventArgs(new DataObject(DataFormats.Text, "Row4"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Raise(energy, "gridWatchList_DragDrop", grid, new DragEventArgs(new DataObject(DataFormats.Text, "Row4"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal(new[] { "Row5", "Row6", "Row4" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name));
             }
         }
@@ -196,7 +196,7 @@ namespace Exchange.Tests
             using (MainForm main = OpenConnected(login))
             {
                 frmWatchList metals = List(main, "METALS");
-                ActiveGrid.ActiveGrid grid = metals.activeGrid1;
+                ActiveGrid.ActiveGrid grid = metals.gridWatchList;
                 // The arrow keys move the selection away from the row the window remembers.
                 int remembered = Field<int>(metals, "SelectedRow");
                 ActiveRow current = grid.Items.Cast<ActiveRow>().First(r => r.Name.StartsWith("Row") && r.Index != remembered);
@@ -214,7 +214,7 @@ namespace Exchange.Tests
                     }
                 };
                 timer.Start();
-                Raise(metals, "activeGrid1_KeyUp", grid, new KeyEventArgs(Keys.F5));
+                Raise(metals, "gridWatchList_KeyUp", grid, new KeyEventArgs(Keys.F5));
                 timer.Stop();
                 Assert.NotNull(pivot);
                 Assert.Equal(int.Parse(current.Name.Substring(3)), pivot.ItemId);
@@ -253,7 +253,7 @@ namespace Exchange.Tests
                     new DataClass().ExecuteUpdateQuery("", null, "UPDATE WatchList_Master SET WatchList_name='Metal''s' WHERE Watchlist=1; UPDATE User_Onlinedata SET Show_order=Show_order+2 WHERE WatchList_ID=1 AND Show_order>0;");
                     using (MainForm main = OpenConnected(login))
                     {
-                        ActiveGrid.ActiveGrid grid = List(main, "METAL'S").activeGrid1;
+                        ActiveGrid.ActiveGrid grid = List(main, "METAL'S").gridWatchList;
                         Pump(10000, () => grid.Items["Row3"] != null);
                         Stop(main.connection);
                         Assert.Equal(new[] { "Row1", "", "", "Row2", "Row3" }, grid.Items.Cast<ActiveRow>().Select(r => r.Name.StartsWith("Row") ? r.Name : ""));

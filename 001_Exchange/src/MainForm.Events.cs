@@ -155,7 +155,7 @@ namespace Exchange
 					// Item Name is expected to hold a three-character prefix and then a numeric
 					// id. Substring(3) drops the prefix, and a non-numeric rest throws inside
 					// Convert.ToInt32.
-					if (this.ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
+					if (this.ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems.Count == 1)
 					{
 						foreach (Form childForm in this.MdiChildren)
 						{
@@ -171,9 +171,9 @@ namespace Exchange
 						frmAddAlert objfrmAddAlert = new frmAddAlert
 						{
 							objMainForm = this,
-							Exchange = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
+							Exchange = ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Text,
 							MdiParent = this,
-							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
+							ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3))
 						};
 						objfrmAddAlert.Show();
 					}
@@ -423,7 +423,7 @@ namespace Exchange
 
 				if (ActiveMdiChild == null)
 					return;
-				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
+				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems.Count == 1)
 				{
 					// The Time and Sales tool needs the user's allow_tas flag set. No row or a
 					// null result counts as not allowed.
@@ -438,7 +438,7 @@ namespace Exchange
 					{
 						using (DataClass _objDataClass = new DataClass())
 						{
-							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
+							Process.Start(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "TimeSell.exe"), Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3)).ToString() + " " + _objDataClass.ConnectionString().Replace(" ", "##") + " " + ClientServerIpAddress);
 						}
 					}));
 				}
@@ -465,22 +465,22 @@ namespace Exchange
 					return;
 				if (ActiveMdiChild == null)
 					return;
-				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems != null && ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1)
+				if (ActiveMdiChild.Name == "frmWatchList" && ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems != null && ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems.Count == 1)
 				{
 					foreach (Form childForm in this.MdiChildren)
 					{
 						if (childForm.Name == "frmQueueTrack")
 						{
-							((frmQueueTrack)childForm).ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text;
-							((frmQueueTrack)childForm).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+							((frmQueueTrack)childForm).ItemName = ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Text;
+							((frmQueueTrack)childForm).ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3));
 							childForm.Focus();
 							return;
 						}
 					}
 					frmQueueTrack objfrmQueueTrack = new frmQueueTrack
 					{
-						ItemName = ((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Text,
-						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3))
+						ItemName = ((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Text,
+						ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3))
 					};
 					// Clears the shared queue table only when a new window opens, not when an
 					// existing one is reused.
@@ -653,11 +653,11 @@ namespace Exchange
 				{
 					if (this.ActiveMdiChild.Name == "frmWatchList")
 					{
-						if (((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems != null)
+						if (((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems != null)
 						{
 							// Items whose Name starts with "New" have no numeric id, so they fall
 							// back to the unfiltered view.
-							if (((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems.Count == 1 && !((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.StartsWith("New"))
+							if (((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems.Count == 1 && !((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.StartsWith("New"))
 							{
 								foreach (Form childForm in this.MdiChildren)
 								{
@@ -666,7 +666,7 @@ namespace Exchange
 									// another child shares that caption.
 									if (childForm.Text == OrderType)
 									{
-										((frmOrders)childForm)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3));
+										((frmOrders)childForm)._ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3));
 										((frmOrders)childForm).PopulateDatagrid();
 										childForm.Focus();
 										return;
@@ -674,7 +674,7 @@ namespace Exchange
 								}
 								frmOrders obj = new frmOrders
 								{
-									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).activeGrid1.SelectedItems[0].Name.Substring(3)),
+									_ItemId = Convert.ToInt32(((frmWatchList)this.ActiveMdiChild).gridWatchList.SelectedItems[0].Name.Substring(3)),
 									OrderType = OrderType,
 									objMainForm = this,
 									MdiParent = this
@@ -761,7 +761,7 @@ namespace Exchange
 				if (this.ActiveMdiChild.Name == "frmWatchList")
 				{
 					FontDialog objFontDilog = new FontDialog();
-					objFontDilog.Font = ((frmWatchList)this.ActiveMdiChild).activeGrid1.Font;
+					objFontDilog.Font = ((frmWatchList)this.ActiveMdiChild).gridWatchList.Font;
 					if (objFontDilog.ShowDialog() == DialogResult.OK)
 					{
 						for (int i = 0; i < dtWatchList.Rows.Count; i++)

@@ -164,15 +164,15 @@ namespace Exchange
                     if (ActiveMdiChild.Name == "frmWatchList")
                     {
                         objWatchList = (frmWatchList)ActiveMdiChild;
-                        if (objWatchList.activeGrid1.SelectedItems == null)
+                        if (objWatchList.gridWatchList.SelectedItems == null)
                         {
                             return;
                         }
-                        if (objWatchList.activeGrid1.SelectedItems.Count == 1)
+                        if (objWatchList.gridWatchList.SelectedItems.Count == 1)
                         {
                             // A selected row with empty text is treated as a blank line in the
                             // watch list and does not open an order.
-                            if (objWatchList.activeGrid1.SelectedItems[0].Text == "")
+                            if (objWatchList.gridWatchList.SelectedItems[0].Text == "")
                             {
                                 return;
                             }
@@ -187,19 +187,19 @@ namespace Exchange
 
                                     // The item row is looked up by its id, and its
                                     // GroupId then selects the rate step from dtItemGroup.
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                                     }
 
-                                    ((frmOrder)frm).ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                                    ((frmOrder)frm).ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                                     if (RateIncrementValue.Rows.Count > 0)
                                     {
                                         ((frmOrder)frm).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                                     }
-                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
-                                    ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                                    ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                     ((frmOrder)frm).Text = "Buy";
                                     ((frmOrder)frm).IsEditing = false;
                                     ((frmOrder)frm).objWatchList = objWatchList;
@@ -212,23 +212,23 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                             }
-                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
 
                             objfrmFrmOrder.Text = "Buy";
-                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                             if (RateIncrementValue.Rows.Count > 0)
                             {
                                 objfrmFrmOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                             }
-                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                             // The row is selected again so that the watch list still shows which
                             // item the new order belongs to.
-                            objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Index].Selected = true;
+                            objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Index].Selected = true;
                             objfrmFrmOrder.objWatchList = objWatchList;
                             objfrmFrmOrder.Show();
                         }
@@ -286,13 +286,13 @@ namespace Exchange
                     if (ActiveMdiChild.Name == "frmWatchList")
                     {
                         objWatchList = (frmWatchList)ActiveMdiChild;
-                        if (objWatchList.activeGrid1.SelectedItems == null)
+                        if (objWatchList.gridWatchList.SelectedItems == null)
                         {
                             return;
                         }
-                        if (objWatchList.activeGrid1.SelectedItems.Count == 1)
+                        if (objWatchList.gridWatchList.SelectedItems.Count == 1)
                         {
-                            if (objWatchList.activeGrid1.SelectedItems[0].Text == "")
+                            if (objWatchList.gridWatchList.SelectedItems[0].Text == "")
                             {
                                 return;
                             }
@@ -303,19 +303,19 @@ namespace Exchange
                                 if (frm.Name == "frmOrder")
                                 {
 
-                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                                    ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                                     if (ItemValue.Rows.Count > 0)
                                     {
                                         RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                                     }
 
-                                    ((frmOrder)frm).ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                                    ((frmOrder)frm).ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                                     if (RateIncrementValue.Rows.Count > 0)
                                     {
                                         ((frmOrder)frm).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                                     }
-                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
-                                    ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
+                                    ((frmOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
+                                    ((frmOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                                     ((frmOrder)frm).objWatchList = objWatchList;
                                     ((frmOrder)frm).Text = "Sell";
                                     ((frmOrder)frm).IsEditing = false;
@@ -327,19 +327,19 @@ namespace Exchange
 
                             frmOrder objfrmFrmOrder = new frmOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                             }
-                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                             objfrmFrmOrder.Text = "Sell";
                             if (RateIncrementValue.Rows.Count > 0)
                             {
                                 objfrmFrmOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                             }
-                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
-                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
+                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
+                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Bid"].DecimalValue.ToString());
                             objfrmFrmOrder.objWatchList = objWatchList;
 
                             objfrmFrmOrder.Show();
@@ -409,32 +409,32 @@ namespace Exchange
                                 break;
                             }
                         }
-                        if (objWatchList.activeGrid1.SelectedItems == null)
+                        if (objWatchList.gridWatchList.SelectedItems == null)
                         {
                             return;
                         }
-                        if (objWatchList.activeGrid1.SelectedItems.Count == 1)
+                        if (objWatchList.gridWatchList.SelectedItems.Count == 1)
                         {
-                            if (objWatchList.activeGrid1.SelectedItems[0].Text == "")
+                            if (objWatchList.gridWatchList.SelectedItems[0].Text == "")
                             {
                                 return;
                             }
-                            if (objWatchList.activeGrid1.SelectedItems.Count == 1)
+                            if (objWatchList.gridWatchList.SelectedItems.Count == 1)
                             {
-                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                                ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                                 if (ItemValue.Rows.Count > 0)
                                 {
                                     RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                                 }
 
-                                ((frmDirectOrder)frm).cmbItemCode.Text = objWatchList.activeGrid1.SelectedItems[0].Text;
-                                ((frmDirectOrder)frm).ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
-                                ((frmDirectOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                                ((frmDirectOrder)frm).cmbItemCode.Text = objWatchList.gridWatchList.SelectedItems[0].Text;
+                                ((frmDirectOrder)frm).ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
+                                ((frmDirectOrder)frm).nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                 if (RateIncrementValue.Rows.Count > 0)
                                 {
                                     ((frmDirectOrder)frm).nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                                 }
-                                ((frmDirectOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                                ((frmDirectOrder)frm).ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                                 ((frmDirectOrder)frm).WindowState = FormWindowState.Normal;
                                 ((frmDirectOrder)frm).objWatchList = objWatchList;
 
@@ -451,34 +451,34 @@ namespace Exchange
                     if (ActiveMdiChild.Name == "frmWatchList")
                     {
                         objWatchList = (frmWatchList)ActiveMdiChild;
-                        if (objWatchList.activeGrid1.SelectedItems == null)
+                        if (objWatchList.gridWatchList.SelectedItems == null)
                         {
                             return;
                         }
-                        if (objWatchList.activeGrid1.SelectedItems[0].Text == "")
+                        if (objWatchList.gridWatchList.SelectedItems[0].Text == "")
                         {
                             return;
                         }
-                        if (objWatchList.activeGrid1.SelectedItems.Count == 1)
+                        if (objWatchList.gridWatchList.SelectedItems.Count == 1)
                         {
                             frmDirectOrder objfrmFrmOrder = new frmDirectOrder();
                             objfrmFrmOrder.MdiParent = this;
-                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
+                            ItemValue = objDataClass.ReturnSelectedDataTable(dtItem, " ItemId = " + objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
                             if (ItemValue.Rows.Count > 0)
                             {
                                 RateIncrementValue = objDataClass.ReturnSelectedDataTable(dtItemGroup, " GroupId = " + ItemValue.Rows[0]["GroupId"].ToString());
                             }
 
-                            objfrmFrmOrder.cmbItemCode.Text = objWatchList.activeGrid1.SelectedItems[0].Text;
-                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.activeGrid1.SelectedItems[0].Name.Substring(3));
-                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                            objfrmFrmOrder.cmbItemCode.Text = objWatchList.gridWatchList.SelectedItems[0].Text;
+                            objfrmFrmOrder.ItemId = Convert.ToInt32(objWatchList.gridWatchList.SelectedItems[0].Name.Substring(3));
+                            objfrmFrmOrder.nuRate.DecimalPlaces = objDataClass.DecimalPlaces(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
                             if (RateIncrementValue.Rows.Count > 0)
                             {
                                 objfrmFrmOrder.nuRate.Increment = Convert.ToDecimal(RateIncrementValue.Rows[0]["RateIncrementBy"].ToString());
                             }
 
-                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Name].SubItems[objWatchList.activeGrid1.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
-                            objWatchList.activeGrid1.Items[objWatchList.activeGrid1.SelectedItems[0].Index].Selected = true;
+                            objfrmFrmOrder.ItemRate = Convert.ToDecimal(objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Name].SubItems[objWatchList.gridWatchList.SelectedItems[0].Name+ "_Ask"].DecimalValue.ToString());
+                            objWatchList.gridWatchList.Items[objWatchList.gridWatchList.SelectedItems[0].Index].Selected = true;
                             objfrmFrmOrder.objWatchList = objWatchList;
                             objfrmFrmOrder.Show();
                         }

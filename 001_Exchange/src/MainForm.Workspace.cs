@@ -401,20 +401,20 @@ namespace Exchange
                             // Widths and display positions are collected in column index order.
                             // For example, widths 80 and 120 give "80,120," before the trailing
                             // comma is cut.
-                            for (int j = 0; j < objWatchList.activeGrid1.Columns.Count; j++)
+                            for (int j = 0; j < objWatchList.gridWatchList.Columns.Count; j++)
                             {
-                                string columnName = objWatchList.activeGrid1.Columns[j].Name;
-                                dtWatchList.Rows[i][columnName + "_Width"] = objWatchList.activeGrid1.Columns[j].Width;
-                                dtWatchList.Rows[i][columnName + "_Position"] = objWatchList.activeGrid1.Columns[j].DisplayIndex;
+                                string columnName = objWatchList.gridWatchList.Columns[j].Name;
+                                dtWatchList.Rows[i][columnName + "_Width"] = objWatchList.gridWatchList.Columns[j].Width;
+                                dtWatchList.Rows[i][columnName + "_Position"] = objWatchList.gridWatchList.Columns[j].DisplayIndex;
 
-                                strHeaderName = strHeaderName + objWatchList.activeGrid1.Columns[j].Text + ",";
-                                SYMBOLS_Width = SYMBOLS_Width + objWatchList.activeGrid1.Columns[j].Width + ",";
-                                SYMBOLS_Position = SYMBOLS_Position + objWatchList.activeGrid1.Columns[j].DisplayIndex + ",";
+                                strHeaderName = strHeaderName + objWatchList.gridWatchList.Columns[j].Text + ",";
+                                SYMBOLS_Width = SYMBOLS_Width + objWatchList.gridWatchList.Columns[j].Width + ",";
+                                SYMBOLS_Position = SYMBOLS_Position + objWatchList.gridWatchList.Columns[j].DisplayIndex + ",";
                             }
 
-                            for (int j = 0; j < objWatchList.activeGrid1.Items.Count; j++)
+                            for (int j = 0; j < objWatchList.gridWatchList.Items.Count; j++)
                             {
-                                string ItemName = objWatchList.activeGrid1.Items[j].Name;
+                                string ItemName = objWatchList.gridWatchList.Items[j].Name;
                                 // Item names carry a three-character prefix that is stripped here.
                                 // A name shorter than 3 characters makes Substring throw, which
                                 // ends the whole save in the catch.

@@ -178,7 +178,7 @@ namespace Exchange
                             {
                                 this.Invoke(new Action(() =>
                                 {
-                                    using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
+                                    using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).gridWatchList.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
                                     {
                                         if (cell != null)
                                         {
@@ -189,7 +189,7 @@ namespace Exchange
                             }
                             else
                             {
-                                using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).activeGrid1.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
+                                using (ActiveGrid.ActiveRow.ActiveCell cell = ((frmWatchList)frm).gridWatchList.FindCell("Row" + ItemId.ToString() + "_" + item[0]))
                                 {
                                     if (cell != null)
                                     {

@@ -111,7 +111,7 @@ namespace Exchange
             dtItem_Order.Columns.Add(new DataColumn("ItemName", typeof(string)));
             if (objWatchList != null)
             {
-                foreach (ActiveGrid.ActiveRow item in objWatchList.activeGrid1.Items)
+                foreach (ActiveGrid.ActiveRow item in objWatchList.gridWatchList.Items)
                 {
                     if (!item.Name.StartsWith("New"))
                     {

@@ -88,7 +88,7 @@ namespace Exchange
 
                 if (objWatchList != null)
                 {
-                    foreach (ActiveRow ar in objWatchList.activeGrid1.Items)
+                    foreach (ActiveRow ar in objWatchList.gridWatchList.Items)
                     {
                         // Rows whose name starts with "New" have no id yet and are left out.
                         if (!ar.Name.StartsWith("New"))

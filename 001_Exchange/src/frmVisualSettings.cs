@@ -525,7 +525,7 @@ namespace Exchange
                                 FontDialog objFont = new FontDialog();
                                 // Starting from the current font lets the user adjust it instead
                                 // of choosing from scratch.
-                                objFont.Font = objWatchList.activeGrid1.Font;
+                                objFont.Font = objWatchList.gridWatchList.Font;
                                 if (objFont.ShowDialog() == DialogResult.OK)
                                 {
                                     for (Int32 i = 0; i < objMainForm.dtWatchList.Rows.Count; i++)

@@ -304,7 +304,7 @@ namespace Exchange
                         objMainForm.GenerateLog(ex.ToString(), "Watchlist");
                     }
 
-                    activeGrid1.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+                    gridWatchList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
                     ActiveColumnHeader SymbolColHeader = new ActiveColumnHeader();
                     dtSymbols = new DataTable();
 
@@ -348,7 +348,7 @@ namespace Exchange
                             {
                                 SymbolColHeader.DisplayIndex = j;
                             }
-                            activeGrid1.Columns.Add(SymbolColHeader);
+                            gridWatchList.Columns.Add(SymbolColHeader);
                             j++;
                         }
                     }
@@ -366,7 +366,7 @@ namespace Exchange
                                 SymbolColHeader.TextAlign = HorizontalAlignment.Center;
                             SymbolColHeader.Width = 90;
                             SymbolColHeader.DisplayIndex = i;
-                            activeGrid1.Columns.Add(SymbolColHeader);
+                            gridWatchList.Columns.Add(SymbolColHeader);
                             i++;
                         }
                     }
@@ -391,7 +391,7 @@ namespace Exchange
                 this.Width = Convert.ToInt32(drWatchListSetup["W_Width"].ToString());
                 this.Height = Convert.ToInt32(drWatchListSetup["W_Height"].ToString());
 
-                activeGrid1.LabelEdit = false;
+                gridWatchList.LabelEdit = false;
 
                 // The main form refreshes its data before the rows are filled, because
                 // FillData_dtOnlineData reads from that data.
@@ -439,12 +439,12 @@ namespace Exchange
                         item.Font = objlistFont;
                         item.ForeColor = ForeColor;
 
-                        for (int i = 0; i < activeGrid1.Columns.Count; i++)
+                        for (int i = 0; i < gridWatchList.Columns.Count; i++)
                         {
                             // Grid column names are normalised to match the data columns. For
                             // example "Open.Int" becomes "OpenInt" and then "OpenInterest"; a name
                             // that already reads "OpenInterest" stays as it is.
-                            var columnName = activeGrid1.Columns[i].Name.Replace(".", "").Replace(" ", "").Replace("OpenInterest", "OpenInt").Replace("OpenInt", "OpenInterest").TrimEnd();
+                            var columnName = gridWatchList.Columns[i].Name.Replace(".", "").Replace(" ", "").Replace("OpenInterest", "OpenInt").Replace("OpenInt", "OpenInterest").TrimEnd();
 
                             // A cell whose text equals the exchange value is skipped. This drops
                             // the first column, but it also drops any other column that happens to
@@ -476,25 +476,25 @@ namespace Exchange
 
                         // A row passed to Contains is always a new object, so removal only happens
                         // if the grid compares rows by value.
-                        if (activeGrid1.Items.Contains(item))
+                        if (gridWatchList.Items.Contains(item))
                         {
-                            if (activeGrid1.InvokeRequired)
+                            if (gridWatchList.InvokeRequired)
                             {
-                                this.Invoke(new Action(() => { activeGrid1.Items.Remove(item); }));
+                                this.Invoke(new Action(() => { gridWatchList.Items.Remove(item); }));
                             }
                             else
                             {
-                                activeGrid1.Items.Remove(item);
+                                gridWatchList.Items.Remove(item);
                             }
                         }
 
-                        if (activeGrid1.InvokeRequired)
+                        if (gridWatchList.InvokeRequired)
                         {
-                            this.Invoke(new Action(() => { activeGrid1.Items.Add(item); }));
+                            this.Invoke(new Action(() => { gridWatchList.Items.Add(item); }));
                         }
                         else
                         {
-                            activeGrid1.Items.Add(item);
+                            gridWatchList.Items.Add(item);
                         }
                     }
                 }
@@ -517,13 +517,13 @@ namespace Exchange
                 using (ActiveRow item = new ActiveRow())
                 {
                     ArrayList InsertedItem = new ArrayList();
-                    for (int i = 0; i < activeGrid1.Items.Count; i++)
+                    for (int i = 0; i < gridWatchList.Items.Count; i++)
                     {
-                        if (activeGrid1.Items[i].Name.StartsWith("New"))
+                        if (gridWatchList.Items[i].Name.StartsWith("New"))
                         {
                             // Any other row whose name starts with "New" must have digits after
                             // the prefix, or Convert throws and no row is added.
-                            InsertedItem.Add(Convert.ToInt32(activeGrid1.Items[i].Name.Substring(3)));
+                            InsertedItem.Add(Convert.ToInt32(gridWatchList.Items[i].Name.Substring(3)));
                         }
                     }
 
@@ -552,10 +552,10 @@ namespace Exchange
                     item.ForeColor = Color.White;
 
                     // Starts at 1 because column 0 is the row's own Text, not a subitem.
-                    for (int i = 1; i < activeGrid1.Columns.Count; i++)
+                    for (int i = 1; i < gridWatchList.Columns.Count; i++)
                     {
                         ActiveRow.ActiveCell subitem = new ActiveRow.ActiveCell(item, String.Empty);
-                        subitem.Name = String.Format("{0}_{1}", item.Name, activeGrid1.Columns[i].Name);
+                        subitem.Name = String.Format("{0}_{1}", item.Name, gridWatchList.Columns[i].Name);
                         subitem.HorizontalAlignment = StringAlignment.Far;
                         subitem.Font = objlistFont;
                         subitem.FlashFont = objlistFont;
@@ -564,9 +564,9 @@ namespace Exchange
                         subitem.TextForeColor = Color.White;
                         item.SubItems.Add(subitem);
                     }
-                    if (activeGrid1.Items.Count == 0)
+                    if (gridWatchList.Items.Count == 0)
                     {
-                        activeGrid1.Items.Add(item);
+                        gridWatchList.Items.Add(item);
                         if (item.Grid != null)
                         {
                             item.Grid.LabelEdit = false;
@@ -574,8 +574,8 @@ namespace Exchange
                     }
                     else
                     {
-                        activeGrid1.Items.Add(item);
-                        activeGrid1.Items[item.Index].Selected = true;
+                        gridWatchList.Items.Add(item);
+                        gridWatchList.Items[item.Index].Selected = true;
                     }
                 }
             }
@@ -673,13 +673,13 @@ namespace Exchange
                             objlistFont = new Font(drWatchListSetup["fontName"].ToString(), (int)Convert.ToDecimal(drWatchListSetup["fontSize"].ToString()));
                         }
 
-                        activeGrid1.Font = objlistFont;
-                        activeGrid1.BackColor = ColorRow;
-                        activeGrid1.BorderStyle = BorderStyle.None;
-                        activeGrid1.BackColorActiveGrid = ColorAlternateRow;
-                        activeGrid1.AlternatingBackColor = ColorRow;
-                        activeGrid1.AlternateRowColorActiveGrid = ColorRow;
-                        activeGrid1.AlternatingGradientEndColor = ColorAlternateRow;
+                        gridWatchList.Font = objlistFont;
+                        gridWatchList.BackColor = ColorRow;
+                        gridWatchList.BorderStyle = BorderStyle.None;
+                        gridWatchList.BackColorActiveGrid = ColorAlternateRow;
+                        gridWatchList.AlternatingBackColor = ColorRow;
+                        gridWatchList.AlternateRowColorActiveGrid = ColorRow;
+                        gridWatchList.AlternatingGradientEndColor = ColorAlternateRow;
 
                         try
                         {
@@ -710,21 +710,21 @@ namespace Exchange
                         // per-cell restyle below.
                         if (Convert.ToBoolean(drWatchListSetup["ShowGrid"].ToString()))
                         {
-                            activeGrid1.GridLines = true;
+                            gridWatchList.GridLines = true;
                         }
                         else
                         {
-                            activeGrid1.GridLines = false;
+                            gridWatchList.GridLines = false;
                         }
                 }
 
-                foreach (ActiveRow item in activeGrid1.Items)
+                foreach (ActiveRow item in gridWatchList.Items)
                 {
                     item.Font = objlistFont;
                     item.ForeColor = ForeColor;
                     // Subitem 0 is skipped. The loop assumes every row has as many subitems as the
                     // grid has columns.
-                    for (int ctr = 1; ctr < activeGrid1.Columns.Count; ctr++)
+                    for (int ctr = 1; ctr < gridWatchList.Columns.Count; ctr++)
                     {
                         item.SubItems[ctr].Font = objlistFont;
                         // Cells that already show an up or down colour keep it. Every other cell
@@ -799,12 +799,12 @@ namespace Exchange
                 {
                     if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == MYFormName)
                     {
-                        for (int j = 0; j < activeGrid1.Columns.Count; j++)
+                        for (int j = 0; j < gridWatchList.Columns.Count; j++)
                         {
-                            string Key = activeGrid1.Columns[j].Name;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.activeGrid1.Columns[j].Width;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.activeGrid1.Columns[j].DisplayIndex;
-                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j]);
+                            string Key = gridWatchList.Columns[j].Name;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.gridWatchList.Columns[j].Width;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.gridWatchList.Columns[j].DisplayIndex;
+                            sortedlist.Add(this.gridWatchList.Columns[j].DisplayIndex, this.gridWatchList.Columns[j]);
                         }
                         // Names, widths and positions are saved in the same, visible order, as
                         // the load pairs them by index.
@@ -814,9 +814,9 @@ namespace Exchange
                             width += s.Width + ",";
                             position += s.DisplayIndex + ",";
                         }
-                        for (int j = 0; j < activeGrid1.Items.Count; j++)
+                        for (int j = 0; j < gridWatchList.Items.Count; j++)
                         {
-                            var symbol_name = activeGrid1.Items[j].Name;
+                            var symbol_name = gridWatchList.Items[j].Name;
                             // Row names are "Row<id>" or "New<n>"; a blank row is saved as "0", as
                             // OpenSaveWorkSpace does.
                             symbolIds += (symbol_name.StartsWith("New") ? "0" : SqlText(symbol_name.Substring(3, symbol_name.Length - 3))) + ",";
@@ -914,12 +914,12 @@ namespace Exchange
                 {
                     if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == MYFormName)
                     {
-                        for (int j = 0; j < activeGrid1.Columns.Count; j++)
+                        for (int j = 0; j < gridWatchList.Columns.Count; j++)
                         {
-                            string Key = activeGrid1.Columns[j].Name;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.activeGrid1.Columns[j].Width;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.activeGrid1.Columns[j].DisplayIndex;
-                            sortedlist.Add(this.activeGrid1.Columns[j].DisplayIndex, this.activeGrid1.Columns[j]);
+                            string Key = gridWatchList.Columns[j].Name;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.gridWatchList.Columns[j].Width;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.gridWatchList.Columns[j].DisplayIndex;
+                            sortedlist.Add(this.gridWatchList.Columns[j].DisplayIndex, this.gridWatchList.Columns[j]);
                         }
                         // Names, widths and positions are saved in the same, visible order, as
                         // the load pairs them by index.
@@ -929,10 +929,10 @@ namespace Exchange
                             width += s.Width + ",";
                             position += s.DisplayIndex + ",";
                         }
-                        for (int j = 0; j < activeGrid1.Items.Count; j++)
+                        for (int j = 0; j < gridWatchList.Items.Count; j++)
                         {
-                            var symbol_name = activeGrid1.Items[j].Name;
-                            var Commodity = activeGrid1.Items[j].Text;
+                            var symbol_name = gridWatchList.Items[j].Name;
+                            var Commodity = gridWatchList.Items[j].Text;
                             if (!string.IsNullOrEmpty(symbol_name) && !string.IsNullOrEmpty(Commodity))
                             {
                                 symbolIds += SqlText(symbol_name.Substring(3, symbol_name.Length - 3)) + ",";
@@ -1029,18 +1029,18 @@ namespace Exchange
                 {
                     if (objMainForm.dtWatchList.Rows[i]["WatchListName"].ToString() == MYFormName)
                     {
-                        for (int j = 0; j < activeGrid1.Columns.Count; j++)
+                        for (int j = 0; j < gridWatchList.Columns.Count; j++)
                         {
-                            string Key = activeGrid1.Columns[j].Name;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.activeGrid1.Columns[j].Width;
-                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.activeGrid1.Columns[j].DisplayIndex;
-                            Header_Name += this.activeGrid1.Columns[j].Text + ",";
-                            width += activeGrid1.Columns[j].Width + ",";
-                            position += activeGrid1.Columns[j].DisplayIndex + ",";
+                            string Key = gridWatchList.Columns[j].Name;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Width"] = this.gridWatchList.Columns[j].Width;
+                            this.objMainForm.dtWatchList.Rows[i][Key + "_Position"] = this.gridWatchList.Columns[j].DisplayIndex;
+                            Header_Name += this.gridWatchList.Columns[j].Text + ",";
+                            width += gridWatchList.Columns[j].Width + ",";
+                            position += gridWatchList.Columns[j].DisplayIndex + ",";
                         }
-                        for (int j = 0; j < activeGrid1.Items.Count; j++)
+                        for (int j = 0; j < gridWatchList.Items.Count; j++)
                         {
-                            var symbol_name = activeGrid1.Items[j].Name;
+                            var symbol_name = gridWatchList.Items[j].Name;
                             symbolIds += symbol_name.Substring(3, symbol_name.Length - 3) + ",";
                             objMainForm.RemoveGroup(symbol_name.Substring(3, symbol_name.Length - 3));
                         }
@@ -1070,9 +1070,9 @@ namespace Exchange
 
         private void frmClient_Enter(object sender, EventArgs e)
         {
-            if (SelectedRow < this.activeGrid1.Items.Count)
+            if (SelectedRow < this.gridWatchList.Items.Count)
             {
-                this.activeGrid1.Items[SelectedRow].Selected = true;
+                this.gridWatchList.Items[SelectedRow].Selected = true;
             }
         }
 
@@ -1090,7 +1090,7 @@ namespace Exchange
         {
             try
             {
-                if (activeGrid1.FindItemWithText(ItemName.Trim()) == null)
+                if (gridWatchList.FindItemWithText(ItemName.Trim()) == null)
                 {
                     using (ActiveRow item = new ActiveRow())
                     {
@@ -1100,11 +1100,11 @@ namespace Exchange
                         item.Name = "Row" + drSymbol[0]["symbolid"].ToString();
                         item.Font = objlistFont;
                         item.ForeColor = ForeColor;
-                        for (int i = 1; i < activeGrid1.Columns.Count; i++)
+                        for (int i = 1; i < gridWatchList.Columns.Count; i++)
                         {
                             ActiveRow.ActiveCell subitem = new ActiveRow.ActiveCell(item, String.Empty);
-                            subitem.Name = String.Format("{0}_{1}", item.Name, activeGrid1.Columns[i].Name);
-                            if (activeGrid1.Columns[i].Name.ToString() == "TradeTime")
+                            subitem.Name = String.Format("{0}_{1}", item.Name, gridWatchList.Columns[i].Name);
+                            if (gridWatchList.Columns[i].Name.ToString() == "TradeTime")
                             {
                                 subitem.Text = "";
                             }
@@ -1118,11 +1118,11 @@ namespace Exchange
                         }
                         if (position == -1)
                         {
-                            activeGrid1.Items.Add(item);
+                            gridWatchList.Items.Add(item);
                         }
                         else
                         {
-                            activeGrid1.Items.Insert(position, item);
+                            gridWatchList.Items.Insert(position, item);
                         }
                     }
                 }
@@ -1142,7 +1142,7 @@ namespace Exchange
         /// Keyboard shortcuts on the grid run only while the hub connection is up and a row is
         /// selected. Ctrl+S saves, F5 opens pivot points, Insert adds a blank row.
         /// </summary>
-        private void activeGrid1_KeyUp(object sender, KeyEventArgs e)
+        private void gridWatchList_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
@@ -1152,7 +1152,7 @@ namespace Exchange
                         {
                             return;
                         }
-                        if (activeGrid1.SelectedItems.Count == 0)
+                        if (gridWatchList.SelectedItems.Count == 0)
                         {
                             return;
                         }
@@ -1167,15 +1167,15 @@ namespace Exchange
                             f.objMainForm = (MainForm)this.MdiParent;
 
                             DataTable dt = new DataTable();
-                            string symbols = activeGrid1.SelectedItems[0].Name.Substring(3);                    
+                            string symbols = gridWatchList.SelectedItems[0].Name.Substring(3);                    
                             objDataClass.ExecuteSelectQueryWithDataTable("", null, "select Symbol_name,Expire from symbol_master where symbol_id='" + SqlText(symbols) + "'", out dt);
-                            f.Text = "Pivot Point " + activeGrid1.SelectedItems[0].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
-                            f.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                            f.Text = "Pivot Point " + gridWatchList.SelectedItems[0].Text + "-" + dt.Rows[0]["Symbol_Name"].ToString() + " " + dt.Rows[0]["Expire"].ToString();
+                            f.ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                             // The pivot dialog needs the Close, PD_High and PD_LOW cells. Their
                             // names must match the grid column names exactly, case included.
-                            ActiveRow.ActiveCell ClosePrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_Close"];
-                            ActiveRow.ActiveCell HighPrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_PD_High"];
-                            ActiveRow.ActiveCell LowPrice = activeGrid1.Items[activeGrid1.SelectedItems[0].Name].SubItems[activeGrid1.SelectedItems[0].Name + "_PD_LOW"];
+                            ActiveRow.ActiveCell ClosePrice = gridWatchList.Items[gridWatchList.SelectedItems[0].Name].SubItems[gridWatchList.SelectedItems[0].Name + "_Close"];
+                            ActiveRow.ActiveCell HighPrice = gridWatchList.Items[gridWatchList.SelectedItems[0].Name].SubItems[gridWatchList.SelectedItems[0].Name + "_PD_High"];
+                            ActiveRow.ActiveCell LowPrice = gridWatchList.Items[gridWatchList.SelectedItems[0].Name].SubItems[gridWatchList.SelectedItems[0].Name + "_PD_LOW"];
                             if (ClosePrice == null || LowPrice == null || HighPrice == null)
                             {
                                 // The message box is shown off the UI thread so the key handler
@@ -1213,7 +1213,7 @@ namespace Exchange
         /// Resets the sort markers on every other column, then sorts by the clicked one and flips
         /// its direction on each click.
         /// </summary>
-        private void activeGrid1_ColumnClick(object sender, ColumnClickEventArgs e)
+        private void gridWatchList_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             try
             {
@@ -1221,9 +1221,9 @@ namespace Exchange
                 {
                     // Get the new sorting column.
                     // The header stays in the grid: disposing it would take the column out.
-                    ActiveColumnHeader NewSortingColumn = activeGrid1.Columns[e.Column];
+                    ActiveColumnHeader NewSortingColumn = gridWatchList.Columns[e.Column];
                     {
-                        foreach (ActiveColumnHeader ColumnHead in activeGrid1.Columns)
+                        foreach (ActiveColumnHeader ColumnHead in gridWatchList.Columns)
                         {
                             if (!ColumnHead.Equals(NewSortingColumn))
                             {
@@ -1232,11 +1232,11 @@ namespace Exchange
                         }
 
                         // Create a comparer.
-                        activeGrid1.ListViewItemSorter = new ActiveGridItemComparer(NewSortingColumn);
+                        gridWatchList.ListViewItemSorter = new ActiveGridItemComparer(NewSortingColumn);
 
                         NewSortingColumn.SwitchSortOrder();
                         // Sorted once: rows added later keep the place they are inserted at.
-                        activeGrid1.ListViewItemSorter = null;
+                        gridWatchList.ListViewItemSorter = null;
                     }
                 }
             }
@@ -1286,7 +1286,7 @@ namespace Exchange
                 if (e.ClickedItem.Name == "menuFont")
                 {
                     FontDialog dlgFont = new FontDialog();
-                    dlgFont.Font = activeGrid1.Font;
+                    dlgFont.Font = gridWatchList.Font;
                     if (dlgFont.ShowDialog() == DialogResult.OK)
                     {
                         for (int i = 0; i < objMainForm.dtWatchList.Rows.Count; i++)
@@ -1334,26 +1334,26 @@ namespace Exchange
                 // their DisplayIndex.
                 if (e.ClickedItem.Name == "MenuResetColumns")
                 {
-                    activeGrid1.Columns["Symbol"].DisplayIndex = 0;
-                    activeGrid1.Columns["LastSize"].DisplayIndex = 1;
-                    activeGrid1.Columns["Last"].DisplayIndex = 2;
-                    activeGrid1.Columns["BidSize"].DisplayIndex = 3;
-                    activeGrid1.Columns["Bid"].DisplayIndex = 4;
-                    activeGrid1.Columns["Ask"].DisplayIndex = 5;
-                    activeGrid1.Columns["AskSize"].DisplayIndex = 6;
-                    activeGrid1.Columns["High"].DisplayIndex = 7;
-                    activeGrid1.Columns["Low"].DisplayIndex = 8;
-                    activeGrid1.Columns["Open"].DisplayIndex = 9;
-                    activeGrid1.Columns["NetChange"].DisplayIndex = 10;
-                    activeGrid1.Columns["Settlement"].DisplayIndex = 11;
-                    activeGrid1.Columns["Volume"].DisplayIndex = 12;
-                    activeGrid1.Columns["PercChange"].DisplayIndex = 13;
-                    activeGrid1.Columns["OpenInterest"].DisplayIndex = 14;
-                    activeGrid1.Columns["PrevSettlement"].DisplayIndex = 15;
-                    activeGrid1.Columns["PrevHigh"].DisplayIndex = 16;
-                    activeGrid1.Columns["PrevLow"].DisplayIndex = 17;
+                    gridWatchList.Columns["Symbol"].DisplayIndex = 0;
+                    gridWatchList.Columns["LastSize"].DisplayIndex = 1;
+                    gridWatchList.Columns["Last"].DisplayIndex = 2;
+                    gridWatchList.Columns["BidSize"].DisplayIndex = 3;
+                    gridWatchList.Columns["Bid"].DisplayIndex = 4;
+                    gridWatchList.Columns["Ask"].DisplayIndex = 5;
+                    gridWatchList.Columns["AskSize"].DisplayIndex = 6;
+                    gridWatchList.Columns["High"].DisplayIndex = 7;
+                    gridWatchList.Columns["Low"].DisplayIndex = 8;
+                    gridWatchList.Columns["Open"].DisplayIndex = 9;
+                    gridWatchList.Columns["NetChange"].DisplayIndex = 10;
+                    gridWatchList.Columns["Settlement"].DisplayIndex = 11;
+                    gridWatchList.Columns["Volume"].DisplayIndex = 12;
+                    gridWatchList.Columns["PercChange"].DisplayIndex = 13;
+                    gridWatchList.Columns["OpenInterest"].DisplayIndex = 14;
+                    gridWatchList.Columns["PrevSettlement"].DisplayIndex = 15;
+                    gridWatchList.Columns["PrevHigh"].DisplayIndex = 16;
+                    gridWatchList.Columns["PrevLow"].DisplayIndex = 17;
 
-                    activeGrid1.Refresh();
+                    gridWatchList.Refresh();
                 }
                 if (e.ClickedItem.Name == "MenuInsertSymbol")
                 {
@@ -1391,7 +1391,7 @@ namespace Exchange
 
                 if (e.ClickedItem.Name == "MenuTimeSales")
                 {
-                    if (activeGrid1.Items[SelectedRow] != null)
+                    if (gridWatchList.Items[SelectedRow] != null)
                     {
                         if (string.IsNullOrEmpty(objDataClass.ExecuteScalarQuery("", null, "select 1 from user_master where user_id='" + Program.UserId + "' and isnull(allow_tas,0)=1")))
                         {
@@ -1404,7 +1404,7 @@ namespace Exchange
                             {
                                 // The connection string is passed on the command line with spaces
                                 // replaced by "##", so it stays a single argument.
-                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), activeGrid1.Items[SelectedRow].Name.Substring(3) 
+                                System.Diagnostics.Process.Start(Path.Combine(Directory.GetCurrentDirectory(), "TimeSell.exe"), gridWatchList.Items[SelectedRow].Name.Substring(3) 
                                     + " " + reptdata.ConnectionString().Replace(" ", "##") + " " + objMainForm.ClientServerIpAddress);
                                 
                             }
@@ -1437,11 +1437,11 @@ namespace Exchange
                 }
                 if (e.ClickedItem.Name == "MenuDeleteSymbol")
                 {
-                    if (activeGrid1.SelectedItems.Count == 0)
+                    if (gridWatchList.SelectedItems.Count == 0)
                     {
                         return;
                     }
-                    string selectedItem = activeGrid1.SelectedItems[0].Name;
+                    string selectedItem = gridWatchList.SelectedItems[0].Name;
                     DialogResult result = MessageBox.Show(new Form() { TopMost = true }, "Are you sure want to delete", Program.SoftwareName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.No)
                     {
@@ -1454,14 +1454,14 @@ namespace Exchange
                 {
                     if (objMainForm.QueueTrack)
                     {
-                        if (activeGrid1.SelectedItems.Count == 1)
+                        if (gridWatchList.SelectedItems.Count == 1)
                         {
                             foreach (Form frm in System.Windows.Forms.Application.OpenForms)
                             {
                                 if (frm.Name == "frmQueueTrack")
                                 {
-                                    ((frmQueueTrack)frm).ItemName = activeGrid1.SelectedItems[0].Text;
-                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                                    ((frmQueueTrack)frm).ItemName = gridWatchList.SelectedItems[0].Text;
+                                    ((frmQueueTrack)frm).ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                                     ((frmQueueTrack)frm).objMainForm = (MainForm)this.MdiParent;
                                     ((frmQueueTrack)frm).ChangeItemValuesInQueueTrack();
                                     frm.Focus();
@@ -1472,9 +1472,9 @@ namespace Exchange
                                 }
                             }
                             frmQueueTrack ftrack = new frmQueueTrack();
-                            ftrack.ItemName = activeGrid1.SelectedItems[0].Text;
+                            ftrack.ItemName = gridWatchList.SelectedItems[0].Text;
                             objMainForm.dtQueueTrack.Clear();
-                            ftrack.ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                            ftrack.ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                             ftrack.objMainForm = (MainForm)this.MdiParent;
                             ftrack.Show();
                             MainForm.SetParent((int)ftrack.Handle, (int)objMainForm.Handle);
@@ -1486,7 +1486,7 @@ namespace Exchange
                     // b is set when an alert window already exists. That window is reused instead
                     // of opening a second one.
                     int b = 0;
-                    if (activeGrid1.SelectedItems.Count == 1)
+                    if (gridWatchList.SelectedItems.Count == 1)
                     {
                         foreach (Form frm in this.MdiChildren)
                         {
@@ -1495,8 +1495,8 @@ namespace Exchange
                                 b = 1;
                                 ((frmAlert)frm).objMainForm = objMainForm;
                                 frm.MdiParent = objMainForm;
-                                ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                                ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                                ((frmAlert)frm)._ItemName = gridWatchList.SelectedItems[0].Text;
+                                ((frmAlert)frm)._ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                                 frm.Focus();
                                 break;
                             }
@@ -1506,8 +1506,8 @@ namespace Exchange
                             frmAlert alert = new frmAlert();
                             alert.objMainForm = objMainForm;
                             alert.MdiParent = objMainForm;
-                            alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                            alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                            alert._ItemName = gridWatchList.SelectedItems[0].Text;
+                            alert._ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                             objAddAlert.objWatchList = this;
                             alert.Show();
                         }
@@ -1550,13 +1550,13 @@ namespace Exchange
         /// <summary>
         /// Cancels resizing while the column is already under 20 pixels wide.
         /// </summary>
-        private void activeGrid1_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
+        private void gridWatchList_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
         {
                 this.Invoke(new MethodInvoker(() =>
                 {
                     try
                     {
-                        if (activeGrid1.Columns[e.ColumnIndex].Width < 20)
+                        if (gridWatchList.Columns[e.ColumnIndex].Width < 20)
                         {
                             e.Cancel = true;
                         }
@@ -1574,9 +1574,9 @@ namespace Exchange
         /// </summary>
         private void frmWatchList_Deactivate(object sender, EventArgs e)
         {            
-            if (this.activeGrid1.SelectedItems.Count == 1)
+            if (this.gridWatchList.SelectedItems.Count == 1)
             {
-                SelectedRow = this.activeGrid1.SelectedItems[0].Index;
+                SelectedRow = this.gridWatchList.SelectedItems[0].Index;
             }
             else
             {
@@ -1591,17 +1591,17 @@ namespace Exchange
         /// coordinates, not grid coordinates, and this lines up only while the grid fills the form
         /// from (0,0).
         /// </summary>
-        private void activeGrid1_DragDrop(object sender, DragEventArgs e)
+        private void gridWatchList_DragDrop(object sender, DragEventArgs e)
         {
             try
             {
-                if (this.activeGrid1.SelectedItems.Count == 0)
+                if (this.gridWatchList.SelectedItems.Count == 0)
                 {
                     return;
                 }
 
                 Point de = this.PointToClient(new Point(e.X, e.Y));
-                ListViewItem destinationItem = this.activeGrid1.GetItemAt(de.X, de.Y);
+                ListViewItem destinationItem = this.gridWatchList.GetItemAt(de.X, de.Y);
                 if (destinationItem == null)
                 {
                     return;
@@ -1609,13 +1609,13 @@ namespace Exchange
 
                 int destinationIndex = destinationItem.Index;
 
-                ActiveRow row = activeGrid1[this.activeGrid1.SelectedItems[0].Index];
+                ActiveRow row = gridWatchList[this.gridWatchList.SelectedItems[0].Index];
 
                 // The row is taken out before it is inserted again, so the same object is never in
                 // the collection twice.
-                activeGrid1.RemoveRow(row.Name);
+                gridWatchList.RemoveRow(row.Name);
 
-                activeGrid1.Items.Insert(destinationIndex, row);
+                gridWatchList.Items.Insert(destinationIndex, row);
             }
             catch (Exception ex)
             {
@@ -1627,7 +1627,7 @@ namespace Exchange
             }
         }
 
-        private void activeGrid1_ItemDrag(object sender, ItemDragEventArgs e)
+        private void gridWatchList_ItemDrag(object sender, ItemDragEventArgs e)
         {
             try
             {
@@ -1635,11 +1635,11 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objMainForm.GenerateLog(ex.ToString(), "activeGrid1_ItemDrag");
+                objMainForm.GenerateLog(ex.ToString(), "gridWatchList_ItemDrag");
             }
         }
 
-        private void activeGrid1_DragEnter(object sender, DragEventArgs e)
+        private void gridWatchList_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.Text))
             {
@@ -1682,16 +1682,16 @@ namespace Exchange
             this.ResumeLayout();
         }
 
-        private void activeGrid1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void gridWatchList_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Delete)
             {
                 //delete selected tag name
-                if (activeGrid1.SelectedItems.Count == 0)
+                if (gridWatchList.SelectedItems.Count == 0)
                 {
                     return;
                 }
-                string selectedItem = activeGrid1.SelectedItems[0].Name;
+                string selectedItem = gridWatchList.SelectedItems[0].Name;
                 DialogResult result = MessageBox.Show(new Form() { TopMost = true }, "Are you sure want to delete", Program.SoftwareName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (result == DialogResult.No)
                 {
@@ -1719,7 +1719,7 @@ namespace Exchange
             public int Bottom;
         }
 
-        private void activeGrid1_OnRowHeaderLeftMouseClick(object sender, PreviewKeyDownEventArgs e)
+        private void gridWatchList_OnRowHeaderLeftMouseClick(object sender, PreviewKeyDownEventArgs e)
         {}
 
         Rectangle _headerRect;
@@ -1765,20 +1765,20 @@ namespace Exchange
             {
                 try
                 {
-                    EnumChildWindows(activeGrid1.Handle, EnumWindowCallBack, IntPtr.Zero);
+                    EnumChildWindows(gridWatchList.Handle, EnumWindowCallBack, IntPtr.Zero);
                 }
                 catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
                 {
                     // Without user32 (Mono), the header bar is the strip above the top row.
-                    int headerBottom = activeGrid1.TopItem != null ? activeGrid1.TopItem.Bounds.Top : activeGrid1.Font.Height + 8;
-                    _headerRect = activeGrid1.RectangleToScreen(new Rectangle(0, 0, activeGrid1.ClientSize.Width, headerBottom));
+                    int headerBottom = gridWatchList.TopItem != null ? gridWatchList.TopItem.Bounds.Top : gridWatchList.Font.Height + 8;
+                    _headerRect = gridWatchList.RectangleToScreen(new Rectangle(0, 0, gridWatchList.ClientSize.Width, headerBottom));
                 }
                 if (_headerRect.Contains(Control.MousePosition))
                 {
                     e.Cancel = true;
                     HeaderMenu.Items.Clear();
 
-                    ColumnHeader[] arrColumnHeader = GetOrderedHeaders(activeGrid1);
+                    ColumnHeader[] arrColumnHeader = GetOrderedHeaders(gridWatchList);
                     for (int j = 0; j < arrColumnHeader.Length; j++)
                     {
                         HeaderMenu.Items.Add(arrColumnHeader[j].Text, null, mnuColumnHeaderRight_Click);
@@ -1786,11 +1786,11 @@ namespace Exchange
 
                     for (int k = 0; k < HeaderMenu.Items.Count; k++)
                     {
-                        for (int j = 0; j < activeGrid1.Columns.Count; j++)
+                        for (int j = 0; j < gridWatchList.Columns.Count; j++)
                         {
-                            if (HeaderMenu.Items[k].Text == activeGrid1.Columns[j].Text)
+                            if (HeaderMenu.Items[k].Text == gridWatchList.Columns[j].Text)
                             {
-                                if (activeGrid1.Columns[j].Width != 0)
+                                if (gridWatchList.Columns[j].Width != 0)
                                 {
                                     ((ToolStripMenuItem)HeaderMenu.Items[k]).Checked = true;
                                     break;
@@ -1812,11 +1812,11 @@ namespace Exchange
             }
         }
 
-        private void activeGrid1_Click(object sender, EventArgs e)
+        private void gridWatchList_Click(object sender, EventArgs e)
         {
         }
 
-        private void activeGrid1_SelectedIndexChanged(object sender, EventArgs e)
+        private void gridWatchList_SelectedIndexChanged(object sender, EventArgs e)
         {
             
         }
@@ -1835,13 +1835,13 @@ namespace Exchange
                     {
                         if (!((ToolStripMenuItem)HeaderMenu.Items[j]).Checked)
                         {
-                            activeGrid1.ShowColumn(HeaderMenu.Items[j].Text.Replace(" ", ""), 60);
+                            gridWatchList.ShowColumn(HeaderMenu.Items[j].Text.Replace(" ", ""), 60);
                             ((ToolStripMenuItem)HeaderMenu.Items[j]).Checked = true;
                             break;
                         }
                         else
                         {
-                            activeGrid1.HideColumn(HeaderMenu.Items[j].Text.Replace(" ", ""));
+                            gridWatchList.HideColumn(HeaderMenu.Items[j].Text.Replace(" ", ""));
                             ((ToolStripMenuItem)HeaderMenu.Items[j]).Checked = false;
                             break;
                         }
@@ -1876,14 +1876,14 @@ namespace Exchange
                             return;
                         }
                     }
-                if (activeGrid1.SelectedItems != null)
+                if (gridWatchList.SelectedItems != null)
                 {
                     try
                     {
                         // With no selection, [0] throws. This is logged and insertion carries on.
-                        if (activeGrid1.SelectedItems[0].Name.StartsWith("New"))
+                        if (gridWatchList.SelectedItems[0].Name.StartsWith("New"))
                         {
-                            activeGrid1.LabelEdit = false;
+                            gridWatchList.LabelEdit = false;
                             return;
                         }
                     }
@@ -1895,11 +1895,11 @@ namespace Exchange
                 using (ActiveRow item = new ActiveRow())
                 {
                     ArrayList InsertedItem = new ArrayList();
-                    for (int i = 0; i < activeGrid1.Items.Count; i++)
+                    for (int i = 0; i < gridWatchList.Items.Count; i++)
                     {
-                        if (activeGrid1.Items[i].Name.StartsWith("New"))
+                        if (gridWatchList.Items[i].Name.StartsWith("New"))
                         {
-                            InsertedItem.Add(Convert.ToInt32(activeGrid1.Items[i].Name.Substring(3)));
+                            InsertedItem.Add(Convert.ToInt32(gridWatchList.Items[i].Name.Substring(3)));
                         }
                     }
 
@@ -1927,13 +1927,13 @@ namespace Exchange
                     item.Font = objlistFont;
                     item.ForeColor = ForeColor;
 
-                    for (int i = 1; i < activeGrid1.Columns.Count; i++)
+                    for (int i = 1; i < gridWatchList.Columns.Count; i++)
                     {
                         // Each cell is disposed when its using block ends, right after it has been
                         // added to the row.
                         using (ActiveRow.ActiveCell subitem = new ActiveRow.ActiveCell(item, String.Empty))
                         {
-                            subitem.Name = String.Format("{0}_{1}", item.Name, activeGrid1.Columns[i].Name);
+                            subitem.Name = String.Format("{0}_{1}", item.Name, gridWatchList.Columns[i].Name);
                             subitem.HorizontalAlignment = StringAlignment.Far;
                             subitem.Font = objlistFont;
                             subitem.FlashFont = objlistFont;
@@ -1943,9 +1943,9 @@ namespace Exchange
                             item.SubItems.Add(subitem);
                         }
                     }
-                    if (activeGrid1.Items.Count == 0)
+                    if (gridWatchList.Items.Count == 0)
                     {
-                        activeGrid1.Items.Add(item);
+                        gridWatchList.Items.Add(item);
                         if (item.Grid != null)
                         {
                             item.Grid.LabelEdit = false;
@@ -1953,16 +1953,16 @@ namespace Exchange
                     }
                     else
                     {
-                        if (activeGrid1.SelectedItems.Count > 0)
+                        if (gridWatchList.SelectedItems.Count > 0)
                         {
-                            if (activeGrid1.Items.Count > 0)
+                            if (gridWatchList.Items.Count > 0)
                             {
-                                activeGrid1.Items.Insert(activeGrid1.SelectedItems[0].Index + 1, item);
+                                gridWatchList.Items.Insert(gridWatchList.SelectedItems[0].Index + 1, item);
                             }
                         }
                         else
                         {
-                            activeGrid1.Items.Insert(activeGrid1.Items.Count - 1, item);
+                            gridWatchList.Items.Insert(gridWatchList.Items.Count - 1, item);
                         }
                         if (item.Grid != null)
                             item.Grid.LabelEdit = false;
@@ -1984,12 +1984,12 @@ namespace Exchange
         /// Duplicates and unknown names are ignored. The label edit is always cancelled, and the
         /// row is replaced instead.
         /// </summary>
-        private void activeGrid1_AfterLabelEdit(object sender, LabelEditEventArgs e)
+        private void gridWatchList_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
 
             try
             {
-                ActiveRow item = activeGrid1.Items[RowName];
+                ActiveRow item = gridWatchList.Items[RowName];
                 if (e.Label == null)
                 {
                     return;
@@ -2002,7 +2002,7 @@ namespace Exchange
                 // The typed text never stays as the row label. A new row built from the symbol
                 // takes its place.
                 e.CancelEdit = true;
-                foreach (ActiveRow ar in activeGrid1.Items)
+                foreach (ActiveRow ar in gridWatchList.Items)
                 {
                     if (ar.Text.ToUpper().Trim() == inputstr)
                     {
@@ -2026,25 +2026,25 @@ namespace Exchange
                     return;
 
                 //delete bind columns of symbol
-                for (int j = 1; j < activeGrid1.Columns.Count; j++)
+                for (int j = 1; j < gridWatchList.Columns.Count; j++)
                 {
                     // The blank row's cells are removed from the grid's cell index, so their names
                     // can be reused by the new row.
-                    activeGrid1.RemoveColumn(item.SubItems[j].Name.Trim());
-                    if (activeGrid1._cells.ContainsKey(item.SubItems[j].Name.Trim()))
+                    gridWatchList.RemoveColumn(item.SubItems[j].Name.Trim());
+                    if (gridWatchList._cells.ContainsKey(item.SubItems[j].Name.Trim()))
                     {
-                        activeGrid1._cells.Remove(item.SubItems[j].Name.Trim());
+                        gridWatchList._cells.Remove(item.SubItems[j].Name.Trim());
                     }
 
                 }
-                if (item.Index != activeGrid1.Items.Count - 1)
+                if (item.Index != gridWatchList.Items.Count - 1)
                 {
-                    activeGrid1.Items[item.Index + 1].Selected = true;
+                    gridWatchList.Items[item.Index + 1].Selected = true;
                 }
 
-                activeGrid1.RemoveRow(item.Name);
+                gridWatchList.RemoveRow(item.Name);
 
-                if (activeGrid1.Items.Count > 0)
+                if (gridWatchList.Items.Count > 0)
                 {
                     // e.Item is the edited row's old index, so the symbol takes the blank row's
                     // place.
@@ -2057,17 +2057,17 @@ namespace Exchange
 
                 // Keeps at least two trailing blank rows, so there is always somewhere to type the
                 // next symbol.
-                if (!activeGrid1.Items[activeGrid1.Items.Count - 1].Name.StartsWith("New"))
+                if (!gridWatchList.Items[gridWatchList.Items.Count - 1].Name.StartsWith("New"))
                 {
                     InsertBlankRow();
                 }
-                if (!activeGrid1.Items[activeGrid1.Items.Count - 2].Name.StartsWith("New"))
+                if (!gridWatchList.Items[gridWatchList.Items.Count - 2].Name.StartsWith("New"))
                 {
                     InsertBlankRow();
-                    activeGrid1.Items[activeGrid1.Items.Count - 2].Selected = true;
+                    gridWatchList.Items[gridWatchList.Items.Count - 2].Selected = true;
                 }
 
-                activeGrid1.LabelEdit = false;
+                gridWatchList.LabelEdit = false;
             }
             catch (Exception ex)
             {
@@ -2084,8 +2084,8 @@ namespace Exchange
             try
             {
                 objMainForm.RemoveGroup(Symbol.Substring(3));
-                activeGrid1.RemoveRow(Symbol);
-                if (activeGrid1.Items.Count == 0)
+                gridWatchList.RemoveRow(Symbol);
+                if (gridWatchList.Items.Count == 0)
                     InsertBlankRow();
             }
             catch (Exception ex)
@@ -2098,7 +2098,7 @@ namespace Exchange
         /// Typing a character on a blank row starts label editing, and the key is then resent so it
         /// becomes the first character typed. A '.' is ignored.
         /// </summary>
-        private void activeGrid1_KeyPress(object sender, KeyPressEventArgs e)
+        private void gridWatchList_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '.')
             {
@@ -2107,11 +2107,11 @@ namespace Exchange
 
             try
             {
-                if (activeGrid1.SelectedItems != null && activeGrid1.SelectedItems.Count > 0)
+                if (gridWatchList.SelectedItems != null && gridWatchList.SelectedItems.Count > 0)
                 {
-                    if (activeGrid1.SelectedItems[0].Name.StartsWith("New"))
+                    if (gridWatchList.SelectedItems[0].Name.StartsWith("New"))
                     {
-                        activeGrid1.LabelEdit = true;
+                        gridWatchList.LabelEdit = true;
                         System.Windows.Forms.SendKeys.Send(e.KeyChar.ToString());
                     }
                 }
@@ -2124,7 +2124,7 @@ namespace Exchange
 
         private void MenuBid_Click(object sender, EventArgs e)
         {
-            if (this.activeGrid1.SelectedItems != null && this.activeGrid1.SelectedItems.Count > 0)
+            if (this.gridWatchList.SelectedItems != null && this.gridWatchList.SelectedItems.Count > 0)
             {
 
             }
@@ -2132,7 +2132,7 @@ namespace Exchange
 
         private void MenuAsk_Click(object sender, EventArgs e)
         {
-            if (this.activeGrid1.SelectedItems != null)
+            if (this.gridWatchList.SelectedItems != null)
             {
                 
             }
@@ -2140,7 +2140,7 @@ namespace Exchange
 
         private void MenuLast_Click(object sender, EventArgs e)
         {
-            if (this.activeGrid1.SelectedItems != null)
+            if (this.gridWatchList.SelectedItems != null)
             {
                 
             }
@@ -2149,7 +2149,7 @@ namespace Exchange
         private void menuOthers_Click(object sender, EventArgs e)
         {
             int b = 0;
-            if (activeGrid1.SelectedItems.Count == 1)
+            if (gridWatchList.SelectedItems.Count == 1)
             {
                 foreach (Form frm in objMainForm.MdiChildren)
                 {
@@ -2158,8 +2158,8 @@ namespace Exchange
                         b = 1;
                         ((frmAlert)frm).objMainForm = objMainForm;
                         frm.MdiParent = objMainForm;
-                        ((frmAlert)frm)._ItemName = activeGrid1.SelectedItems[0].Text;
-                        ((frmAlert)frm)._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                        ((frmAlert)frm)._ItemName = gridWatchList.SelectedItems[0].Text;
+                        ((frmAlert)frm)._ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                         frm.Focus();
                         break;
                     }
@@ -2169,8 +2169,8 @@ namespace Exchange
                     frmAlert alert = new frmAlert();
                     alert.objMainForm = objMainForm;
                     alert.MdiParent = objMainForm;
-                    alert._ItemName = activeGrid1.SelectedItems[0].Text;
-                    alert._ItemId = Convert.ToInt32(activeGrid1.SelectedItems[0].Name.Substring(3));
+                    alert._ItemName = gridWatchList.SelectedItems[0].Text;
+                    alert._ItemId = Convert.ToInt32(gridWatchList.SelectedItems[0].Name.Substring(3));
                     alert.Show();
                 }
             }
@@ -2181,24 +2181,24 @@ namespace Exchange
         /// clipboard. Clicking the first column copies a tab-separated line of formulas for the
         /// whole row.
         /// </summary>
-        private void activeGrid1_MouseClick(object sender, MouseEventArgs e)
+        private void gridWatchList_MouseClick(object sender, MouseEventArgs e)
         {
             try
             {
-                if (activeGrid1.SelectedItems.Count == 0 || activeGrid1.SelectedItems[0].Text == "")
+                if (gridWatchList.SelectedItems.Count == 0 || gridWatchList.SelectedItems[0].Text == "")
                 {
                     return;
                 }
 
                 // Marks the first data cell of the clicked row in red.
-                activeGrid1.SelectedItems[0].SubItems[1].BackColor = Color.Red;
-                SelectedRow = activeGrid1.SelectedItems[0].Index;
-                string SelectedSymbol = activeGrid1.SelectedItems[0].Name;
+                gridWatchList.SelectedItems[0].SubItems[1].BackColor = Color.Red;
+                SelectedRow = gridWatchList.SelectedItems[0].Index;
+                string SelectedSymbol = gridWatchList.SelectedItems[0].Name;
 
-                ListViewHitTestInfo info = activeGrid1.HitTest(e.Location);
+                ListViewHitTestInfo info = gridWatchList.HitTest(e.Location);
                 int columnIndex = info.Item.SubItems.IndexOf(info.SubItem);
 
-                using (ActiveRow.ActiveCell Cell = activeGrid1.FindCell(info.SubItem.Name))
+                using (ActiveRow.ActiveCell Cell = gridWatchList.FindCell(info.SubItem.Name))
                 {
                     if (Cell != null)
                     {
@@ -2207,22 +2207,22 @@ namespace Exchange
                         Program.Excel_Watchlist_Id = this.WatchListName;
                     }
 
-                    if (activeGrid1.SelectedItems[0].Name.StartsWith("New"))
+                    if (gridWatchList.SelectedItems[0].Name.StartsWith("New"))
                     {
-                        activeGrid1.LabelEdit = true;
+                        gridWatchList.LabelEdit = true;
                     }
                     else
                     {
-                        activeGrid1.LabelEdit = false;
+                        gridWatchList.LabelEdit = false;
                     }
 
 
                     string formula = ""; string restString = "";
-                    var subItems = activeGrid1.SelectedItems[0].SubItems;
+                    var subItems = gridWatchList.SelectedItems[0].SubItems;
                     // Builds the instrument key from the row text followed by the Symbol and
                     // Expire cells. For example "NSE NIFTY 28-Mar-2024 ". Scanning stops at
                     // Expire.
-                    string Symbol = activeGrid1.SelectedItems[0].Text + " ";
+                    string Symbol = gridWatchList.SelectedItems[0].Text + " ";
                     foreach (var subitem in subItems)
                     {
                         if (subitem.GetType() == typeof(ActiveRow.ActiveCell))
@@ -2286,7 +2286,7 @@ namespace Exchange
             }
             catch (Exception ex)
             {
-                objDataClass.GenerateLog(ex.ToString(), "activeGrid1_MouseClick");
+                objDataClass.GenerateLog(ex.ToString(), "gridWatchList_MouseClick");
             }
             finally
             {
@@ -2321,15 +2321,15 @@ namespace Exchange
                     Extention.SetColumnsOrderFilldata(dtSymbols, dt.Rows[0]["Header_Name"].ToString().Split(','));
                     if (dtSymbols.Rows.Count > 0)
                     {
-                        if (activeGrid1.Items.Count > 0)
+                        if (gridWatchList.Items.Count > 0)
                         {
-                            if (activeGrid1.InvokeRequired)
+                            if (gridWatchList.InvokeRequired)
                             {
-                                this.Invoke(new Action(() => { activeGrid1.Items.Clear(); }));
+                                this.Invoke(new Action(() => { gridWatchList.Items.Clear(); }));
                             }
                             else
                             {
-                                activeGrid1.Items.Clear();
+                                gridWatchList.Items.Clear();
                             }
                         }
 
@@ -2426,14 +2426,14 @@ namespace Exchange
             {
                 lock (syncRoot)
                 {
-                    if (activeGrid1.Items.Count > 0)
+                    if (gridWatchList.Items.Count > 0)
                     {
                         decimal previousValue, latestvalue;
                         previousValue = 0;
                         latestvalue = 0;
                         // The cell is disposed when the using block ends, and that cell is still
                         // in the grid.
-                        using (ActiveRow.ActiveCell subitem = activeGrid1.FindCell("Row" + Symbolid + "_" + ColumnName))
+                        using (ActiveRow.ActiveCell subitem = gridWatchList.FindCell("Row" + Symbolid + "_" + ColumnName))
                         {
                             if (subitem != null)
                             {
@@ -2480,11 +2480,11 @@ namespace Exchange
             {
                 lock (syncRoot)
                 {
-                    if (activeGrid1.Items.Count > 0)
+                    if (gridWatchList.Items.Count > 0)
                     {
                         decimal latestvalue;
                         latestvalue = 0;
-                        using (ActiveRow.ActiveCell subitem = activeGrid1.FindCell("Row" + Symbolid + "_" + ColumnName))
+                        using (ActiveRow.ActiveCell subitem = gridWatchList.FindCell("Row" + Symbolid + "_" + ColumnName))
                         {
                             if (subitem != null && decimal.TryParse(Value.Trim(), out latestvalue))
                             {
@@ -2513,11 +2513,11 @@ namespace Exchange
             try
             {
                 string[] res = data.Split(new string[] { "!!" }, StringSplitOptions.RemoveEmptyEntries);
-                if (activeGrid1.InvokeRequired)
+                if (gridWatchList.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>
                     {
-                        using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
+                        using (ActiveRow.ActiveCell cell = gridWatchList.FindCell("Row" + res[0] + "_" + res[1]))
                         {
                             if (cell != null)
                             {
@@ -2529,7 +2529,7 @@ namespace Exchange
                 }
                 else
                 {
-                    using (ActiveRow.ActiveCell cell = activeGrid1.FindCell("Row" + res[0] + "_" + res[1]))
+                    using (ActiveRow.ActiveCell cell = gridWatchList.FindCell("Row" + res[0] + "_" + res[1]))
                     {
                         if (cell != null)
                         {
@@ -2610,13 +2610,13 @@ namespace Exchange
         private System.Windows.Forms.ToolStripMenuItem MenuAsk;
         private System.Windows.Forms.ToolStripMenuItem MenuLast;
         private System.Windows.Forms.ToolStripMenuItem menuOthers;
-        public ActiveGrid.ActiveGrid activeGrid1;
+        public ActiveGrid.ActiveGrid gridWatchList;
 
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmWatchList));
-            this.activeGrid1 = new ActiveGrid.ActiveGrid(this.components);
+            this.gridWatchList = new ActiveGrid.ActiveGrid(this.components);
             this.MyContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.watchlistSetupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
@@ -2643,52 +2643,52 @@ namespace Exchange
             this.MyContextMenu.SuspendLayout();
             this.SuspendLayout();
             // 
-            // activeGrid1
+            // gridWatchList
             // 
-            this.activeGrid1.AllowColumnReorder = true;
-            this.activeGrid1.AllowDrop = true;
-            this.activeGrid1.AllowFlashing = true;
-            this.activeGrid1.AlternateRowColorActiveGrid = System.Drawing.Color.Red;
-            this.activeGrid1.AlternatingBackColor = System.Drawing.Color.Green;
-            this.activeGrid1.AlternatingGradientEndColor = System.Drawing.Color.Black;
-            this.activeGrid1.AlternatingGradientStartColor = System.Drawing.Color.Green;
-            this.activeGrid1.BackColor = System.Drawing.Color.Black;
-            this.activeGrid1.BackColorActiveGrid = System.Drawing.Color.Black;
-            this.activeGrid1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.activeGrid1.ContextMenuStrip = this.MyContextMenu;
-            this.activeGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.activeGrid1.FlashBackColor = System.Drawing.Color.Green;
-            this.activeGrid1.FlashDuration = 1000;
-            this.activeGrid1.FlashFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.activeGrid1.FlashForeColor = System.Drawing.SystemColors.Highlight;
-            this.activeGrid1.FlashGradientEndColor = System.Drawing.Color.LightBlue;
-            this.activeGrid1.FlashGradientStartColor = System.Drawing.Color.AliceBlue;
-            this.activeGrid1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.activeGrid1.ForeColor = System.Drawing.Color.Black;
-            this.activeGrid1.ForeColorNegativeValues = System.Drawing.Color.Red;
-            this.activeGrid1.FullRowSelect = true;
-            this.activeGrid1.GridLines = true;
-            this.activeGrid1.GroupIndex = 0;
-            this.activeGrid1.LabelWrap = false;
-            this.activeGrid1.Location = new System.Drawing.Point(0, 0);
-            this.activeGrid1.MultiSelect = false;
-            this.activeGrid1.Name = "activeGrid1";
-            this.activeGrid1.OwnerDraw = true;
-            this.activeGrid1.Size = new System.Drawing.Size(550, 309);
-            this.activeGrid1.TabIndex = 0;
-            this.activeGrid1.UseCompatibleStateImageBehavior = false;
-            this.activeGrid1.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.activeGrid1_AfterLabelEdit);
-            this.activeGrid1.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.activeGrid1_ColumnClick);
-            this.activeGrid1.ColumnWidthChanging += new System.Windows.Forms.ColumnWidthChangingEventHandler(this.activeGrid1_ColumnWidthChanging);
-            this.activeGrid1.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.activeGrid1_ItemDrag);
-            this.activeGrid1.SelectedIndexChanged += new System.EventHandler(this.activeGrid1_SelectedIndexChanged);
-            this.activeGrid1.Click += new System.EventHandler(this.activeGrid1_Click);
-            this.activeGrid1.DragDrop += new System.Windows.Forms.DragEventHandler(this.activeGrid1_DragDrop);
-            this.activeGrid1.DragEnter += new System.Windows.Forms.DragEventHandler(this.activeGrid1_DragEnter);
-            this.activeGrid1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.activeGrid1_KeyPress);
-            this.activeGrid1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.activeGrid1_KeyUp);
-            this.activeGrid1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.activeGrid1_MouseClick);
-            this.activeGrid1.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.activeGrid1_PreviewKeyDown);
+            this.gridWatchList.AllowColumnReorder = true;
+            this.gridWatchList.AllowDrop = true;
+            this.gridWatchList.AllowFlashing = true;
+            this.gridWatchList.AlternateRowColorActiveGrid = System.Drawing.Color.Red;
+            this.gridWatchList.AlternatingBackColor = System.Drawing.Color.Green;
+            this.gridWatchList.AlternatingGradientEndColor = System.Drawing.Color.Black;
+            this.gridWatchList.AlternatingGradientStartColor = System.Drawing.Color.Green;
+            this.gridWatchList.BackColor = System.Drawing.Color.Black;
+            this.gridWatchList.BackColorActiveGrid = System.Drawing.Color.Black;
+            this.gridWatchList.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.gridWatchList.ContextMenuStrip = this.MyContextMenu;
+            this.gridWatchList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridWatchList.FlashBackColor = System.Drawing.Color.Green;
+            this.gridWatchList.FlashDuration = 1000;
+            this.gridWatchList.FlashFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gridWatchList.FlashForeColor = System.Drawing.SystemColors.Highlight;
+            this.gridWatchList.FlashGradientEndColor = System.Drawing.Color.LightBlue;
+            this.gridWatchList.FlashGradientStartColor = System.Drawing.Color.AliceBlue;
+            this.gridWatchList.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gridWatchList.ForeColor = System.Drawing.Color.Black;
+            this.gridWatchList.ForeColorNegativeValues = System.Drawing.Color.Red;
+            this.gridWatchList.FullRowSelect = true;
+            this.gridWatchList.GridLines = true;
+            this.gridWatchList.GroupIndex = 0;
+            this.gridWatchList.LabelWrap = false;
+            this.gridWatchList.Location = new System.Drawing.Point(0, 0);
+            this.gridWatchList.MultiSelect = false;
+            this.gridWatchList.Name = "gridWatchList";
+            this.gridWatchList.OwnerDraw = true;
+            this.gridWatchList.Size = new System.Drawing.Size(550, 309);
+            this.gridWatchList.TabIndex = 0;
+            this.gridWatchList.UseCompatibleStateImageBehavior = false;
+            this.gridWatchList.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.gridWatchList_AfterLabelEdit);
+            this.gridWatchList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.gridWatchList_ColumnClick);
+            this.gridWatchList.ColumnWidthChanging += new System.Windows.Forms.ColumnWidthChangingEventHandler(this.gridWatchList_ColumnWidthChanging);
+            this.gridWatchList.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.gridWatchList_ItemDrag);
+            this.gridWatchList.SelectedIndexChanged += new System.EventHandler(this.gridWatchList_SelectedIndexChanged);
+            this.gridWatchList.Click += new System.EventHandler(this.gridWatchList_Click);
+            this.gridWatchList.DragDrop += new System.Windows.Forms.DragEventHandler(this.gridWatchList_DragDrop);
+            this.gridWatchList.DragEnter += new System.Windows.Forms.DragEventHandler(this.gridWatchList_DragEnter);
+            this.gridWatchList.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.gridWatchList_KeyPress);
+            this.gridWatchList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.gridWatchList_KeyUp);
+            this.gridWatchList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.gridWatchList_MouseClick);
+            this.gridWatchList.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.gridWatchList_PreviewKeyDown);
             // 
             // MyContextMenu
             // 
@@ -2871,7 +2871,7 @@ namespace Exchange
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(550, 309);
-            this.Controls.Add(this.activeGrid1);
+            this.Controls.Add(this.gridWatchList);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmWatchList";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;

@@ -60,9 +60,9 @@ namespace Exchange
                     for (int i = 0; i < lstColumns.Length; i++)
                     {
                         // If the grid has no columns yet, every column starts unchecked.
-                        if (objWatchList.activeGrid1.Columns.Count > 0)
+                        if (objWatchList.gridWatchList.Columns.Count > 0)
                         {
-                            if (objWatchList.activeGrid1.Columns[lstColumns[i].Replace(" ", "")] != null)
+                            if (objWatchList.gridWatchList.Columns[lstColumns[i].Replace(" ", "")] != null)
                                 chkColumns.Items.Add(lstColumns[i], true);
                             else
                                 chkColumns.Items.Add(lstColumns[i], false);
@@ -159,7 +159,7 @@ namespace Exchange
                         objWatchList.objMainForm.RemoveGroup(dtDeletedRecord.Rows[i]["Symbol_id"].ToString());
                         // Grid rows are named "Row" + Symbol_id. The loop below relies on this
                         // when it strips the first three characters.
-                        objWatchList.activeGrid1.RemoveRow("Row" + dtDeletedRecord.Rows[i]["Symbol_id"].ToString());
+                        objWatchList.gridWatchList.RemoveRow("Row" + dtDeletedRecord.Rows[i]["Symbol_id"].ToString());
                         objWatchList.OpenSaveWorkSpace();
 
 
@@ -182,11 +182,11 @@ namespace Exchange
                     // a single row is ignored.
                     do
                     {
-                        for (int i = 0; i < objWatchList.activeGrid1.Items.Count; i++)
+                        for (int i = 0; i < objWatchList.gridWatchList.Items.Count; i++)
                         {
                             try
                             {
-                                objWatchList.activeGrid1.RemoveRow(objWatchList.activeGrid1.Items[i].Name);
+                                objWatchList.gridWatchList.RemoveRow(objWatchList.gridWatchList.Items[i].Name);
                             }
                             catch(Exception)
                             {
@@ -196,7 +196,7 @@ namespace Exchange
 
                         
                         
-                    } while(objWatchList.activeGrid1.Items.Count>0);
+                    } while(objWatchList.gridWatchList.Items.Count>0);
 
                   
                 }
@@ -258,20 +258,20 @@ namespace Exchange
                 {
                     if (chkColumns.GetItemChecked(j))
                     {
-                        if (objWatchList.activeGrid1.Columns[chkColumns.Items[j].ToString().Replace(" ", "")] == null)
+                        if (objWatchList.gridWatchList.Columns[chkColumns.Items[j].ToString().Replace(" ", "")] == null)
                         {
-                            objWatchList.activeGrid1.AddColumn(chkColumns.Items[j].ToString().Replace(" ", ""), chkColumns.Items[j].ToString(), 90, HorizontalAlignment.Left, -1);
+                            objWatchList.gridWatchList.AddColumn(chkColumns.Items[j].ToString().Replace(" ", ""), chkColumns.Items[j].ToString(), 90, HorizontalAlignment.Left, -1);
                         }
                     }
-                    else if (objWatchList.activeGrid1.Columns[chkColumns.Items[j].ToString().Replace(" ", "")] != null)
+                    else if (objWatchList.gridWatchList.Columns[chkColumns.Items[j].ToString().Replace(" ", "")] != null)
                     {
-                        objWatchList.activeGrid1.Columns.Remove(objWatchList.activeGrid1.Columns[chkColumns.Items[j].ToString().Replace(" ", "")]);
+                        objWatchList.gridWatchList.Columns.Remove(objWatchList.gridWatchList.Columns[chkColumns.Items[j].ToString().Replace(" ", "")]);
                     }
                 }
                 
                 // Grid rows whose symbol is no longer in the list are dropped, so the grid matches
                 // the saved selection.
-                foreach (ActiveGrid.ActiveRow row in objWatchList.activeGrid1.Items)
+                foreach (ActiveGrid.ActiveRow row in objWatchList.gridWatchList.Items)
                 {
                     bool exists = false;
                     
@@ -294,7 +294,7 @@ namespace Exchange
                 }
                 objWatchList.objMainForm.FillData();
                 objWatchList.FillData_dtOnlineData();
-                if (objWatchList.activeGrid1.Items.Count == 0) objWatchList.InsertBlankRow();
+                if (objWatchList.gridWatchList.Items.Count == 0) objWatchList.InsertBlankRow();
                 Close();
             }
             catch (Exception ex)
