@@ -262,7 +262,7 @@ namespace TimeSell
             }
             catch (Exception ex)
             {
-                GenerateLog(ex.ToString(), "Form1_KeyDown");
+                GenerateLog(ex.ToString(), "frmTimeSales_KeyDown");
             }
            
         }
